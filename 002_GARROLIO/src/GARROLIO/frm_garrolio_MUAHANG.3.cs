@@ -1,0 +1,435 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.DXErrorProvider;
+using System.Data.SqlClient;
+using log4net;
+using MessageBox = System.Windows.Forms.MessageBox;
+using DataAccess;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using System.IO;
+using DevExpress.XtraPrinting.Native;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.Data;
+using System.Runtime.CompilerServices;
+using GARROLIO;
+
+namespace GARROLIO
+{
+    public partial class frm_garrolio_MUAHANG : GARROLIO.frmGlobal
+    {
+        private DevExpress.XtraEditors.TextEdit textEdit_sophieu;
+        private DevExpress.XtraGrid.GridControl gridControl_dm;
+        private DevExpress.XtraEditors.TextEdit textEdit_sophieu_chi;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        public bool changed = false;
+        public object type;
+        private DataTable dtSanPham;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            // Printing is allowed only when _is_print is set and the receipt has an id in Tag.
+            // This means the receipt must be saved before it can be printed.
+            if (!_is_print) return;
+            if (textEdit_sophieu.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                f.type = 2;
+                f.ID_PHIEU_HANG = textEdit_sophieu.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                // Type 2 with size 1 is the alternate paper size of the type 2 print. When size is
+                // not set, the print form uses its own default size.
+                f.type = 2;
+                f.size = 1;
+                f.ID_PHIEU_HANG = textEdit_sophieu.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem3_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                f.type = 1;
+                f.ID_PHIEU_HANG = textEdit_sophieu.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem4_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                f.type = 1;
+                f.size = 1;
+                f.ID_PHIEU_HANG = textEdit_sophieu.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem5_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu_chi.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                // Vouchers are looked up by the id in the payment-number field's Tag, not by the
+                // receipt id. is2lien chooses between printing one copy and printing two.
+                f.type = 3;
+                f.is2lien = false;
+                f.ID_PHIEU_THUCHI = textEdit_sophieu_chi.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem6_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu_chi.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                f.type = 3;
+                f.is2lien = true;
+                f.ID_PHIEU_THUCHI = textEdit_sophieu_chi.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem7_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu_chi.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                f.type = 3;
+                f.is2lien = false;
+                f.size = 1;
+                f.ID_PHIEU_THUCHI = textEdit_sophieu_chi.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem8_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu_chi.Tag + "" != "")
+            {
+                frmPrintPhieu f = new frmPrintPhieu();
+                f.type = 3;
+                f.is2lien = true;
+                f.size = 1;
+                f.ID_PHIEU_THUCHI = textEdit_sophieu_chi.Tag;
+                f.ShowDialog();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnRef_Click(object sender, EventArgs e)
+        {
+            loadData();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void hyperLinkEdit_import_OpenLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
+        {
+            XtraMessageBox.Show("Chỉ hỗ trợ file excel 2007 trở lên (xlsx)" + Environment.NewLine + "File excel phải có định dạng gồm 3 cột:"
+            + Environment.NewLine + "Cột thứ nhất: Mã hàng hóa và cột thứ hai: số lượng, cột thứ ba: giá tiền",
+            "Ghi chú", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+            // The import needs a bound grid table. The format notice above is shown even when the
+            // import stops here.
+            DataTable dt = (DataTable)(gridControl_dm.DataSource);
+            if (dt == null) return;
+
+            openFileDialog1.Title = "Chọn file Excel để tải dữ liệu";
+            openFileDialog1.FileName = "";
+            openFileDialog1.Filter = "Excel 2007 file (*.xlsx)|*.xlsx";
+
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                // Any wait dialog left open is disposed before a new one is created, so only one
+                // is shown at a time.
+                if (wd != null) wd.Dispose();
+                wd = new DevExpress.Utils.WaitDialogForm("Đang tính toán..", "Vui lòng chờ giây lát..");
+                try
+                {
+                    ConnectExcel conExcel = new ConnectExcel();
+                    DataTable dtExcel;
+                    dtExcel = conExcel.getDataset(openFileDialog1.FileName, "").Tables[0];
+
+                    for (int k = 0; k < dtExcel.Rows.Count; k++)
+                    {
+                        object mahang = dtExcel.Rows[k][0] + "";
+                        object soluong = dtExcel.Rows[k][1];
+                        object giatien = dtExcel.Rows[k][2];
+
+                        // Single quotes are removed because the code is placed inside a quoted
+                        // Select filter, and a quote would break the expression.
+                        mahang = mahang.ToString().Trim().Replace("'", "");
+
+                        decimal dSoluong = 0;
+                        decimal dGiatien = 0;
+                        // A row is used only when its code is non-empty and both quantity and
+                        // price parse as decimals under the current culture. Any other row, such
+                        // as a header row, is skipped without notice.
+                        if (mahang + "" != "" && decimal.TryParse(soluong + "", out dSoluong) && decimal.TryParse(giatien + "", out dGiatien))
+                        {
+                            DataRow[] r0;
+                            // Items are matched by barcode, and only the first match is used when
+                            // several items share a barcode.
+                            r0 = dtSanPham.Select("MA_BARCODE='" + mahang + "'");
+                            if (r0.Length > 0)
+                            {
+                                // When the item is already on the receipt, the imported quantity
+                                // is added to the existing line, and the price in the file is
+                                // ignored. Example: an existing 3 plus an imported 2 gives 5,
+                                // priced at the existing GIABAN.
+                                DataRow[] rows = dt.Select("ID_HANGHOA=" + r0[0]["ID_HANGHOA"]);
+                                if (rows.Length > 0)
+                                {
+                                    rows[0]["SOLUONG"] = (rows[0]["SOLUONG"] + "" != "" ? Convert.ToDecimal(rows[0]["SOLUONG"]) : 0) +
+                                       dSoluong;
+                                    if (rows[0]["SOLUONG"] + "" != "" && rows[0]["GIABAN"] + "" != "")
+                                    {
+                                        rows[0]["THANHTIEN"] = Convert.ToDecimal(rows[0]["SOLUONG"]) *
+                                          Convert.ToDecimal(rows[0]["GIABAN"]);
+                                    }
+                                }
+                                else
+                                {
+                                    // A new line starts with conversion rate 1 and zero discount
+                                    // and VAT, so its total is simply quantity × price.
+                                    DataRow row = dt.NewRow();
+                                    row["ID_HANGHOA"] = r0[0]["ID_HANGHOA"];
+                                    row["MA_HANGHOA"] = r0[0]["MA_HANGHOA"];
+                                    row["TEN_HANGHOA"] = r0[0]["TEN_HANGHOA"];
+                                    row["SOLUONG"] = dSoluong;
+                                    row["GIABAN"] = dGiatien;
+
+                                    if (row["SOLUONG"] + "" != "" && row["GIABAN"] + "" != "")
+                                    {
+                                        row["THANHTIEN"] = Convert.ToDecimal(row["SOLUONG"]) *
+                                          Convert.ToDecimal(row["GIABAN"]);
+                                    }
+                                    row["TYLE_QUYDOI"] = 1;
+                                    row["TYLE_CHIETKHAU"] = 0;
+                                    row["TYLE_VAT"] = 0;
+                                    dt.Rows.Add(row);
+                                }
+                            }
+                        }
+                    }
+                    // Taxes and totals are recomputed once, after all imported rows are applied.
+                    TinhThue();
+                }
+                catch (Exception ex)
+                {
+                    // An import error is only logged. Rows added before the failure stay in the
+                    // grid, and the totals are not recomputed.
+                    logger.Error(ex);
+                }
+                finally
+                {
+                    if (wd != null) wd.Dispose();
+                }
+
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void spinEdit_sotien_tt_EditValueChanged(object sender, EventArgs e)
+        {
+            tinhthanhtoan();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void gridLookUpEdit_nhacc_EditValueChanged(object sender, EventArgs e)
+        {
+            loadPhieuCu();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void repositoryItemGridLookUpEdit_sanpham_ButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            // Only the button tagged ADD opens the product form. The product list is reloaded only
+            // when that form reports a change.
+            if (e.Button.Tag + "" == "ADD")
+            {
+                frm_garrolio_SANPHAM frm = new frm_garrolio_SANPHAM();
+                frm.ShowDialog();
+                if (frm.changed)
+                    loadSanpham();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnChonGia_Click(object sender, EventArgs e)
+        {
+            frmCHONGIA frm = new frmCHONGIA();
+            if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                try
+                {
+                    DataTable dt = (DataTable)(gridControl_dm.DataSource);
+                    if (dt == null) return;
+
+                    for (int i = 0; i < dt.Rows.Count; i++)
+                    {
+                        // Deleted rows throw when their values are read, so they are skipped.
+                        // Empty lines with no item are skipped too.
+                        if (dt.Rows[i].RowState == DataRowState.Deleted) continue;
+                        if (dt.Rows[i]["ID_HANGHOA"] + "" == "") continue;
+                        if (frm.laygia)
+                        {
+                            // Building the filter by concatenation requires ID_HANGHOA to be
+                            // numeric, because the value is not quoted in the expression.
+                            DataRow[] rows = dtSanPham.Select("ID_HANGHOA=" + dt.Rows[i]["ID_HANGHOA"]);
+                            if (rows.Length > 0)
+                            {
+                                // A loailaygia value other than 0, 1 or 2 leaves the price
+                                // unchanged, but THANHTIEN is still recomputed.
+                                if (frm.loailaygia == 0) dt.Rows[i]["GIABAN"] = rows[0]["GIABAN"];
+                                else if (frm.loailaygia == 1) dt.Rows[i]["GIABAN"] = rows[0]["GIABANBUON"];
+                                else if (frm.loailaygia == 2) dt.Rows[i]["GIABAN"] = rows[0]["GIABANLE"];
+                                if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                {
+                                    dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) *
+                                      Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                }
+                            }
+                        }
+                        if (frm.tanggia)
+                        {
+                            // Type 0 adds a fixed amount to the price. Type 1 adds a percentage,
+                            // for example price 200 plus 5 percent gives 210. An empty price
+                            // becomes 0 in both cases.
+                            if (frm.loaitanggiam == 0)
+                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) : 0) + frm.sotien;
+                            else if (frm.loaitanggiam == 1)
+                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) + Convert.ToDecimal(dt.Rows[i]["GIABAN"]) * frm.pttanggiam / 100 : 0);
+                            if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                            {
+                                dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) *
+                                  Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                            }
+                        }
+                        if (frm.giamgia)
+                        {
+                            // Lowering uses the same type flag and amount as raising. A fixed
+                            // amount can take the price below zero, because nothing clamps it.
+                            if (frm.loaitanggiam == 0)
+                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) : 0) - frm.sotien;
+                            else if (frm.loaitanggiam == 1)
+                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) - Convert.ToDecimal(dt.Rows[i]["GIABAN"]) * frm.pttanggiam / 100 : 0);
+                            if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                            {
+                                dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) *
+                                  Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                            }
+                        }
+                        // The steps run in a fixed order: pick price, raise, lower, discount, VAT.
+                        // Each step works on the GIABAN left by the step before it.
+                        if (frm.taochietkhau)
+                        {
+                            if (frm.datlaichieukhau)
+                                dt.Rows[i]["TYLE_CHIETKHAU"] = frm.ptchieukhau;
+                            if (frm.giugiachietkhau)
+                            {
+                                if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                {
+                                    decimal thtien = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                    if (dt.Rows[i]["TYLE_CHIETKHAU"] + "" != "")
+                                    {
+                                        // Discount back-out: the line total is treated as the
+                                        // after-discount amount and grossed up so that, after the
+                                        // discount, the total stays the same. Example: quantity 2,
+                                        // price 45, discount 10 gives 90 / 0.9 = 100, so the new
+                                        // price is 50. A rate of 100 divides by zero, and the
+                                        // surrounding catch swallows that error, which also ends
+                                        // the loop for the remaining rows.
+                                        decimal a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["TYLE_CHIETKHAU"]) / 100);
+                                        dt.Rows[i]["GIABAN"] = a / Convert.ToDecimal(dt.Rows[i]["SOLUONG"]);
+                                        dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                    }
+                                }
+                            }
+                        }
+                        if (frm.taovat)
+                        {
+                            if (frm.datlaivat)
+                                dt.Rows[i]["TYLE_VAT"] = frm.ptvat;
+                            if (frm.giugiavat)
+                            {
+                                if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                {
+                                    decimal thtien = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                    if (dt.Rows[i]["TYLE_VAT"] + "" != "")
+                                    {
+                                        // VAT back-out: the price is reduced so that price plus
+                                        // VAT equals the old total. Example: total 110 with 10
+                                        // percent VAT gives 110 / 1.1 = 100.
+                                        decimal a = thtien / (1 + (Convert.ToDecimal(dt.Rows[i]["TYLE_VAT"]) / 100));
+                                        // When VAT is charged after discount, the total is also
+                                        // divided by (1 - discount), so the discount and the VAT
+                                        // are backed out together. Example: 99 with 10 percent
+                                        // discount and 10 percent VAT gives 99 / 0.9 / 1.1 = 100.
+                                        if (globalSetting.VATsauCK && dt.Rows[i]["TYLE_CHIETKHAU"] + "" != "")
+                                            a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["TYLE_CHIETKHAU"]) / 100) / (1 + (Convert.ToDecimal(dt.Rows[i]["TYLE_VAT"]) / 100));
+                                        // Dividing by SOLUONG throws when the quantity is zero.
+                                        // The exception reaches the empty catch, and every row
+                                        // after this one is left unadjusted.
+                                        dt.Rows[i]["GIABAN"] = a / Convert.ToDecimal(dt.Rows[i]["SOLUONG"]);
+                                        dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // Taxes and totals are recomputed once after all rows change. When an
+                    // exception stops the loop early, this line is never reached.
+                    TinhThue();
+                }
+                catch { }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void barButtonItem9_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (!_is_print) return;
+            if (textEdit_sophieu.Tag + "" != "")
+            {
+                frmPrintBarcode f = new frmPrintBarcode();
+                // Barcodes are printed for the items of this receipt, found by the receipt id.
+                f.kind = 1;
+                f.ID_PHIEU = textEdit_sophieu.Tag;
+                f.ShowDialog();
+            }
+        }
+    }
+}
