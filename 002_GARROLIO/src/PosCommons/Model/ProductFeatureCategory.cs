@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace PosCommons.Model
+{
+    public class ProductFeatureCategory
+    {
+        public string productFeatureCategoryId { get; set; }
+
+        public string description { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace PosCommons.Model.ProductModel
+{
+    public class ZyStoreTaste
+    {
+        public string formulaType { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace PosCommons.Model
+{
+    public class ProductPromoCPDetail
+    {
+        public string PRODUCT_PROMO_ID { get; set; }
+
+        public string PRODUCT_ID { get; set; }
+    }
+}

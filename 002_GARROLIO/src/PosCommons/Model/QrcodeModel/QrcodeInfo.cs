@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace PosCommons.Model.QrcodeModel
+{
+    public class QrcodeInfo
+    {
+        public string qrcodeCode { get; set; }
+
+        public string productId { get; set; }
+
+        public string status { get; set; }
+
+        public string isSync { get; set; }
+
+        public decimal? productWeight { get; set; }
+
+        public decimal? productTotalPrice { get; set; }
+
+        public DateTime? saleStamp { get; set; }
+    }
+}

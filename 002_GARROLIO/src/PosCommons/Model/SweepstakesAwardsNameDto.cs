@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace PosCommons.Model
+{
+    public class SweepstakesAwardsNameDto
+    {
+        public string sweepstakesId { get; set; }
+
+        public string sweepstakesName { get; set; }
+    }
+}
