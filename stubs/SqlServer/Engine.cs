@@ -87,7 +87,7 @@ namespace SqlServerStandIn
                     if (x.Is("select") && (prev.Is("union") || prev.Is("all") || prev.Is("except") || prev.Is("intersect") || prev.Is("for"))) split = false;
                     if (head.Is("insert") && !insertBody && (x.Is("select") || x.Is("exec") || x.Is("execute"))) split = false;
                     if (head.Is("update") && !updateSet && x.Is("set")) split = false;
-                    if (prev.Is("on") || prev.Is("for") || head.Is("grant") || head.Is("revoke") || head.Is("deny")) split = false;
+                    if ((head.Is("alter") || head.Is("create")) && prev.Is("on") && (x.Is("delete") || x.Is("update")) || head.Is("grant") || head.Is("revoke") || head.Is("deny")) split = false;
                     if ((head.Is("begin") || head.Is("commit") || head.Is("rollback") || head.Is("save")) && cur.Count == 1 && !x.IsName) split = false;
                     if (x.Is("end") && head.Is("begin") && cur.Count == 1) split = true;
                 }
@@ -250,6 +250,7 @@ namespace SqlServerStandIn
                 case "set":
                     if (t.Count > 1 && t[1].K == TK.Var) SetVar(t, sc);
                     else if (s1 == "nocount") NoCount = t.Count > 2 && t[2].Is("on");
+                    else if (s1 == "identity_insert" && t[t.Count - 1].Is("off")) ResyncIdentity(t[t.Count - 2].T);
                     return;
                 case "declare":
                     Declare(t, sc);
@@ -351,6 +352,8 @@ namespace SqlServerStandIn
             if (name.Equals("@@rowcount", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = (int)RowCount, Type = "int" };
             else if (name.Equals("@@trancount", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = InTx ? 1 : 0, Type = "int" };
             else if (name.Equals("@@fetch_status", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = -1, Type = "int" };
+            else if (name.Equals("@@error_message", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = sc.ErrorMessage, Type = "text" };
+            else if (name.Equals("@@error_number", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = sc.ErrorNumber, Type = "int" };
             else if (!sc.Vars.TryGetValue(name, out var)) throw new SqlError(137, "Must declare the scalar variable \"" + name + "\".");
             var p = ToParam(var);
             p.SourceColumn = name;
@@ -509,6 +512,12 @@ namespace SqlServerStandIn
                 default:
                     return rd.GetValue(i);
             }
+        }
+
+        // Moves identity sequences past the largest value in their columns (after explicit identity values).
+        public void ResyncIdentity(string table)
+        {
+            Execute("SELECT 1 FROM tsql_resync($1)", new List<NpgsqlParameter> { new NpgsqlParameter { Value = (object)table ?? DBNull.Value, NpgsqlDbType = NpgsqlDbType.Text } }, 0, false);
         }
 
         void Simple(string sql)

@@ -4,7 +4,7 @@ namespace SqlServerStandIn
 {
     static class Prelude
     {
-        public const string Marker = "tsql_prelude_v1";
+        public const string Marker = "tsql_prelude_v2";
 
         public const string Sql = @"
 CREATE TABLE IF NOT EXISTS tsql_procs (name text PRIMARY KEY, source text NOT NULL);
@@ -153,7 +153,18 @@ CREATE OR REPLACE VIEW sys.columns AS
     WHERE n.nspname = 'public' AND a.attnum > 0 AND NOT a.attisdropped;
 CREATE OR REPLACE VIEW public.sysobjects AS SELECT object_id AS id, name, type AS xtype, type FROM sys.objects;
 CREATE OR REPLACE VIEW public.syscolumns AS SELECT object_id AS id, name, column_id AS colid FROM sys.columns;
-CREATE OR REPLACE FUNCTION tsql_prelude_v1() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION tsql_resync(text) RETURNS void LANGUAGE plpgsql AS $$
+    DECLARE r record; m bigint;
+    BEGIN
+        FOR r IN SELECT c.oid::regclass::text AS t, a.attname AS col, pg_get_serial_sequence(c.oid::regclass::text, a.attname) AS s
+            FROM pg_class c JOIN pg_attribute a ON a.attrelid = c.oid
+            WHERE a.attidentity <> '' AND ($1 IS NULL OR c.oid = to_regclass(quote_ident(tsql_name($1))))
+        LOOP
+            EXECUTE format('SELECT max(%I) FROM %s', r.col, r.t) INTO m;
+            IF m IS NOT NULL THEN PERFORM setval(r.s, m); END IF;
+        END LOOP;
+    END $$;
+CREATE OR REPLACE FUNCTION tsql_prelude_v2() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
     }
 }

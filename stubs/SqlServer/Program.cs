@@ -78,6 +78,7 @@ namespace SqlServerStandIn
                     }
                 }
             }
+            eng.ResyncIdentity(null);
             Console.WriteLine("loaded " + file + " into " + Databases.PgName(db) + ": " + run + " batches, " + failed + " failed");
             return failed == 0 ? 0 : 1;
         }

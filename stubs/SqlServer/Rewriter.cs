@@ -410,6 +410,15 @@ namespace SqlServerStandIn
                     o.Add(Raw("cast(" + v + " as " + type + ")"));
                     return rp;
                 }
+                case "error_message":
+                case "error_number":
+                    o.Add(Raw(bind(new Tok(TK.Var, "@@" + name))));
+                    return rp;
+                case "error_severity":
+                case "error_state":
+                case "error_line":
+                    o.Add(Raw(name == "error_severity" ? "16" : "1"));
+                    return rp;
                 case "iif":
                     o.Add(Raw("(case when " + Arg(0) + " then " + Arg(1) + " else " + Arg(2) + " end)"));
                     return rp;

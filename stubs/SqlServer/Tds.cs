@@ -330,6 +330,7 @@ namespace SqlServerStandIn
         {
             switch (v)
             {
+                case null: return "";
                 case string s: return s;
                 case DateTime dt: return dt.ToString("yyyy-MM-dd HH:mm:ss.fff");
                 case IFormattable f: return f.ToString(null, System.Globalization.CultureInfo.InvariantCulture);
