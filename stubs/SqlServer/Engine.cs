@@ -32,6 +32,9 @@ namespace SqlServerStandIn
     sealed class Engine
     {
         public NpgsqlConnection Pg;
+        public string Db;
+        Rewriter spelling;
+        static readonly Dictionary<string, Dictionary<string, string>> declaredNames = new Dictionary<string, Dictionary<string, string>>();
         public TokenWriter Out;
         public bool NoCount;
         public bool InTx;
@@ -339,10 +342,56 @@ namespace SqlServerStandIn
                 return;
             }
             var ps = new List<NpgsqlParameter>();
-            var sql = new Rewriter(v => Bind(v, sc, ps)).Statement(t);
+            var rw = new Rewriter(v => Bind(v, sc, ps));
+            var sql = rw.Statement(t);
             if (sql == null) return;
             int cmd = f == "insert" ? 0xC3 : f == "delete" ? 0xC4 : f == "update" ? 0xC5 : f == "select" ? 0xC1 : 0;
-            Execute(sql, ps, cmd, true);
+            spelling = rw;
+            LoadNames();
+            try
+            {
+                Execute(sql, ps, cmd, true);
+            }
+            finally
+            {
+                spelling = null;
+            }
+            if (rw.Declared.Count > 0) Declare(rw.Declared);
+        }
+
+        // Remembers the spelling of declared column names, so that result columns come back as SQL Server spells them.
+        void Declare(List<string> names)
+        {
+            var ps = new List<NpgsqlParameter> { new NpgsqlParameter { Value = names.ToArray() } };
+            Execute("INSERT INTO tsql_names (name, spelled) SELECT DISTINCT ON (lower(n)) lower(n), n FROM unnest($1::text[]) n ON CONFLICT (name) DO NOTHING", ps, 0, false);
+            lock (declaredNames) declaredNames.Remove(Db ?? "");
+        }
+
+        Dictionary<string, string> known;
+
+        void LoadNames()
+        {
+            lock (declaredNames)
+            {
+                if (!declaredNames.TryGetValue(Db ?? "", out known))
+                {
+                    known = new Dictionary<string, string>();
+                    using (var cmd = new NpgsqlCommand("SELECT name, spelled FROM tsql_names", Pg))
+                    using (var rd = cmd.ExecuteReader())
+                    {
+                        while (rd.Read()) known[rd.GetString(0)] = rd.GetString(1);
+                    }
+                    declaredNames[Db ?? ""] = known;
+                }
+            }
+        }
+
+        string Spelled(string name)
+        {
+            if (spelling != null && spelling.Aliases.TryGetValue(name, out var a)) return a;
+            if (known != null && known.TryGetValue(name, out var k)) return k;
+            if (spelling != null && spelling.Idents.TryGetValue(name, out var i)) return i;
+            return name;
         }
 
         string Bind(Tok v, Scope sc, List<NpgsqlParameter> ps)
@@ -442,7 +491,7 @@ namespace SqlServerStandIn
             {
                 oids[i] = rd.GetDataTypeOID(i);
                 var name = rd.GetName(i);
-                cols.Add(new Column { Name = name == "?column?" ? "" : name, Kind = KindOf(oids[i]) });
+                cols.Add(new Column { Name = name == "?column?" ? "" : Spelled(name), Kind = KindOf(oids[i]) });
             }
             var rows = new List<object[]>();
             while (rd.Read())

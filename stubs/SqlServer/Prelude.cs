@@ -4,10 +4,11 @@ namespace SqlServerStandIn
 {
     static class Prelude
     {
-        public const string Marker = "tsql_prelude_v2";
+        public const string Marker = "tsql_prelude_v3";
 
         public const string Sql = @"
 CREATE TABLE IF NOT EXISTS tsql_procs (name text PRIMARY KEY, source text NOT NULL);
+CREATE TABLE IF NOT EXISTS tsql_names (name text PRIMARY KEY, spelled text NOT NULL);
 CREATE OR REPLACE FUNCTION getdate() RETURNS timestamp(3) LANGUAGE sql STABLE AS $$ SELECT statement_timestamp()::timestamp(3) $$;
 CREATE OR REPLACE FUNCTION sysdatetime() RETURNS timestamp LANGUAGE sql STABLE AS $$ SELECT statement_timestamp()::timestamp $$;
 CREATE OR REPLACE FUNCTION getutcdate() RETURNS timestamp(3) LANGUAGE sql STABLE AS $$ SELECT (statement_timestamp() AT TIME ZONE 'UTC')::timestamp(3) $$;
@@ -164,7 +165,7 @@ CREATE OR REPLACE FUNCTION tsql_resync(text) RETURNS void LANGUAGE plpgsql AS $$
             IF m IS NOT NULL THEN PERFORM setval(r.s, m); END IF;
         END LOOP;
     END $$;
-CREATE OR REPLACE FUNCTION tsql_prelude_v2() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION tsql_prelude_v3() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
     }
 }

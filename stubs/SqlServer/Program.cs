@@ -56,7 +56,7 @@ namespace SqlServerStandIn
         {
             var text = File.ReadAllText(file);
             var batches = Regex.Split(text, @"^[ \t]*GO[ \t]*(?:\d+[ \t]*)?\r?$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
-            var eng = new Engine { Pg = Databases.Open(db), Out = new TokenWriter() };
+            var eng = new Engine { Pg = Databases.Open(db), Db = Databases.PgName(db), Out = new TokenWriter() };
             int failed = 0, run = 0;
             foreach (var b in batches)
             {

@@ -51,6 +51,11 @@ namespace SqlServerStandIn
 
         readonly Func<Tok, string> bind;
 
+        // Spellings seen in the statement: aliases (after AS), other names, and the names that DDL declares.
+        public readonly Dictionary<string, string> Aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<string, string> Idents = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public readonly List<string> Declared = new List<string>();
+
         public Rewriter(Func<Tok, string> bindVariable)
         {
             bind = bindVariable;
@@ -108,6 +113,7 @@ namespace SqlServerStandIn
                 int asAt = FindWord(t, 2, t.Count, "as");
                 var name = Seq(t, 2, asAt);
                 var body = Seq(t, asAt + 1, t.Count);
+                Declared.AddRange(Aliases.Values);
                 return "CREATE OR REPLACE VIEW " + Lexer.Emit(name) + " AS " + Lexer.Emit(body);
             }
             if (first == "alter" && second == "table") return AlterTable(t);
@@ -261,6 +267,7 @@ namespace SqlServerStandIn
                         }
                         for (int p = 0; p < parts.Count; p++)
                         {
+                            Idents.TryAdd(parts[p].T, parts[p].T);
                             if (p > 0) o.Add(new Tok(TK.Dot, "."));
                             o.Add(Name(parts[p]));
                         }
@@ -361,6 +368,7 @@ namespace SqlServerStandIn
                 o.Add(x);
                 return i;
             }
+            if (w == "as" && i + 1 < to && (t[i + 1].IsName || t[i + 1].K == TK.Str)) Aliases[t[i + 1].T] = t[i + 1].T;
             if (w == "as" && i + 1 < to && t[i + 1].K == TK.Str)
             {
                 o.Add(x);
@@ -369,6 +377,7 @@ namespace SqlServerStandIn
             }
             if (Keywords.Contains(w) || w.StartsWith("#") == false && !PgReserved.Contains(w))
             {
+                if (!Keywords.Contains(w)) Idents.TryAdd(x.T, x.T);
                 o.Add(x);
                 return i;
             }
@@ -406,7 +415,7 @@ namespace SqlServerStandIn
                     var v = Arg(1);
                     bool toText = type == "text" || type.StartsWith("varchar") || type.StartsWith("char");
                     if (args.Count > 2 && toText) v = "tsql_fmt(" + v + ", " + Arg(2) + ")";
-                    else if (args.Count > 2 && type.StartsWith("timestamp")) v = "tsql_todate(" + v + ", " + Arg(2) + ")";
+                    else if (args.Count > 2 && (type == "date" || type.StartsWith("timestamp"))) v = "tsql_todate(" + v + ", " + Arg(2) + ")";
                     o.Add(Raw("cast(" + v + " as " + type + ")"));
                     return rp;
                 }
@@ -487,6 +496,7 @@ namespace SqlServerStandIn
                 return null;
             }
             var type = MapType(t, a + 1, typeEnd, true);
+            Declared.Add(t[a].T);
             var rest = new List<Tok>();
             string identity = null;
             for (int k = typeEnd; k < b; k++)

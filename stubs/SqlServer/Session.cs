@@ -94,6 +94,7 @@ namespace SqlServerStandIn
             try
             {
                 eng.Pg = Databases.Open(database);
+                eng.Db = Databases.PgName(database);
             }
             catch (Exception e)
             {
