@@ -12,7 +12,7 @@ namespace SqlServerStandIn
 
         static string ConnectionFor(string db)
         {
-            var b = new NpgsqlConnectionStringBuilder(PgConnection) { Database = db, Enlist = false, MaxAutoPrepare = 0 };
+            var b = new NpgsqlConnectionStringBuilder(PgConnection) { Database = db, Enlist = false, IncludeErrorDetail = true };
             return b.ConnectionString;
         }
 

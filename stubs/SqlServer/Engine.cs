@@ -37,6 +37,7 @@ namespace SqlServerStandIn
         static readonly Dictionary<string, Dictionary<string, string>> declaredNames = new Dictionary<string, Dictionary<string, string>>();
         public TokenWriter Out;
         public bool NoCount;
+        public bool FmtOnly;
         public bool InTx;
         public long TxId;
         public long RowCount;
@@ -90,6 +91,7 @@ namespace SqlServerStandIn
                     if (x.Is("select") && (prev.Is("union") || prev.Is("all") || prev.Is("except") || prev.Is("intersect") || prev.Is("for"))) split = false;
                     if (head.Is("insert") && !insertBody && (x.Is("select") || x.Is("exec") || x.Is("execute"))) split = false;
                     if (head.Is("update") && !updateSet && x.Is("set")) split = false;
+                    if (head.Is("with") && prev.K == TK.RP) split = false;
                     if ((head.Is("alter") || head.Is("create")) && prev.Is("on") && (x.Is("delete") || x.Is("update")) || head.Is("grant") || head.Is("revoke") || head.Is("deny")) split = false;
                     if ((head.Is("begin") || head.Is("commit") || head.Is("rollback") || head.Is("save")) && cur.Count == 1 && !x.IsName) split = false;
                     if (x.Is("end") && head.Is("begin") && cur.Count == 1) split = true;
@@ -253,6 +255,7 @@ namespace SqlServerStandIn
                 case "set":
                     if (t.Count > 1 && t[1].K == TK.Var) SetVar(t, sc);
                     else if (s1 == "nocount") NoCount = t.Count > 2 && t[2].Is("on");
+                    else if (s1 == "fmtonly") FmtOnly = t.Count > 2 && t[2].Is("on");
                     else if (s1 == "identity_insert" && t[t.Count - 1].Is("off")) ResyncIdentity(t[t.Count - 2].T);
                     return;
                 case "declare":
@@ -341,6 +344,7 @@ namespace SqlServerStandIn
                 InsertExec(t, sc);
                 return;
             }
+            if (FmtOnly && f != "select") return;
             var ps = new List<NpgsqlParameter>();
             var rw = new Rewriter(v => Bind(v, sc, ps));
             var sql = rw.Statement(t);
@@ -522,6 +526,7 @@ namespace SqlServerStandIn
                 cols[i].Scale = (byte)Math.Min(scale, Math.Max(0, 28 - digits));
             }
             Out.ColMetaData(cols);
+            if (FmtOnly) rows.Clear();
             foreach (var r in rows) Out.Row(cols, r);
             Out.Done(depth > 0 ? 0xFF : 0xFD, 0x01 | (NoCount ? 0 : 0x10), 0xC1, rows.Count);
             return rows;

@@ -121,9 +121,46 @@ namespace SqlServerStandIn
             if (first == "delete" && t.Count > 1 && !t[1].Is("from")) t.Insert(1, W("FROM"));
             if (first == "insert" && t.Count > 1 && !t[1].Is("into")) t.Insert(1, W("INTO"));
             if (first == "insert") t = OutputToReturning(t);
+            if (first == "select") t = AliasAssignments(t);
             if (first == "update") return Update(t);
             if (first == "delete") return Delete(t);
             return Lexer.Emit(Seq(t, 0, t.Count));
+        }
+
+        // SELECT name = expr, .. -> SELECT expr AS name, ..
+        static List<Tok> AliasAssignments(List<Tok> t)
+        {
+            int st = 1;
+            if (st < t.Count && (t[st].Is("distinct") || t[st].Is("all"))) st++;
+            if (st < t.Count && t[st].Is("top"))
+            {
+                st += t[st + 1].K == TK.LP ? 0 : 1;
+                st = t[st + 1].K == TK.LP ? Match(t, st + 1) + 1 : st + 1;
+                if (st < t.Count && t[st].Is("percent")) st++;
+            }
+            int end = t.Count;
+            foreach (var w in new[] { "from", "into", "where", "group", "order", "union" })
+            {
+                int p = FindWord(t, st, t.Count, w);
+                if (p > 0 && p < end) end = p;
+            }
+            var items = SplitCommas(t, st, end);
+            if (!items.Any(ab => ab.Item2 - ab.Item1 > 2 && (t[ab.Item1].K == TK.Quoted || t[ab.Item1].K == TK.Str || (t[ab.Item1].K == TK.Word && !Keywords.Contains(t[ab.Item1].T)))
+                && t[ab.Item1 + 1].K == TK.Op && t[ab.Item1 + 1].T == "=")) return t;
+            var r = t.Take(st).ToList();
+            foreach (var (a, b) in items)
+            {
+                if (r.Count > st) r.Add(new Tok(TK.Comma, ","));
+                if (b - a > 2 && (t[a].K == TK.Quoted || t[a].K == TK.Str || (t[a].K == TK.Word && !Keywords.Contains(t[a].T))) && t[a + 1].K == TK.Op && t[a + 1].T == "=")
+                {
+                    r.AddRange(t.Skip(a + 2).Take(b - a - 2));
+                    r.Add(W("AS"));
+                    r.Add(new Tok(TK.Quoted, t[a].T));
+                }
+                else r.AddRange(t.Skip(a).Take(b - a));
+            }
+            r.AddRange(t.Skip(end));
+            return r;
         }
 
         // Drops storage options that PostgreSQL has no use for.

@@ -167,6 +167,7 @@ namespace SqlServerStandIn
             }
             Simple("DISCARD TEMP");
             eng.NoCount = false;
+            eng.FmtOnly = false;
         }
 
         void Simple(string sql)
