@@ -373,20 +373,28 @@ namespace SqlServerStandIn
 
         Dictionary<string, string> known;
 
+        static readonly Dictionary<string, DateTime> namesLoaded = new Dictionary<string, DateTime>();
+
+        // Loads the declared spellings of this database, again when they are more than two seconds old
+        // (another process, such as --load, may have added names).
         void LoadNames()
         {
+            var key = Db ?? "";
             lock (declaredNames)
             {
-                if (!declaredNames.TryGetValue(Db ?? "", out known))
-                {
-                    known = new Dictionary<string, string>();
-                    using (var cmd = new NpgsqlCommand("SELECT name, spelled FROM tsql_names", Pg))
-                    using (var rd = cmd.ExecuteReader())
-                    {
-                        while (rd.Read()) known[rd.GetString(0)] = rd.GetString(1);
-                    }
-                    declaredNames[Db ?? ""] = known;
-                }
+                if (declaredNames.TryGetValue(key, out known) && namesLoaded[key] > DateTime.UtcNow.AddSeconds(-2)) return;
+            }
+            var fresh = new Dictionary<string, string>();
+            using (var cmd = new NpgsqlCommand("SELECT name, spelled FROM tsql_names", Pg))
+            using (var rd = cmd.ExecuteReader())
+            {
+                while (rd.Read()) fresh[rd.GetString(0)] = rd.GetString(1);
+            }
+            lock (declaredNames)
+            {
+                declaredNames[key] = fresh;
+                namesLoaded[key] = DateTime.UtcNow;
+                known = fresh;
             }
         }
 

@@ -4,7 +4,7 @@ namespace SqlServerStandIn
 {
     static class Prelude
     {
-        public const string Marker = "tsql_prelude_v3";
+        public const string Marker = "tsql_prelude_v5";
 
         public const string Sql = @"
 CREATE TABLE IF NOT EXISTS tsql_procs (name text PRIMARY KEY, source text NOT NULL);
@@ -165,7 +165,41 @@ CREATE OR REPLACE FUNCTION tsql_resync(text) RETURNS void LANGUAGE plpgsql AS $$
             IF m IS NOT NULL THEN PERFORM setval(r.s, m); END IF;
         END LOOP;
     END $$;
-CREATE OR REPLACE FUNCTION tsql_prelude_v3() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION tsql_spelled(text) RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT coalesce((SELECT spelled FROM tsql_names WHERE name = $1), $1) $$;
+CREATE OR REPLACE FUNCTION tsql_typename(text) RETURNS text LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE $1 WHEN 'character varying' THEN 'nvarchar' WHEN 'text' THEN 'nvarchar' WHEN 'character' THEN 'nchar'
+        WHEN 'integer' THEN 'int' WHEN 'smallint' THEN 'bit' WHEN 'numeric' THEN 'decimal' WHEN 'double precision' THEN 'float'
+        WHEN 'timestamp without time zone' THEN 'datetime' WHEN 'timestamp with time zone' THEN 'datetimeoffset'
+        WHEN 'uuid' THEN 'uniqueidentifier' WHEN 'bytea' THEN 'varbinary' ELSE $1 END $$;
+CREATE SCHEMA IF NOT EXISTS tsql_info;
+CREATE OR REPLACE VIEW tsql_info.tables AS
+    SELECT current_database()::text AS table_catalog, 'dbo'::text AS table_schema, tsql_spelled(table_name::text) AS table_name,
+        CASE table_type WHEN 'VIEW' THEN 'VIEW' ELSE 'BASE TABLE' END::text AS table_type
+    FROM information_schema.tables WHERE table_schema = 'public' AND table_name NOT LIKE 'tsql\_%';
+CREATE OR REPLACE VIEW tsql_info.views AS
+    SELECT current_database()::text AS table_catalog, 'dbo'::text AS table_schema, tsql_spelled(table_name::text) AS table_name, view_definition::text
+    FROM information_schema.views WHERE table_schema = 'public';
+CREATE OR REPLACE VIEW tsql_info.columns AS
+    SELECT current_database()::text AS table_catalog, 'dbo'::text AS table_schema, tsql_spelled(table_name::text) AS table_name,
+        tsql_spelled(column_name::text) AS column_name, ordinal_position::int, column_default::text, is_nullable::text,
+        tsql_typename(data_type::text) AS data_type,
+        CASE WHEN data_type = 'text' THEN -1 ELSE character_maximum_length::int END AS character_maximum_length,
+        numeric_precision::int, numeric_scale::int
+    FROM information_schema.columns WHERE table_schema = 'public' AND table_name NOT LIKE 'tsql\_%';
+CREATE OR REPLACE VIEW tsql_info.table_constraints AS
+    SELECT current_database()::text AS constraint_catalog, 'dbo'::text AS constraint_schema, constraint_name::text,
+        'dbo'::text AS table_schema, tsql_spelled(table_name::text) AS table_name, constraint_type::text
+    FROM information_schema.table_constraints WHERE table_schema = 'public';
+CREATE OR REPLACE VIEW tsql_info.key_column_usage AS
+    SELECT current_database()::text AS constraint_catalog, 'dbo'::text AS constraint_schema, constraint_name::text,
+        'dbo'::text AS table_schema, tsql_spelled(table_name::text) AS table_name, tsql_spelled(column_name::text) AS column_name,
+        ordinal_position::int
+    FROM information_schema.key_column_usage WHERE table_schema = 'public';
+CREATE OR REPLACE VIEW tsql_info.routines AS
+    SELECT 'dbo'::text AS specific_schema, name AS specific_name, 'dbo'::text AS routine_schema, name AS routine_name,
+        'PROCEDURE'::text AS routine_type FROM tsql_procs;
+CREATE OR REPLACE FUNCTION tsql_prelude_v5() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
     }
 }

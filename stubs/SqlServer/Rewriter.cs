@@ -112,6 +112,7 @@ namespace SqlServerStandIn
             {
                 int asAt = FindWord(t, 2, t.Count, "as");
                 var name = Seq(t, 2, asAt);
+                if (t[asAt - 1].IsName) Declared.Add(t[asAt - 1].T);
                 var body = Seq(t, asAt + 1, t.Count);
                 Declared.AddRange(Aliases.Values);
                 return "CREATE OR REPLACE VIEW " + Lexer.Emit(name) + " AS " + Lexer.Emit(body);
@@ -291,6 +292,7 @@ namespace SqlServerStandIn
                         }
                         int cut = parts.FindLastIndex(p => p.T == "" || p.T.Equals("dbo", StringComparison.OrdinalIgnoreCase));
                         if (cut >= 0 && cut < parts.Count - 1) parts = parts.Skip(cut + 1).ToList();
+                        if (parts.Count > 1 && parts[0].T.Equals("information_schema", StringComparison.OrdinalIgnoreCase)) parts[0] = W("tsql_info");
                         i = j - 1;
                         if (parts.Count == 1 && i + 1 < to && t[i + 1].K == TK.LP && IsFunction(x, o))
                         {
@@ -508,6 +510,7 @@ namespace SqlServerStandIn
             if (lp < 0) return Lexer.Emit(Seq(t, 0, t.Count));
             int rp = Match(t, lp);
             var head = Seq(t, 0, lp);
+            if (t[lp - 1].IsName) Declared.Add(t[lp - 1].T);
             var items = new List<string>();
             foreach (var (a, b) in SplitCommas(t, lp + 1, rp))
             {
