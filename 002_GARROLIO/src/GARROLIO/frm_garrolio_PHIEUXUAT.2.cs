@@ -74,7 +74,7 @@ namespace GARROLIO
                                         // skipped as well.
                                         if (dChiTiet.Rows[i].RowState == DataRowState.Added || dChiTiet.Rows[i].RowState == DataRowState.Modified)
                                         {
-                                            object sp = dChiTiet.Rows[i]["M_Sanpham"];
+                                            object sp = dChiTiet.Rows[i]["idhanghoa"];
                                             if (sp + "" == "") continue;
                                             DataRow[] drTM = dtSanPham.Select("M_Sanpham_id=" + sp);
                                             // Products whose Loai is "3" are skipped, so they
@@ -88,16 +88,16 @@ namespace GARROLIO
                                             // DivideByZeroException, which propagates out of
                                             // check().
                                             if (dChiTiet.Rows[i].RowState == DataRowState.Added)
-                                                sl = dChiTiet.Rows[i]["Soluong"] + "" != "" && dChiTiet.Rows[i]["Heso_chuyendoi"] + "" != "" ? Convert.ToDecimal(dChiTiet.Rows[i]["Soluong"]) / Convert.ToDecimal(dChiTiet.Rows[i]["Heso_chuyendoi"]) : 0;
+                                                sl = dChiTiet.Rows[i]["soluong"] + "" != "" && dChiTiet.Rows[i]["heso"] + "" != "" ? Convert.ToDecimal(dChiTiet.Rows[i]["soluong"]) / Convert.ToDecimal(dChiTiet.Rows[i]["heso"]) : 0;
                                             else
                                                 if (dChiTiet.Rows[i].RowState == DataRowState.Modified)
                                                 {
-                                                    sl = dChiTiet.Rows[i]["Soluong"] + "" != "" && dChiTiet.Rows[i]["Heso_chuyendoi"] + "" != "" ? Convert.ToDecimal(dChiTiet.Rows[i]["Soluong"]) / Convert.ToDecimal(dChiTiet.Rows[i]["Heso_chuyendoi"]) : 0;
+                                                    sl = dChiTiet.Rows[i]["soluong"] + "" != "" && dChiTiet.Rows[i]["heso"] + "" != "" ? Convert.ToDecimal(dChiTiet.Rows[i]["soluong"]) / Convert.ToDecimal(dChiTiet.Rows[i]["heso"]) : 0;
                                                     // For a modified row only the increase over the
                                                     // saved quantity needs stock; e.g. saved 10/1 and
                                                     // now 15/1 gives sl = 5, so only 5 more units are
                                                     // checked against stock.
-                                                    decimal sld = dChiTiet.Rows[i]["Soluong", DataRowVersion.Original] + "" != "" && dChiTiet.Rows[i]["Heso_chuyendoi", DataRowVersion.Original] + "" != "" ? Convert.ToDecimal(dChiTiet.Rows[i]["Soluong", DataRowVersion.Original]) / Convert.ToDecimal(dChiTiet.Rows[i]["Heso_chuyendoi", DataRowVersion.Original]) : 0;
+                                                    decimal sld = dChiTiet.Rows[i]["soluong", DataRowVersion.Original] + "" != "" && dChiTiet.Rows[i]["heso", DataRowVersion.Original] + "" != "" ? Convert.ToDecimal(dChiTiet.Rows[i]["soluong", DataRowVersion.Original]) / Convert.ToDecimal(dChiTiet.Rows[i]["heso", DataRowVersion.Original]) : 0;
                                                     sl = sl - sld;
                                                 }
 
@@ -113,7 +113,7 @@ namespace GARROLIO
                                                     // cancels the save. Answering Yes lets saving
                                                     // continue past the shortage, and later rows are
                                                     // still checked.
-                                                    if (XtraMessageBox.Show("Sản Phẩm <" + gridView_dm.GetRowCellDisplayText(i, "M_Sanpham")
+                                                    if (XtraMessageBox.Show("Sản Phẩm <" + gridView_dm.GetRowCellDisplayText(i, "idhanghoa")
                                                         + "> Có Số Lượng Tồn(" + bhTon + ") Nhỏ Hơn Số Lượng Xuất.\nBạn Có Muốn Tiếp Tục?",
                                                         clsMain.SQLString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return false;
                                                 }
@@ -149,36 +149,41 @@ namespace GARROLIO
                 string Sql = "";
 
                 if (textEdit_sophieu.Tag + "" != "")
-                    Sql = "SELECT * FROM OL_DONHANG where M_Donhang=" + textEdit_sophieu.Tag + "";
+                    Sql = "SELECT * FROM phieuxuat where id=" + textEdit_sophieu.Tag + "";
                 else
                 {
                     // A new slip number is generated from the date. The header row is then looked
                     // up by that number, so the row must already exist for the lookup to find it;
                     // if nothing comes back, save stops.
                     string phieuNhap = clsSP.createPhieuHang(217, this.dateEdit_ngay.DateTime);
-                    Sql = "SELECT * FROM OL_DONHANG where M_Donhang_id='" + (phieuNhap + "").Replace("'", "''") + "';Select M_Donhang_id,M_Donhang from OL_DONHANG";
+                    Sql = "SELECT * FROM phieuxuat where stt='" + (phieuNhap + "").Replace("'", "''") + "';Select stt,id from phieuxuat";
                     this.textEdit_sophieu.Text = phieuNhap;
                 }
                 DataTable dtMaster = db.getDataTable(Sql);
                 // With no header row nothing is saved, including the detail lines.
+                // Mended: nothing creates the row of a new number, so it is added here.
+                if (dtMaster != null && dtMaster.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
+                    dtMaster.Rows.Add(dtMaster.NewRow())["stt"] = textEdit_sophieu.Text;
                 if (dtMaster == null || dtMaster.Rows.Count == 0) return false;
 
                 DataRow drMaster = dtMaster.Rows[0];
-                drMaster["Ngay_donhang"] = this.dateEdit_ngay.DateTime;
-                drMaster["M_Nhanvien"] = this.lookUpEdit_nhanvien.EditValue;
-                drMaster["M_Kho"] = this.lookUpEdit_kho.EditValue;
+                drMaster["ngay"] = this.dateEdit_ngay.DateTime;
+                drMaster["idnhanvien"] = this.lookUpEdit_nhanvien.EditValue;
+                drMaster["idkho"] = this.lookUpEdit_kho.EditValue;
                 // An empty customer is stored as DBNull rather than an empty string.
-                drMaster["M_Doituong"] = gridLookUpEdit_khachhang.EditValue + "" != "" ? gridLookUpEdit_khachhang.EditValue : DBNull.Value;
-                drMaster["Tong_tiennguyente_quy1"] = this.spinEdit_tienhang.EditValue;
-                drMaster["Tong_tienthue_quy1"] = this.spinEdit_tienvat.EditValue;
-                drMaster["Tong_tienchietkhau_quy1"] = this.spinEdit_tienchietkhau.EditValue;
-                drMaster["Tong_tienthanhtoan_quy1"] = this.spinEdit_tienthanhtoan.EditValue;
-                drMaster["Mota"] = this.memoEdit_mota.Text;
+                drMaster["iddoitacthanhtoan"] = gridLookUpEdit_khachhang.EditValue + "" != "" ? gridLookUpEdit_khachhang.EditValue : DBNull.Value;
+                drMaster["tienhang"] = this.spinEdit_tienhang.EditValue;
+                drMaster["tienvat"] = this.spinEdit_tienvat.EditValue;
+                drMaster["tienchietkhau"] = this.spinEdit_tienchietkhau.EditValue;
+                drMaster["tienthanhtoan"] = this.spinEdit_tienthanhtoan.EditValue;
+                drMaster["noidung"] = this.memoEdit_mota.Text;
                 drMaster["M_Nguoinhap"] = clsMain.UserID;
                 drMaster["M_Loaiphieu"] = 251;
                 drMaster["Hoanthanh"] = false;
                 DataTable dtUpMaster = dtMaster.GetChanges();
                 if (dtUpMaster != null) db.UpdateDataset(ref dtUpMaster, Sql);
+                // The key that the server gave comes back in the changes row.
+                if (drMaster["id"] + "" == "" && dtUpMaster != null) drMaster["id"] = dtUpMaster.Rows[0]["id"];
 
                 DataTable dChiTiet = (DataTable)gridControl_dm.DataSource;
                 if (dChiTiet != null)
@@ -191,10 +196,10 @@ namespace GARROLIO
                         {
                             // Lines with no product are removed rather than saved. Other lines get
                             // the header id only if they do not already carry one.
-                            if (dChiTiet.Rows[i]["M_Sanpham"] + "" == "") dChiTiet.Rows[i].Delete();
+                            if (dChiTiet.Rows[i]["idhanghoa"] + "" == "") dChiTiet.Rows[i].Delete();
                             else
-                                if (dChiTiet.Rows[i]["M_Donhang"] + "" == "")
-                                    dChiTiet.Rows[i]["M_Donhang"] = drMaster["M_Donhang"];
+                                if (dChiTiet.Rows[i]["idphieuxuat"] + "" == "")
+                                    dChiTiet.Rows[i]["idphieuxuat"] = drMaster["id"];
 
                         }
                     }
@@ -204,12 +209,12 @@ namespace GARROLIO
                 // also sent. The select with id -1 returns no rows and appears to serve only as
                 // the schema for the update.
                 dtUpMaster = dChiTiet.GetChanges();
-                if (dtUpMaster != null) db.UpdateDataset(ref dtUpMaster, "SELECT * FROM OL_DONHANG_CHITIET where M_Donhang=-1");
+                if (dtUpMaster != null) db.UpdateDataset(ref dtUpMaster, "SELECT * FROM phieuxuatdetails where idphieuxuat=-1");
 
                 // type and ID are set here from the saved slip number and header id.
                 type = this.textEdit_sophieu.Text;
-                ID = drMaster["M_Donhang"];
-                this.globalFunction.LogHistory((textEdit_sophieu.Tag + "" == "" ? "Thêm Mới Phiếu Bán Hàng: " : "Cập Nhật Phiếu Bán Hàng: ") + this.textEdit_sophieu.Text);
+                ID = drMaster["id"];
+                globalFunction.LogHistory((textEdit_sophieu.Tag + "" == "" ? "Thêm Mới Phiếu Bán Hàng: " : "Cập Nhật Phiếu Bán Hàng: ") + this.textEdit_sophieu.Text);
                 return true;
             }
             catch (Exception ex)
@@ -288,7 +293,7 @@ namespace GARROLIO
                                         // Pressing Tab in the Soluong column of the last row
                                         // appends a new line, so entry can continue from the
                                         // keyboard.
-                                        if (gridView_dm.FocusedRowHandle == gridView_dm.RowCount - 1 && gridView_dm.FocusedColumn.Name == "Soluong")
+                                        if (gridView_dm.FocusedRowHandle == gridView_dm.RowCount - 1 && gridView_dm.FocusedColumn.Name == "soluong")
                                         {
                                             gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(NavigatorButtonType.Append);
                                             gridControl_dm.Focus();
@@ -321,46 +326,46 @@ namespace GARROLIO
         {
             try
             {
-                if (e.Column.Name == "M_Sanpham")
+                if (e.Column.Name == "idhanghoa")
                 {
                     // Commits the cell edit so GetDataRow returns the row with the new value.
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(NavigatorButtonType.EndEdit);
                     DataRow dr = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
-                    if (dr == null || dr["M_Sanpham"] + "" == "") return;
-                    DataRow[] drTM = dtSanPham.Select("M_Sanpham_id=" + dr["M_Sanpham"]);
+                    if (dr == null || dr["idhanghoa"] + "" == "") return;
+                    DataRow[] drTM = dtSanPham.Select("M_Sanpham_id=" + dr["idhanghoa"]);
                     if (drTM.Length > 0)
                     {
-                        dr["M_Donvitinh"] = drTM[0]["M_Donvitinh"];
-                        dr["Ma_sanpham"] = drTM[0]["Ma_sanpham"];
+                        dr["donvitinh"] = drTM[0]["M_Donvitinh"];
+                        dr["hanghoa"] = drTM[0]["Ma_sanpham"];
                         // An existing quantity is kept; an empty one defaults to 1.
-                        dr["Soluong"] = dr["Soluong"] + "" != "" ? dr["Soluong"] : 1;
-                        dr["Dongiaban"] = drTM[0]["DONGIABAN"];
+                        dr["soluong"] = dr["soluong"] + "" != "" ? dr["soluong"] : 1;
+                        dr["dongia"] = drTM[0]["DONGIABAN"];
 
-                        if (dr["Soluong"] + "" != "" && dr["Dongiaban"] + "" != "")
+                        if (dr["soluong"] + "" != "" && dr["dongia"] + "" != "")
                         {
-                            dr["Thanhtien"] = Convert.ToDecimal(dr["Soluong"]) * Convert.ToDecimal(dr["Dongiaban"]);
+                            dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
                         }
                         // Choosing a product resets the line to the product's own unit, so the
                         // factor becomes 1.
-                        dr["Heso_chuyendoi"] = 1;
-                        dr["Thanhtien_quy1"] = dr["Thanhtien_quy1"] + "" != "" ? dr["Thanhtien_quy1"] : 0;
-                        dr["Tienthue"] = dr["Tienthue"] + "" != "" ? dr["Tienthue"] : 0;
+                        dr["heso"] = 1;
+                        dr["thanhtien"] = dr["thanhtien"] + "" != "" ? dr["thanhtien"] : 0;
+                        dr["tienthue"] = dr["tienthue"] + "" != "" ? dr["tienthue"] : 0;
                         TinhThue();
 
                     }
                 }
                 else
-                    if (e.Column.Name == "M_Donvitinh")
+                    if (e.Column.Name == "donvitinh")
                     {
                         gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(NavigatorButtonType.EndEdit);
                         DataRow dr = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
-                        if (dr == null || dr["M_Sanpham"] + "" == "") return;
-                        DataRow[] drTM = dtSanPham.Select("M_Sanpham_id=" + dr["M_Sanpham"]);
+                        if (dr == null || dr["idhanghoa"] + "" == "") return;
+                        DataRow[] drTM = dtSanPham.Select("M_Sanpham_id=" + dr["idhanghoa"]);
                         if (drTM.Length > 0)
                         {
-                            if (dr["M_Donvitinh"] + "" == drTM[0]["M_Donvitinh"] + "")
+                            if (dr["donvitinh"] + "" == drTM[0]["M_Donvitinh"] + "")
                             {
-                                dr["Dongiaban"] = drTM[0]["DONGIABAN"];
+                                dr["dongia"] = drTM[0]["DONGIABAN"];
                             }
                             else
                             {
@@ -368,34 +373,34 @@ namespace GARROLIO
                                 // by the product's conversion factor, e.g. 120000 / 12 = 10000. An
                                 // empty price or factor gives 0, and a zero factor throws, which
                                 // the catch below logs.
-                                dr["Dongiaban"] = drTM[0]["DONGIABAN"] + "" != "" && drTM[0]["Heso_chuyendoi"] + "" != "" ? Convert.ToDecimal(drTM[0]["DONGIABAN"]) / Convert.ToDecimal(drTM[0]["Heso_chuyendoi"]) : 0;
+                                dr["dongia"] = drTM[0]["DONGIABAN"] + "" != "" && drTM[0]["Heso_chuyendoi"] + "" != "" ? Convert.ToDecimal(drTM[0]["DONGIABAN"]) / Convert.ToDecimal(drTM[0]["Heso_chuyendoi"]) : 0;
                             }
 
-                            if (dr["Soluong"] + "" != "" && dr["Dongiaban"] + "" != "")
+                            if (dr["soluong"] + "" != "" && dr["dongia"] + "" != "")
                             {
-                                dr["Thanhtien"] = Convert.ToDecimal(dr["Soluong"]) * Convert.ToDecimal(dr["Dongiaban"]);
+                                dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
                             }
                             // The factor is 1 for the product's own unit; otherwise it is the
                             // product's stored factor. check() later uses it to convert the
                             // quantity to stock units.
-                            dr["Heso_chuyendoi"] = dr["M_Donvitinh"] + "" == drTM[0]["M_Donvitinh"] + "" ? 1 : drTM[0]["Heso_chuyendoi"];
+                            dr["heso"] = dr["donvitinh"] + "" == drTM[0]["M_Donvitinh"] + "" ? 1 : drTM[0]["Heso_chuyendoi"];
 
                             TinhThue();
                         }
                     }
                     else
-                        if (e.Column.Name == "Dongiaban" || e.Column.Name == "Soluong")
+                        if (e.Column.Name == "dongia" || e.Column.Name == "soluong")
                         {
                             gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(NavigatorButtonType.EndEdit);
                             DataRow dr = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
                             if (dr == null) return;
                             // Empty quantity and price are set to 0, so the amount is always
                             // recalculated, e.g. 3 × 10000 = 30000.
-                            if (dr["Soluong"] + "" == "") dr["Soluong"] = 0;
-                            if (dr["Dongiaban"] + "" == "") dr["Dongiaban"] = 0;
-                            if (dr["Soluong"] + "" != "" && dr["Dongiaban"] + "" != "")
+                            if (dr["soluong"] + "" == "") dr["soluong"] = 0;
+                            if (dr["dongia"] + "" == "") dr["dongia"] = 0;
+                            if (dr["soluong"] + "" != "" && dr["dongia"] + "" != "")
                             {
-                                dr["Thanhtien"] = Convert.ToDecimal(dr["Soluong"]) * Convert.ToDecimal(dr["Dongiaban"]);
+                                dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
                                 TinhThue();
                             }
                         }

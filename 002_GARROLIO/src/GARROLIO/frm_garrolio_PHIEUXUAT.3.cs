@@ -7,13 +7,10 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using System.Security.Cryptography;
-using Security;
-using GlobalPlugins;
-using System.Management;
 
 namespace GARROLIO
 {
-    public partial class frm_garrolio_PHIEUXUAT : FTN.frmGlobal
+    public partial class frm_garrolio_PHIEUXUAT : frmGlobal
     {
         /// <summary>
         /// Recomputes every line's tax and discount amounts and the voucher totals from the grid's
@@ -39,19 +36,19 @@ namespace GARROLIO
                     if (dt.Rows[i].RowState == DataRowState.Deleted) continue;
                     // Rows without a product, such as the empty new-item row, add nothing to the
                     // totals.
-                    if ("" + dt.Rows[i]["id_hang"] == "") continue;
+                    if ("" + dt.Rows[i]["idhanghoa"] == "") continue;
                     // An empty or DBNull value converts to the empty string when concatenated, so
                     // missing amounts and percentages count as zero.
                     decimal thanhtien_hd = "" + dt.Rows[i]["thanhtien"] != "" ? System.Convert.ToDecimal(dt.Rows[i]["thanhtien"]) : 0;
                     thanhtien += thanhtien_hd;
-                    decimal phantramthue = "" + dt.Rows[i]["thue_suat_na"] != "" ? System.Convert.ToDecimal(dt.Rows[i]["thue_suat_na"]) : 0;
+                    decimal phantramthue = "" + dt.Rows[i]["thuevat"] != "" ? System.Convert.ToDecimal(dt.Rows[i]["thuevat"]) : 0;
                     tienthue += thanhtien_hd * phantramthue / 100;
-                    decimal chietkhau = "" + dt.Rows[i]["chiet_khau"] != "" ? System.Convert.ToDecimal(dt.Rows[i]["chiet_khau"]) : 0;
+                    decimal chietkhau = "" + dt.Rows[i]["chietkhau"] != "" ? System.Convert.ToDecimal(dt.Rows[i]["chietkhau"]) : 0;
                     tienck += thanhtien_hd * chietkhau / 100;
                     // The per-line amounts are written back to the row so the grid shows the same
                     // figures the totals were built from.
-                    dt.Rows[i]["tien_thue_na"] = thanhtien_hd * phantramthue / 100;
-                    dt.Rows[i]["tien_ck"] = thanhtien_hd * chietkhau / 100;
+                    dt.Rows[i]["tienthue"] = thanhtien_hd * phantramthue / 100;
+                    dt.Rows[i]["tienchietkhau"] = thanhtien_hd * chietkhau / 100;
                 }
                 this.spinEdit_tienhang.Value = thanhtien;
                 this.spinEdit_tienvat.Value = tienthue;
@@ -74,14 +71,15 @@ namespace GARROLIO
                 DataRow row = this.gridView_dm.GetDataRow(this.gridView_dm.FocusedRowHandle);
                 if (row != null)
                 {
-                    if (row == null || "" + row["id_hang"] == "") return;
-                    DataRow[] rows = this.dtSanPham.Select("id_hang=" + row["id_hang"]);
+                    if (row == null || "" + row["idhanghoa"] == "") return;
+                    DataRow[] rows = this.dtSanPham.Select("id_hang=" + row["idhanghoa"]);
                     if (rows.Length > 0)
                     {
                         // chon is a comma-separated id list placed straight into the IN clause, so
                         // it must hold only numeric ids.
                         string chon = "" + rows[0]["id_dvt"] + ("" + rows[0]["id_qddvt"] != "" ? "," + rows[0]["id_qddvt"] : "");
-                        DataTable dt = db.getDataTable("select plugin_dvt_QD.*,ten_dvt,ten_qddvt, '" + chon + "' as quydinh from plugin_dvt_QD left join plugin_dvt on plugin_dvt_QD.id_dvt=plugin_dvt.id_dvt left join plugin_qd_dvt on plugin_dvt_QD.id_qddvt=plugin_qd_dvt.id_qddvt where id_dvt in(" + chon + ")");
+                        // Mended: id_dvt in the WHERE was ambiguous between the joined tables.
+                        DataTable dt = db.getDataTable("select plugin_dvt_QD.*,ten_dvt,ten_qddvt, '" + chon + "' as quydinh from plugin_dvt_QD left join plugin_dvt on plugin_dvt_QD.id_dvt=plugin_dvt.id_dvt left join plugin_qd_dvt on plugin_dvt_QD.id_qddvt=plugin_qd_dvt.id_qddvt where plugin_dvt_QD.id_dvt in(" + chon + ")");
                         this.listBoxControl_donvitinh.DataSource = dt;
                     }
                     else this.listBoxControl_donvitinh.DataSource = null;
@@ -101,35 +99,36 @@ namespace GARROLIO
                 DataRow row = this.gridView_dm.GetDataRow(this.gridView_dm.FocusedRowHandle);
                 if (row != null)
                 {
-                    row["id_dvt"] = this.listBoxControl_donvitinh.GetItemValue(this.listBoxControl_donvitinh.SelectedIndex);
-                    row["ten_dvt"] = this.listBoxControl_donvitinh.GetItemText(this.listBoxControl_donvitinh.SelectedIndex);
+                    row["donvitinh"] = this.listBoxControl_donvitinh.GetItemValue(this.listBoxControl_donvitinh.SelectedIndex);
+                    row["tendvt"] = this.listBoxControl_donvitinh.GetItemText(this.listBoxControl_donvitinh.SelectedIndex);
                     this.gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
                     DataRow row1 = this.gridView_dm.GetDataRow(this.gridView_dm.FocusedRowHandle);
-                    if (row1 == null || "" + row1["id_hang"] == "") return;
-                    DataRow[] rows = this.dtSanPham.Select("id_hang=" + row1["id_hang"]);
+                    if (row1 == null || "" + row1["idhanghoa"] == "") return;
+                    DataRow[] rows = this.dtSanPham.Select("id_hang=" + row1["idhanghoa"]);
                     if (rows.Length > 0)
                     {
                         // In the base unit the per-unit value is the product's quy_cach as it
                         // stands.
-                        if ("" + row1["id_dvt"] == "" + rows[0]["id_dvt"])
+                        if ("" + row1["donvitinh"] == "" + rows[0]["id_dvt"])
                         {
-                            row1["quy_doi"] = rows[0]["quy_cach"];
+                            row1["dongia"] = rows[0]["quy_cach"];
                         }
                         else
                         {
                             // In the converted unit the per-unit value is quy_cach divided by
                             // id_qddvt, e.g. 120,000 / 12 = 10,000. It falls back to 0 when either
                             // is empty.
-                            row1["quy_doi"] = ("" + rows[0]["quy_cach"] != "" && "" + rows[0]["id_qddvt"] != "") ? System.Convert.ToDecimal(rows[0]["quy_cach"]) / System.Convert.ToDecimal(rows[0]["id_qddvt"]) : 0;
+                            // Mended: divided by the unit's id id_qddvt; the factor is heso.
+                            row1["dongia"] = ("" + rows[0]["quy_cach"] != "" && "" + rows[0]["heso"] != "") ? System.Convert.ToDecimal(rows[0]["quy_cach"]) / System.Convert.ToDecimal(rows[0]["heso"]) : 0;
                         }
-                        if ("" + row1["so_luong"] != "" && "" + row1["quy_doi"] != "")
+                        if ("" + row1["soluong"] != "" && "" + row1["dongia"] != "")
                         {
                             // Line value is quantity times the per-unit value.
-                            row1["thanhtien"] = System.Convert.ToDecimal(row1["so_luong"]) * System.Convert.ToDecimal(row1["quy_doi"]);
+                            row1["thanhtien"] = System.Convert.ToDecimal(row1["soluong"]) * System.Convert.ToDecimal(row1["dongia"]);
                         }
                         // id_qddvt on the line keeps the conversion factor in use, which is 1 for
                         // the base unit.
-                        row1["id_qddvt"] = ("" + row1["id_dvt"] == "" + rows[0]["id_dvt"]) ? 1 : rows[0]["id_qddvt"];
+                        row1["heso"] = ("" + row1["donvitinh"] == "" + rows[0]["id_dvt"]) ? 1 : rows[0]["heso"];
                         this.TinhThue();
                     }
                 }
@@ -245,9 +244,11 @@ namespace GARROLIO
                     this.spinEdit_mv_soluong.EditValue = 1;
                     this.spinEdit_mv_soluong.Tag = rows[0]["quy_cach"];
                     this.lookUpEdit_mv_dvt.Tag = rows[0]["id_dvt"];
-                    this.textEdit_mv_tensp.Tag = rows[0]["id_qddvt"];
+                    // Mended: the factor, not the unit id id_qddvt, is what addSPmavach divides by.
+                    this.textEdit_mv_tensp.Tag = rows[0]["heso"];
                     string chon = "" + rows[0]["id_dvt"] + ("" + rows[0]["id_qddvt"] != "" ? "," + rows[0]["id_qddvt"] : "");                    
-                    DataTable dt = db.getDataTable("select plugin_dvt_QD.*,ten_dvt,ten_qddvt, '" + chon + "' as quydinh from plugin_dvt_QD left join plugin_dvt on plugin_dvt_QD.id_dvt=plugin_dvt.id_dvt left join plugin_qd_dvt on plugin_dvt_QD.id_qddvt=plugin_qd_dvt.id_qddvt where id_dvt in(" + chon + ")");
+                    // Mended: id_dvt in the WHERE was ambiguous between the joined tables.
+                    DataTable dt = db.getDataTable("select plugin_dvt_QD.*,ten_dvt,ten_qddvt, '" + chon + "' as quydinh from plugin_dvt_QD left join plugin_dvt on plugin_dvt_QD.id_dvt=plugin_dvt.id_dvt left join plugin_qd_dvt on plugin_dvt_QD.id_qddvt=plugin_qd_dvt.id_qddvt where plugin_dvt_QD.id_dvt in(" + chon + ")");
                     this.lookUpEdit_mv_dvt.Properties.DataSource = dt;
                     this.lookUpEdit_mv_dvt.EditValue = rows[0]["id_dvt"];
                     // With sdMV on, each scan is added at once; otherwise focus moves to the
@@ -272,58 +273,58 @@ namespace GARROLIO
                     DataTable dt = (DataTable)this.gridControl_dm.DataSource;
                     // Only the first line with this product is merged into; repeated scans add to
                     // its quantity rather than creating new lines.
-                    DataRow[] rows = dt.Select("id_hang=" + this.textEdit_mv_mavach.Tag);
+                    DataRow[] rows = dt.Select("idhanghoa=" + this.textEdit_mv_mavach.Tag);
                     if (rows.Length > 0)
                     {
-                        rows[0]["id_dvt"] = this.lookUpEdit_mv_dvt.EditValue;
-                        rows[0]["ten_dvt"] = "" + this.lookUpEdit_mv_dvt.GetColumnValue("ten_dvt");
+                        rows[0]["donvitinh"] = this.lookUpEdit_mv_dvt.EditValue;
+                        rows[0]["tendvt"] = "" + this.lookUpEdit_mv_dvt.GetColumnValue("ten_dvt");
                         // The scanned quantity is added to the existing quantity, and the unit is
                         // replaced by the one now chosen, so the whole quantity is priced in the
                         // new unit.
-                        rows[0]["so_luong"] = "" + this.spinEdit_mv_soluong.EditValue != "" ? this.spinEdit_mv_soluong.Value + System.Convert.ToDecimal(rows[0]["so_luong"]) : rows[0]["so_luong"];
-                        if ("" + rows[0]["id_dvt"] == "" + this.lookUpEdit_mv_dvt.Tag)
+                        rows[0]["soluong"] = "" + this.spinEdit_mv_soluong.EditValue != "" ? this.spinEdit_mv_soluong.Value + System.Convert.ToDecimal(rows[0]["soluong"]) : rows[0]["soluong"];
+                        if ("" + rows[0]["donvitinh"] == "" + this.lookUpEdit_mv_dvt.Tag)
                         {
-                            rows[0]["quy_doi"] = this.spinEdit_mv_soluong.Tag;
+                            rows[0]["dongia"] = this.spinEdit_mv_soluong.Tag;
                         }
                         else
                         {
-                            rows[0]["quy_doi"] = ("" + this.spinEdit_mv_soluong.Tag != "" && "" + this.textEdit_mv_tensp.Tag != "") ? System.Convert.ToDecimal(this.spinEdit_mv_soluong.Tag) / System.Convert.ToDecimal(this.textEdit_mv_tensp.Tag) : 0;
+                            rows[0]["dongia"] = ("" + this.spinEdit_mv_soluong.Tag != "" && "" + this.textEdit_mv_tensp.Tag != "") ? System.Convert.ToDecimal(this.spinEdit_mv_soluong.Tag) / System.Convert.ToDecimal(this.textEdit_mv_tensp.Tag) : 0;
                         }
-                        if ("" + rows[0]["so_luong"] != "" && "" + rows[0]["quy_doi"] != "")
+                        if ("" + rows[0]["soluong"] != "" && "" + rows[0]["dongia"] != "")
                         {
-                            rows[0]["thanhtien"] = System.Convert.ToDecimal(rows[0]["so_luong"]) * System.Convert.ToDecimal(rows[0]["quy_doi"]);
+                            rows[0]["thanhtien"] = System.Convert.ToDecimal(rows[0]["soluong"]) * System.Convert.ToDecimal(rows[0]["dongia"]);
                         }
-                        rows[0]["id_qddvt"] = ("" + rows[0]["id_dvt"] == "" + this.lookUpEdit_mv_dvt.Tag) ? 1 : (object)this.textEdit_mv_tensp.Tag;
+                        rows[0]["heso"] = ("" + rows[0]["donvitinh"] == "" + this.lookUpEdit_mv_dvt.Tag) ? 1 : (object)this.textEdit_mv_tensp.Tag;
                     }
                     else
                     {
                         DataRow row = dt.NewRow();
-                        row["id_hang"] = this.textEdit_mv_mavach.Tag;
-                        row["id_dvt"] = this.lookUpEdit_mv_dvt.EditValue;
-                        row["ten_dvt"] = "" + this.lookUpEdit_mv_dvt.GetColumnValue("ten_dvt");
+                        row["idhanghoa"] = this.textEdit_mv_mavach.Tag;
+                        row["donvitinh"] = this.lookUpEdit_mv_dvt.EditValue;
+                        row["tendvt"] = "" + this.lookUpEdit_mv_dvt.GetColumnValue("ten_dvt");
                         // New lines default to quantity 1 when the quantity box is empty.
-                        row["so_luong"] = "" + this.spinEdit_mv_soluong.EditValue != "" ? this.spinEdit_mv_soluong.EditValue : 1;
-                        if ("" + row["id_dvt"] == "" + this.lookUpEdit_mv_dvt.Tag)
+                        row["soluong"] = "" + this.spinEdit_mv_soluong.EditValue != "" ? this.spinEdit_mv_soluong.EditValue : 1;
+                        if ("" + row["donvitinh"] == "" + this.lookUpEdit_mv_dvt.Tag)
                         {
-                            row["quy_doi"] = this.spinEdit_mv_soluong.Tag;
+                            row["dongia"] = this.spinEdit_mv_soluong.Tag;
                         }
                         else
                         {
-                            row["quy_doi"] = ("" + this.spinEdit_mv_soluong.Tag != "" && "" + this.textEdit_mv_tensp.Tag != "") ? System.Convert.ToDecimal(this.spinEdit_mv_soluong.Tag) / System.Convert.ToDecimal(this.textEdit_mv_tensp.Tag) : 0;
+                            row["dongia"] = ("" + this.spinEdit_mv_soluong.Tag != "" && "" + this.textEdit_mv_tensp.Tag != "") ? System.Convert.ToDecimal(this.spinEdit_mv_soluong.Tag) / System.Convert.ToDecimal(this.textEdit_mv_tensp.Tag) : 0;
                         }
-                        if ("" + row["so_luong"] != "" && "" + row["quy_doi"] != "")
+                        if ("" + row["soluong"] != "" && "" + row["dongia"] != "")
                         {
-                            row["thanhtien"] = System.Convert.ToDecimal(row["so_luong"]) * System.Convert.ToDecimal(row["quy_doi"]);
+                            row["thanhtien"] = System.Convert.ToDecimal(row["soluong"]) * System.Convert.ToDecimal(row["dongia"]);
                         }
-                        row["id_qddvt"] = ("" + row["id_dvt"] == "" + this.lookUpEdit_mv_dvt.Tag) ? 1 : (object)this.textEdit_mv_tensp.Tag;
+                        row["heso"] = ("" + row["donvitinh"] == "" + this.lookUpEdit_mv_dvt.Tag) ? 1 : (object)this.textEdit_mv_tensp.Tag;
                         // New lines start with zero discount and tax so TinhThue reads numbers
                         // rather than empty values.
-                        row["chiet_khau"] = 0;
-                        row["thue_suat_na"] = 0;
+                        row["chietkhau"] = 0;
+                        row["thuevat"] = 0;
                         dt.Rows.Add(row);
                     }
                     // Focuses the merged or added line so the user sees it.
-                    int rowHandle = this.gridView_dm.LocateByValue("id_hang", this.textEdit_mv_mavach.Tag);
+                    int rowHandle = this.gridView_dm.LocateByValue("idhanghoa", this.textEdit_mv_mavach.Tag);
                     this.gridView_dm.ClearSelection();
                     this.gridView_dm.FocusedRowHandle = rowHandle;
                     this.gridView_dm.SelectRow(rowHandle);

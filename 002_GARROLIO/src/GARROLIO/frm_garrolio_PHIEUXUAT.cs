@@ -36,6 +36,9 @@ namespace GARROLIO
         private clsSanPham clsSP = new clsSanPham();
         private bool isReadOnly = false;
         private bool isCanhbaosl = false; 
+        private DataTable dtDVT = null;
+        // The table that queryDelete deletes from.
+        private string _tablename = "phieuxuat";
         #endregion
 
         #region controls
@@ -225,13 +228,13 @@ namespace GARROLIO
         #endregion
 
         #region Add_Edit_Delete_Print
-        public override bool buttonAdd_Click()
+        public bool buttonAdd_Click()
         {
             clear();
             return true;
         }
 
-        public override bool buttonSave_Click()
+        public bool buttonSave_Click()
         {
             // The detail check runs only for users with add or edit rights. Base save runs
             // whatever the check finds, because checkData only shows a message and does not stop
@@ -240,11 +243,12 @@ namespace GARROLIO
             {
                 checkData(ID );
             }
-            return base.buttonSave_Click();
+            // The FTN base saved here; this form's save() does it.
+            return save();
         }
 
 
-        public override bool queryDelete()
+        public bool queryDelete()
         {
             if (isReadOnly)
             {
@@ -277,6 +281,8 @@ namespace GARROLIO
                         }
                         return false;
                     }
+                    // Mended: answering No stops here instead of going on to delete.
+                    return false;
                 }
                 else
                 {
@@ -323,7 +329,8 @@ namespace GARROLIO
 
             if (db.delete(_tablename, ID))
             {
-                changed = false;
+                // Mended: was false, so the caller was not told the list changed.
+                changed = true;
                 Messages.showInforDeleteSuccess();
                 clear();
                 return true;
@@ -333,9 +340,21 @@ namespace GARROLIO
             return false;
         }
 
-        public override bool buttonPrint_Click()
+        public bool buttonPrint_Click()
         {
             return print();
+        }
+
+        private bool print()
+        {
+            if (!_is_print || textEdit_sophieu.Tag + "" == "") return false;
+            printPhieuNhap();
+            return true;
+        }
+
+        private void ModifyShow(string title, string msg, int kind)
+        {
+            XtraMessageBox.Show(msg, title, MessageBoxButtons.OK, kind == 1 ? MessageBoxIcon.Warning : MessageBoxIcon.Information);
         }
         #endregion
 
@@ -357,7 +376,8 @@ namespace GARROLIO
                 spinEdit_tienchietkhau.EditValue = 0;
                 spinEdit_tienthanhtoan.EditValue = 0;  
                 textEdit_sophieu.Focus();
-                gridControl_dm.DataSource = db.getDataTable("SELECT [id],[idphieuxuat] ,[idhanghoa] ,h.code +'- '+ h.name [hanghoa],donvitinh,[soluong] ,[dongia] ,[thuevat] ,[tienchietkhau] FROM [phieuxuatdetails]");
+                // Mended: the template used alias h with no join and no WHERE, so it failed.
+                gridControl_dm.DataSource = db.getDataTable("SELECT [id],[idphieuxuat] ,[idhanghoa] ,h.code +'- '+ h.name [hanghoa],donvitinh,'' tendvt,[soluong] ,[dongia] ,thanhtien,heso,[thuevat],tienthue,chietkhau ,[tienchietkhau] FROM [phieuxuatdetails] join hanghoa h on h.id = phieuxuatdetails.idhanghoa WHERE 1 = 0");
                 // Resets the invoice marker and the read-only flag so that a new voucher is always
                 // editable, within the user's rights.
                 panelControl3.Tag = "";
@@ -420,7 +440,7 @@ namespace GARROLIO
                         spinEdit_tienvat.EditValue = dt.Rows[0]["tienvat"];
                         spinEdit_tienchietkhau.EditValue = dt.Rows[0]["tienchietkhau"];
                         spinEdit_tienthanhtoan.EditValue = dt.Rows[0]["tienthanhtoan"];
-                        gridControl_dm.DataSource = db.getDataTable("SELECT phieuxuatdetails.[id],phieuxuatdetails.[idphieuxuat] ,phieuxuatdetails.[idhanghoa] ,h.code +'- '+ h.name [hanghoa],dvh.code+' - '+dvh.name donvitinh,phieuxuatdetails.[soluong] ,phieuxuatdetails.[dongia]  ,phieuxuatdetails.[dongiavon]  ,phieuxuatdetails.[thuevat],phieuxuatdetails.[tienchietkhau] FROM [phieuxuatdetails] left join hanghoadonvitinh hdvth on hdvth.id =phieuxuatdetails.donvitinh left join unit dvh on dvh.id = hdvth.iddonvitinh left join hanghoa h on h.id = phieuxuatdetails.idhanghoa WHERE [idphieuxuat] = " + sqlNumber(ID));
+                        gridControl_dm.DataSource = db.getDataTable("SELECT phieuxuatdetails.[id],phieuxuatdetails.[idphieuxuat] ,phieuxuatdetails.[idhanghoa] ,h.code +'- '+ h.name [hanghoa],phieuxuatdetails.donvitinh,dvh.code+' - '+dvh.name tendvt,phieuxuatdetails.[soluong] ,phieuxuatdetails.[dongia]  ,phieuxuatdetails.[dongiavon],phieuxuatdetails.thanhtien,phieuxuatdetails.heso  ,phieuxuatdetails.[thuevat],phieuxuatdetails.tienthue,phieuxuatdetails.chietkhau,phieuxuatdetails.[tienchietkhau] FROM [phieuxuatdetails] left join hanghoadonvitinh hdvth on hdvth.id =phieuxuatdetails.donvitinh left join unit dvh on dvh.id = hdvth.iddonvitinh left join hanghoa h on h.id = phieuxuatdetails.idhanghoa WHERE [idphieuxuat] = " + sqlNumber(ID));
                         // A stored "<No>" in chungtu_stt means no invoice has been issued; any
                         // other value is kept in panelControl3.Tag, which queryDelete treats as
                         // "already invoiced" whenever it is non-empty.
@@ -517,11 +537,6 @@ WHERE        [idhanghoa] IS NULL  and  [idphieuxuat] ='" + sqlNumber(ID) + "'");
         {
             // Makes the page being switched to visible before the tab control changes to it.
             e.Page.PageVisible = true;
-        }
-
-        private void btnRef_Click(object sender, EventArgs e)
-        {
-            clear();
         }
 
         
