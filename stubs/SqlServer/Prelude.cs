@@ -4,7 +4,7 @@ namespace SqlServerStandIn
 {
     static class Prelude
     {
-        public const string Marker = "tsql_prelude_v5";
+        public const string Marker = "tsql_prelude_v6";
 
         public const string Sql = @"
 CREATE TABLE IF NOT EXISTS tsql_procs (name text PRIMARY KEY, source text NOT NULL);
@@ -124,20 +124,14 @@ CREATE OR REPLACE FUNCTION tsql_todate(timestamp, int) RETURNS timestamp LANGUAG
 CREATE OR REPLACE FUNCTION tsql_cat(text, text) RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT $1 || $2 $$;
 CREATE OR REPLACE FUNCTION tsql_cat(text, anynonarray) RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT $1 || $2::text $$;
 CREATE OR REPLACE FUNCTION tsql_cat(anynonarray, text) RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT $1::text || $2 $$;
-DROP OPERATOR IF EXISTS + (text, text);
-DROP OPERATOR IF EXISTS + (text, anynonarray);
-DROP OPERATOR IF EXISTS + (anynonarray, text);
-CREATE OPERATOR + (leftarg = text, rightarg = text, function = tsql_cat);
-CREATE OPERATOR + (leftarg = text, rightarg = anynonarray, function = tsql_cat);
-CREATE OPERATOR + (leftarg = anynonarray, rightarg = text, function = tsql_cat);
+DO $$ BEGIN CREATE OPERATOR + (leftarg = text, rightarg = text, function = tsql_cat); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
+DO $$ BEGIN CREATE OPERATOR + (leftarg = text, rightarg = anynonarray, function = tsql_cat); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
+DO $$ BEGIN CREATE OPERATOR + (leftarg = anynonarray, rightarg = text, function = tsql_cat); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
 CREATE OR REPLACE FUNCTION tsql_add_days(timestamp, float8) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 + $2 * interval '1 day' $$;
 CREATE OR REPLACE FUNCTION tsql_sub_days(timestamp, float8) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 - $2 * interval '1 day' $$;
-DROP OPERATOR IF EXISTS + (timestamp, float8);
-DROP OPERATOR IF EXISTS - (timestamp, float8);
-CREATE OPERATOR + (leftarg = timestamp, rightarg = float8, function = tsql_add_days);
-CREATE OPERATOR - (leftarg = timestamp, rightarg = float8, function = tsql_sub_days);
-DROP AGGREGATE IF EXISTS public.sum(int4);
-CREATE AGGREGATE public.sum(int4) (sfunc = int4pl, stype = int4);
+DO $$ BEGIN CREATE OPERATOR + (leftarg = timestamp, rightarg = float8, function = tsql_add_days); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
+DO $$ BEGIN CREATE OPERATOR - (leftarg = timestamp, rightarg = float8, function = tsql_sub_days); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
+DO $$ BEGIN CREATE AGGREGATE public.sum(int4) (sfunc = int4pl, stype = int4); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
 
 CREATE SCHEMA IF NOT EXISTS sys;
 CREATE OR REPLACE VIEW sys.objects AS
@@ -199,7 +193,7 @@ CREATE OR REPLACE VIEW tsql_info.key_column_usage AS
 CREATE OR REPLACE VIEW tsql_info.routines AS
     SELECT 'dbo'::text AS specific_schema, name AS specific_name, 'dbo'::text AS routine_schema, name AS routine_name,
         'PROCEDURE'::text AS routine_type FROM tsql_procs;
-CREATE OR REPLACE FUNCTION tsql_prelude_v5() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
+CREATE OR REPLACE FUNCTION tsql_prelude_v6() RETURNS int LANGUAGE sql AS $$ SELECT 1 $$;
 ";
     }
 }
