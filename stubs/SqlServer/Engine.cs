@@ -416,6 +416,7 @@ namespace SqlServerStandIn
             else if (name.Equals("@@error_message", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = sc.ErrorMessage, Type = "text" };
             else if (name.Equals("@@error_number", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = sc.ErrorNumber, Type = "int" };
             else if (!sc.Vars.TryGetValue(name, out var)) throw new SqlError(137, "Must declare the scalar variable \"" + name + "\".");
+            if (var.Type == "table") return "\"#" + name.ToLowerInvariant() + "\"";
             var p = ToParam(var);
             p.SourceColumn = name;
             for (int i = 0; i < ps.Count; i++)
@@ -616,7 +617,18 @@ namespace SqlServerStandIn
                 var name = t[a].T;
                 int ts = a + 1;
                 if (ts < b && t[ts].Is("as")) ts++;
-                if (ts < b && (t[ts].Is("table") || t[ts].Is("cursor"))) throw new SqlError(102, "DECLARE " + t[ts].T + " is not carried by the stand-in.");
+                if (ts < b && t[ts].Is("table"))
+                {
+                    // A table variable is a temporary table named #@name.
+                    var temp = "#" + name;
+                    Simple("DROP TABLE IF EXISTS \"" + temp.ToLowerInvariant() + "\"");
+                    var ddl = new List<Tok> { new Tok(TK.Word, "CREATE"), new Tok(TK.Word, "TABLE"), new Tok(TK.Word, temp) };
+                    ddl.AddRange(t.Skip(ts + 1).Take(b - ts - 1));
+                    Execute(new Rewriter(v => Bind(v, sc, new List<NpgsqlParameter>())).Statement(ddl), new List<NpgsqlParameter>(), 0, false);
+                    sc.Vars[name] = new Var { Type = "table" };
+                    continue;
+                }
+                if (ts < b && t[ts].Is("cursor")) throw new SqlError(102, "DECLARE CURSOR is not carried by the stand-in.");
                 int eq = ts;
                 while (eq < b && !(t[eq].K == TK.Op && t[eq].T == "=")) eq++;
                 var type = Rewriter.MapType(t, ts, eq, false);

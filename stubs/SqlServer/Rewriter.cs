@@ -414,13 +414,8 @@ namespace SqlServerStandIn
                 o.Add(new Tok(TK.Quoted, t[i + 1].T));
                 return i + 1;
             }
-            if (Keywords.Contains(w) || w.StartsWith("#") == false && !PgReserved.Contains(w))
-            {
-                if (!Keywords.Contains(w)) Idents.TryAdd(x.T, x.T);
-                o.Add(x);
-                return i;
-            }
-            o.Add(Name(x));
+            if (!Keywords.Contains(w)) Idents.TryAdd(x.T, x.T);
+            o.Add(Keywords.Contains(w) ? x : Name(x));
             return i;
         }
 
@@ -571,7 +566,6 @@ namespace SqlServerStandIn
             var r = new List<Tok>();
             r.AddRange(t.Take(ix + 1));
             r.AddRange(t.Skip(on));
-            r.RemoveAll(x => x.Is("asc") && false);
             return Lexer.Emit(Seq(r, 0, r.Count));
         }
 
