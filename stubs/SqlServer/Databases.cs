@@ -44,10 +44,25 @@ namespace SqlServerStandIn
                 if (check.ExecuteScalar() == null)
                 {
                     var q = "\"" + db.Replace("\"", "\"\"") + "\"";
-                    Run(admin, "CREATE DATABASE " + q + " TEMPLATE template0 ENCODING 'UTF8'");
-                    Run(admin, "ALTER DATABASE " + q + " SET search_path = public, pg_catalog");
-                    Run(admin, "ALTER DATABASE " + q + " SET datestyle = 'ISO, MDY'");
-                    Run(admin, "ALTER DATABASE " + q + " SET lc_messages = 'C'");
+                    // ICU ordering sorts as SQL Server's case-insensitive collations do (a A ă b B); equality stays exact.
+                    try
+                    {
+                        try
+                        {
+                            Run(admin, "CREATE DATABASE " + q + " TEMPLATE template0 ENCODING 'UTF8' LOCALE_PROVIDER icu ICU_LOCALE 'und' LOCALE 'C.UTF-8'");
+                        }
+                        catch (PostgresException e) when (e.SqlState != "42P04")
+                        {
+                            Run(admin, "CREATE DATABASE " + q + " TEMPLATE template0 ENCODING 'UTF8'");
+                        }
+                        Run(admin, "ALTER DATABASE " + q + " SET search_path = public, pg_catalog");
+                        Run(admin, "ALTER DATABASE " + q + " SET datestyle = 'ISO, MDY'");
+                        Run(admin, "ALTER DATABASE " + q + " SET lc_messages = 'C'");
+                    }
+                    catch (PostgresException e) when (e.SqlState == "42P04")
+                    {
+                        // Another process created it at the same time.
+                    }
                 }
             }
             using var c = new NpgsqlConnection(ConnectionFor(db));
