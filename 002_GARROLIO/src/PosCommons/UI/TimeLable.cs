@@ -8,12 +8,12 @@ namespace PosCommons.UI
     /// </summary>
     public class TimeLable : Label
     {
-        private Timer timer;
+        private System.Windows.Forms.Timer timer;
 
         public TimeLable()
         {
             Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            timer = new Timer();
+            timer = new System.Windows.Forms.Timer();
             timer.Interval = 1000;
             timer.Tick += (sender, e) => Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             timer.Start();

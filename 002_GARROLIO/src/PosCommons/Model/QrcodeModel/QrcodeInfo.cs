@@ -13,9 +13,9 @@ namespace PosCommons.Model.QrcodeModel
 
         public string isSync { get; set; }
 
-        public decimal? productWeight { get; set; }
+        public decimal productWeight { get; set; }
 
-        public decimal? productTotalPrice { get; set; }
+        public decimal productTotalPrice { get; set; }
 
         public DateTime? saleStamp { get; set; }
     }
