@@ -66,6 +66,7 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
     }
 
@@ -84,6 +85,7 @@ namespace DevExpress.Utils
         private Font font;
         private Color foreColor;
         private Color backColor;
+        private Color borderColor;
 
         internal event EventHandler Changed;
 
@@ -106,6 +108,12 @@ namespace DevExpress.Utils
         }
 
         public Color BackColor2 { get; set; }
+
+        public Color BorderColor
+        {
+            get { return this.borderColor; }
+            set { this.borderColor = value; this.OnChanged(); }
+        }
 
         public AppearanceOptions Options { get { return this.options; } }
 

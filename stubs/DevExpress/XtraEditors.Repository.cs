@@ -411,6 +411,11 @@ namespace DevExpress.XtraEditors.Repository
     {
         private PictureSizeMode sizeMode;
 
+        public RepositoryItemPictureEdit()
+        {
+            this.ShowMenu = true;
+        }
+
         public PictureSizeMode SizeMode
         {
             get { return this.sizeMode; }
@@ -581,6 +586,14 @@ namespace DevExpress.XtraEditors.Controls
         {
             base.Add(item);
             return this.Count - 1;
+        }
+
+        public void AddRange(object[] items)
+        {
+            foreach (object item in items)
+            {
+                base.Add(item);
+            }
         }
     }
 

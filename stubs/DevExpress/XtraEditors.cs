@@ -79,7 +79,14 @@ namespace DevExpress.XtraEditors
 
         public SimpleButton()
         {
-            this.appearance.Changed += delegate { this.appearance.ApplyTo(this); };
+            this.appearance.Changed += delegate
+            {
+                this.appearance.ApplyTo(this);
+                if (!this.appearance.BorderColor.IsEmpty)
+                {
+                    this.FlatAppearance.BorderColor = this.appearance.BorderColor;
+                }
+            };
         }
 
         public AppearanceObject Appearance { get { return this.appearance; } }
@@ -1122,10 +1129,11 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Shows EditValue, an Image or the bytes of one.</summary>
+    /// <summary>Shows EditValue, an Image or the bytes of one; its context menu loads a file (as bytes) or clears it.</summary>
     public class PictureEdit : BaseEdit
     {
         private readonly PictureBox box = new PictureBox();
+        private readonly ContextMenuStrip menu = new ContextMenuStrip();
 
         public PictureEdit() : this(new RepositoryItemPictureEdit())
         {
@@ -1136,6 +1144,18 @@ namespace DevExpress.XtraEditors
             this.box.Dock = DockStyle.Fill;
             this.Controls.Add(this.box);
             this.Forward(this.box);
+            this.menu.Items.Add("Load...", null, delegate
+            {
+                using (OpenFileDialog dialog = new OpenFileDialog())
+                {
+                    dialog.Filter = "Images|*.bmp;*.gif;*.jpg;*.jpeg;*.png|*.*|*.*";
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                    {
+                        this.EditValue = File.ReadAllBytes(dialog.FileName);
+                    }
+                }
+            });
+            this.menu.Items.Add("Clear", null, delegate { this.EditValue = null; });
         }
 
         public RepositoryItemPictureEdit Properties { get { return (RepositoryItemPictureEdit)this.Item; } }
@@ -1143,6 +1163,7 @@ namespace DevExpress.XtraEditors
         public Image Image
         {
             get { return this.box.Image; }
+            set { this.EditValue = value; }
         }
 
         internal override void ShowValue()
@@ -1157,7 +1178,17 @@ namespace DevExpress.XtraEditors
             this.box.SizeMode = mode == PictureSizeMode.Zoom ? PictureBoxSizeMode.Zoom
                 : mode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Normal;
             this.box.BorderStyle = this.Properties.BorderStyle == BorderStyles.NoBorder ? BorderStyle.None : BorderStyle.FixedSingle;
+            this.box.ContextMenuStrip = this.Properties.ShowMenu && !this.Properties.ReadOnly ? this.menu : null;
             this.Properties.Appearance.ApplyTo(this.box);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.menu.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 
