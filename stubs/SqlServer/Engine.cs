@@ -92,6 +92,7 @@ namespace SqlServerStandIn
                     if (head.Is("insert") && !insertBody && (x.Is("select") || x.Is("exec") || x.Is("execute"))) split = false;
                     if (head.Is("update") && !updateSet && x.Is("set")) split = false;
                     if (head.Is("with") && prev.K == TK.RP) split = false;
+                    if (head.Is("alter") && (x.Is("alter") || x.Is("drop") || x.Is("set"))) split = false;
                     if ((head.Is("alter") || head.Is("create")) && prev.Is("on") && (x.Is("delete") || x.Is("update")) || head.Is("grant") || head.Is("revoke") || head.Is("deny")) split = false;
                     if ((head.Is("begin") || head.Is("commit") || head.Is("rollback") || head.Is("save")) && cur.Count == 1 && !x.IsName) split = false;
                     if (x.Is("end") && head.Is("begin") && cur.Count == 1) split = true;
@@ -329,6 +330,12 @@ namespace SqlServerStandIn
                 return;
             }
             if ((f == "create" || f == "alter") && (s1 == "database" || s1 == "login" || s1 == "user" || s1 == "role")) return;
+            if ((f == "create" || f == "alter") && s1 == "function")
+            {
+                CreateFunction(t);
+                return;
+            }
+            if ((f == "create" || f == "alter") && s1 == "trigger") throw new SqlError(102, "CREATE TRIGGER is not carried by the stand-in.");
             if (f == "drop" && (s1 == "proc" || s1 == "procedure"))
             {
                 DropProc(t);
@@ -450,7 +457,8 @@ namespace SqlServerStandIn
                         : ty == "bigint" || ty == "int8" ? NpgsqlDbType.Bigint : ty.StartsWith("numeric") ? NpgsqlDbType.Numeric
                         : ty.StartsWith("double") || ty == "float8" ? NpgsqlDbType.Double : ty == "real" || ty == "float4" ? NpgsqlDbType.Real
                         : ty.StartsWith("timestamp") ? NpgsqlDbType.Timestamp : ty == "date" ? NpgsqlDbType.Date
-                        : ty == "uuid" ? NpgsqlDbType.Uuid : ty == "bytea" ? NpgsqlDbType.Bytea : NpgsqlDbType.Unknown;
+                        : ty == "uuid" ? NpgsqlDbType.Uuid : ty == "bytea" ? NpgsqlDbType.Bytea
+                        : ty == "text" || ty.StartsWith("varchar") || ty.StartsWith("char") ? NpgsqlDbType.Text : NpgsqlDbType.Unknown;
                     break;
                 default: p.Value = v.Value.ToString(); p.NpgsqlDbType = NpgsqlDbType.Unknown; break;
             }
@@ -468,11 +476,15 @@ namespace SqlServerStandIn
                 {
                     rows = ExecuteOnce(sql, ps, curCmd, send);
                 }
-                catch (PostgresException e) when ((e.SqlState == "42883" || e.SqlState == "42804" || e.SqlState == "42P18") && ps.Any(p => p.Value != DBNull.Value && p.NpgsqlDbType != NpgsqlDbType.Unknown))
+                catch (PostgresException e) when (ps.Count > 0 && (e.SqlState == "42883" || e.SqlState == "42804" || e.SqlState == "42P18" || e.SqlState == "42P08"))
                 {
+                    // Type trouble with the parameters: send them again as text of unknown type (as literals are), or, when
+                    // PostgreSQL could not tell a type, the untyped NULLs as text.
                     if (InTx) Simple("ROLLBACK TO SAVEPOINT tsql_sp");
-                    var loose = ps.Select(p => p.Value == DBNull.Value ? new NpgsqlParameter { Value = DBNull.Value, NpgsqlDbType = NpgsqlDbType.Unknown }
-                        : new NpgsqlParameter { Value = TokenWriter.ToText(p.Value), NpgsqlDbType = NpgsqlDbType.Unknown }).ToList();
+                    bool asLiterals = e.SqlState != "42P18" && e.SqlState != "42P08";
+                    var loose = ps.Select(p => asLiterals
+                        ? new NpgsqlParameter { Value = p.Value == DBNull.Value ? p.Value : TokenWriter.ToText(p.Value), NpgsqlDbType = NpgsqlDbType.Unknown }
+                        : new NpgsqlParameter { Value = p.Value, NpgsqlDbType = p.NpgsqlDbType == NpgsqlDbType.Unknown ? NpgsqlDbType.Text : p.NpgsqlDbType }).ToList();
                     rows = ExecuteOnce(sql, loose, curCmd, send);
                 }
                 if (InTx) Simple("RELEASE SAVEPOINT tsql_sp");
@@ -899,27 +911,7 @@ namespace SqlServerStandIn
             int with = Rewriter.FindWord(t, 0, asAt, "with");
             if (with >= 0) pe = with;
             if (ps < pe && t[ps].K == TK.LP && Rewriter.Match(t, ps) == pe - 1) { ps++; pe--; }
-            var decls = new List<(string name, string type, List<Tok> def, bool output)>();
-            if (pe > ps)
-            {
-                foreach (var (a, b) in Rewriter.SplitCommas(t, ps, pe))
-                {
-                    int e = b;
-                    bool output = false;
-                    while (e > a + 1 && (t[e - 1].Is("output") || t[e - 1].Is("out") || t[e - 1].Is("readonly")))
-                    {
-                        output |= !t[e - 1].Is("readonly");
-                        e--;
-                    }
-                    int ts = a + 1;
-                    if (t[ts].Is("as")) ts++;
-                    int eq = ts;
-                    while (eq < e && !(t[eq].K == TK.Op && t[eq].T == "=")) eq++;
-                    int te = eq;
-                    if (te > ts && t[te - 1].Is("varying")) te--;
-                    decls.Add((t[a].T, Rewriter.MapType(t, ts, te, false), eq < e ? t.Skip(eq + 1).Take(e - eq - 1).ToList() : null, output));
-                }
-            }
+            var decls = Params(t, ps, pe);
             var sc = new Scope();
             var values = new List<NpgsqlParameter>();
             var selects = new List<string>();
@@ -979,6 +971,65 @@ namespace SqlServerStandIn
                 }
             }
             return sc.ReturnStatus;
+        }
+
+        // Parameter declarations @p [AS] type [VARYING] [= default] [OUT|OUTPUT] [READONLY] in t[ps, pe).
+        static List<(string name, string type, List<Tok> def, bool output)> Params(List<Tok> t, int ps, int pe)
+        {
+            var decls = new List<(string name, string type, List<Tok> def, bool output)>();
+            if (pe > ps)
+            {
+                foreach (var (a, b) in Rewriter.SplitCommas(t, ps, pe))
+                {
+                    int e = b;
+                    bool output = false;
+                    while (e > a + 1 && (t[e - 1].Is("output") || t[e - 1].Is("out") || t[e - 1].Is("readonly")))
+                    {
+                        output |= !t[e - 1].Is("readonly");
+                        e--;
+                    }
+                    int ts = a + 1;
+                    if (t[ts].Is("as")) ts++;
+                    int eq = ts;
+                    while (eq < e && !(t[eq].K == TK.Op && t[eq].T == "=")) eq++;
+                    int te = eq;
+                    if (te > ts && t[te - 1].Is("varying")) te--;
+                    decls.Add((t[a].T, Rewriter.MapType(t, ts, te, false), eq < e ? t.Skip(eq + 1).Take(e - eq - 1).ToList() : null, output));
+                }
+            }
+            return decls;
+        }
+
+        // CREATE FUNCTION name (@p type, ..) RETURNS type AS [BEGIN] RETURN expr [END]: a PostgreSQL SQL function.
+        void CreateFunction(List<Tok> t)
+        {
+            int i = 2;
+            var name = ProcName(t, ref i);
+            int rp = Rewriter.Match(t, i);
+            var decls = Params(t, i + 1, rp);
+            int ret = rp + 1;
+            int asAt = Rewriter.FindWord(t, ret, t.Count, "as");
+            if (!t[ret].Is("returns") || asAt < 0 || t[ret + 1].Is("table") || t[ret + 1].K == TK.Var)
+            {
+                throw new SqlError(102, "CREATE FUNCTION: the stand-in carries scalar functions whose body is one RETURN.");
+            }
+            var type = Rewriter.MapType(t, ret + 1, asAt, false);
+            var body = t.Skip(asAt + 1).ToList();
+            if (body.Count > 2 && body[0].Is("begin") && body[body.Count - 1].Is("end")) body = body.Skip(1).Take(body.Count - 2).ToList();
+            if (body.Count < 2 || !body[0].Is("return") || body.Skip(1).Any(x => x.K == TK.Word && Starts.Contains(x.T) && !x.Is("select")))
+            {
+                throw new SqlError(102, "CREATE FUNCTION: the stand-in carries scalar functions whose body is one RETURN.");
+            }
+            var rw = new Rewriter(v =>
+            {
+                int k = decls.FindIndex(d => string.Equals(d.name, v.T, StringComparison.OrdinalIgnoreCase));
+                if (k < 0) throw new SqlError(137, "Must declare the scalar variable \"" + v.T + "\".");
+                return "$" + (k + 1);
+            });
+            var expr = Lexer.Emit(rw.Seq(body, 1, body.Count));
+            var sql = "CREATE OR REPLACE FUNCTION \"" + name + "\"(" + string.Join(", ", decls.Select(d => d.type)) + ") RETURNS " + type
+                + " LANGUAGE sql STABLE AS $tsqlfn$ SELECT CAST((" + expr + ") AS " + type + ") $tsqlfn$";
+            Execute(sql, new List<NpgsqlParameter>(), 0, false);
         }
 
         // ---- transactions ----

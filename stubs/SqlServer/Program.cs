@@ -71,6 +71,7 @@ namespace SqlServerStandIn
                 {
                     failed++;
                     var msg = e is Npgsql.PostgresException p ? p.MessageText : e.Message;
+                    if (Verbose) Console.Error.WriteLine(e);
                     Console.Error.WriteLine("batch " + run + " failed: " + msg + "\n    " + b.Trim().Split('\n')[0].Trim());
                     if (eng.InTx)
                     {
