@@ -45,6 +45,12 @@ namespace GARROLIO
                 }
 
                 DataTable dt = db.getDataTable(sql);
+                // A new receipt's select finds no row (where 0=1): its row is added here (slip S1).
+                if (dt != null && dt.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
+                {
+                    dt.Rows.Add(dt.NewRow());
+                    dt.Rows[0]["SOPHIEU"] = textEdit_sophieu.Text;
+                }
                 if (dt == null || dt.Rows.Count == 0)
                     return false;
                 DataRow row = dt.Rows[0];
@@ -69,8 +75,9 @@ namespace GARROLIO
                 // The header is written before the lines, because the lines below read row["ID"]
                 // as their GARROLIO_PHIEUNHAP_ID.
                 DataTable changes = dt.GetChanges();
-                if (changes != null)
-                    db.UpdateDataset(ref changes, sql);
+                // The key that the server gives a new row comes back in changes.
+                if (changes != null && db.UpdateDataset(ref changes, sql))
+                    row["ID"] = changes.Rows[0]["ID"];
 
 
                 DataTable dtCT = (DataTable)gridControl_dm.DataSource;

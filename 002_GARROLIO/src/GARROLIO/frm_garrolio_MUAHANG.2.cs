@@ -8,14 +8,11 @@ using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid.Columns;
 
-using CDTDatabase;
-using CDTLib;
-using DATA;
 using StringTable = tEmJcLITC8aeWAqhPA.GOZuFrNRq1XKEntOOO;
 
 namespace GARROLIO
 {
-    public partial class frm_garrolio_MUAHANG : CDTLib.frmGlobal
+    public partial class frm_garrolio_MUAHANG : GARROLIO.frmGlobal
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private Boolean save()

@@ -22,14 +22,6 @@ namespace GARROLIO
 {
     public partial class frm_garrolio_MUAHANG : GARROLIO.frmGlobal
     {
-        private DevExpress.XtraEditors.TextEdit textEdit_sophieu;
-        private DevExpress.XtraGrid.GridControl gridControl_dm;
-        private DevExpress.XtraEditors.TextEdit textEdit_sophieu_chi;
-        private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        public bool changed = false;
-        public object type;
-        private DataTable dtSanPham;
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void barButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
@@ -202,22 +194,22 @@ namespace GARROLIO
                             DataRow[] r0;
                             // Items are matched by barcode, and only the first match is used when
                             // several items share a barcode.
-                            r0 = dtSanPham.Select("MA_BARCODE='" + mahang + "'");
+                            r0 = dtSanPham.Select("Masp='" + mahang + "'");
                             if (r0.Length > 0)
                             {
                                 // When the item is already on the receipt, the imported quantity
                                 // is added to the existing line, and the price in the file is
                                 // ignored. Example: an existing 3 plus an imported 2 gives 5,
                                 // priced at the existing GIABAN.
-                                DataRow[] rows = dt.Select("ID_HANGHOA=" + r0[0]["ID_HANGHOA"]);
+                                DataRow[] rows = dt.Select("Mahang=" + r0[0]["Mahang"]);
                                 if (rows.Length > 0)
                                 {
-                                    rows[0]["SOLUONG"] = (rows[0]["SOLUONG"] + "" != "" ? Convert.ToDecimal(rows[0]["SOLUONG"]) : 0) +
+                                    rows[0]["sl"] = (rows[0]["sl"] + "" != "" ? Convert.ToDecimal(rows[0]["sl"]) : 0) +
                                        dSoluong;
-                                    if (rows[0]["SOLUONG"] + "" != "" && rows[0]["GIABAN"] + "" != "")
+                                    if (rows[0]["sl"] + "" != "" && rows[0]["gianhap"] + "" != "")
                                     {
-                                        rows[0]["THANHTIEN"] = Convert.ToDecimal(rows[0]["SOLUONG"]) *
-                                          Convert.ToDecimal(rows[0]["GIABAN"]);
+                                        rows[0]["thanhtien"] = Convert.ToDecimal(rows[0]["sl"]) *
+                                          Convert.ToDecimal(rows[0]["gianhap"]);
                                     }
                                 }
                                 else
@@ -225,20 +217,20 @@ namespace GARROLIO
                                     // A new line starts with conversion rate 1 and zero discount
                                     // and VAT, so its total is simply quantity × price.
                                     DataRow row = dt.NewRow();
-                                    row["ID_HANGHOA"] = r0[0]["ID_HANGHOA"];
-                                    row["MA_HANGHOA"] = r0[0]["MA_HANGHOA"];
-                                    row["TEN_HANGHOA"] = r0[0]["TEN_HANGHOA"];
-                                    row["SOLUONG"] = dSoluong;
-                                    row["GIABAN"] = dGiatien;
+                                    row["Mahang"] = r0[0]["Mahang"];
+                                    row["Masp"] = r0[0]["Masp"];
+                                    row["Tenhang"] = r0[0]["Tenhang"];
+                                    row["sl"] = dSoluong;
+                                    row["gianhap"] = dGiatien;
 
-                                    if (row["SOLUONG"] + "" != "" && row["GIABAN"] + "" != "")
+                                    if (row["sl"] + "" != "" && row["gianhap"] + "" != "")
                                     {
-                                        row["THANHTIEN"] = Convert.ToDecimal(row["SOLUONG"]) *
-                                          Convert.ToDecimal(row["GIABAN"]);
+                                        row["thanhtien"] = Convert.ToDecimal(row["sl"]) *
+                                          Convert.ToDecimal(row["gianhap"]);
                                     }
-                                    row["TYLE_QUYDOI"] = 1;
-                                    row["TYLE_CHIETKHAU"] = 0;
-                                    row["TYLE_VAT"] = 0;
+                                    row["soluongquydoi"] = 1;
+                                    row["chietkhau"] = 0;
+                                    row["thuevat"] = 0;
                                     dt.Rows.Add(row);
                                 }
                             }
@@ -303,23 +295,23 @@ namespace GARROLIO
                         // Deleted rows throw when their values are read, so they are skipped.
                         // Empty lines with no item are skipped too.
                         if (dt.Rows[i].RowState == DataRowState.Deleted) continue;
-                        if (dt.Rows[i]["ID_HANGHOA"] + "" == "") continue;
+                        if (dt.Rows[i]["Mahang"] + "" == "") continue;
                         if (frm.laygia)
                         {
                             // Building the filter by concatenation requires ID_HANGHOA to be
                             // numeric, because the value is not quoted in the expression.
-                            DataRow[] rows = dtSanPham.Select("ID_HANGHOA=" + dt.Rows[i]["ID_HANGHOA"]);
+                            DataRow[] rows = dtSanPham.Select("Mahang=" + dt.Rows[i]["Mahang"]);
                             if (rows.Length > 0)
                             {
                                 // A loailaygia value other than 0, 1 or 2 leaves the price
                                 // unchanged, but THANHTIEN is still recomputed.
-                                if (frm.loailaygia == 0) dt.Rows[i]["GIABAN"] = rows[0]["GIABAN"];
-                                else if (frm.loailaygia == 1) dt.Rows[i]["GIABAN"] = rows[0]["GIABANBUON"];
-                                else if (frm.loailaygia == 2) dt.Rows[i]["GIABAN"] = rows[0]["GIABANLE"];
-                                if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                if (frm.loailaygia == 0) dt.Rows[i]["gianhap"] = rows[0]["gianhap"];
+                                else if (frm.loailaygia == 1) dt.Rows[i]["gianhap"] = rows[0]["gianhap2"];
+                                else if (frm.loailaygia == 2) dt.Rows[i]["gianhap"] = rows[0]["gianhap3"];
+                                if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                                 {
-                                    dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) *
-                                      Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                    dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) *
+                                      Convert.ToDecimal(dt.Rows[i]["gianhap"]);
                                 }
                             }
                         }
@@ -329,13 +321,13 @@ namespace GARROLIO
                             // for example price 200 plus 5 percent gives 210. An empty price
                             // becomes 0 in both cases.
                             if (frm.loaitanggiam == 0)
-                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) : 0) + frm.sotien;
+                                dt.Rows[i]["gianhap"] = (dt.Rows[i]["gianhap"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["gianhap"]) : 0) + frm.sotien;
                             else if (frm.loaitanggiam == 1)
-                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) + Convert.ToDecimal(dt.Rows[i]["GIABAN"]) * frm.pttanggiam / 100 : 0);
-                            if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                dt.Rows[i]["gianhap"] = (dt.Rows[i]["gianhap"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["gianhap"]) + Convert.ToDecimal(dt.Rows[i]["gianhap"]) * frm.pttanggiam / 100 : 0);
+                            if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                             {
-                                dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) *
-                                  Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) *
+                                  Convert.ToDecimal(dt.Rows[i]["gianhap"]);
                             }
                         }
                         if (frm.giamgia)
@@ -343,13 +335,13 @@ namespace GARROLIO
                             // Lowering uses the same type flag and amount as raising. A fixed
                             // amount can take the price below zero, because nothing clamps it.
                             if (frm.loaitanggiam == 0)
-                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) : 0) - frm.sotien;
+                                dt.Rows[i]["gianhap"] = (dt.Rows[i]["gianhap"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["gianhap"]) : 0) - frm.sotien;
                             else if (frm.loaitanggiam == 1)
-                                dt.Rows[i]["GIABAN"] = (dt.Rows[i]["GIABAN"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["GIABAN"]) - Convert.ToDecimal(dt.Rows[i]["GIABAN"]) * frm.pttanggiam / 100 : 0);
-                            if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                dt.Rows[i]["gianhap"] = (dt.Rows[i]["gianhap"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["gianhap"]) - Convert.ToDecimal(dt.Rows[i]["gianhap"]) * frm.pttanggiam / 100 : 0);
+                            if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                             {
-                                dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) *
-                                  Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) *
+                                  Convert.ToDecimal(dt.Rows[i]["gianhap"]);
                             }
                         }
                         // The steps run in a fixed order: pick price, raise, lower, discount, VAT.
@@ -357,13 +349,13 @@ namespace GARROLIO
                         if (frm.taochietkhau)
                         {
                             if (frm.datlaichieukhau)
-                                dt.Rows[i]["TYLE_CHIETKHAU"] = frm.ptchieukhau;
+                                dt.Rows[i]["chietkhau"] = frm.ptchieukhau;
                             if (frm.giugiachietkhau)
                             {
-                                if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                                 {
-                                    decimal thtien = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
-                                    if (dt.Rows[i]["TYLE_CHIETKHAU"] + "" != "")
+                                    decimal thtien = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
+                                    if (dt.Rows[i]["chietkhau"] + "" != "")
                                     {
                                         // Discount back-out: the line total is treated as the
                                         // after-discount amount and grossed up so that, after the
@@ -372,9 +364,9 @@ namespace GARROLIO
                                         // price is 50. A rate of 100 divides by zero, and the
                                         // surrounding catch swallows that error, which also ends
                                         // the loop for the remaining rows.
-                                        decimal a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["TYLE_CHIETKHAU"]) / 100);
-                                        dt.Rows[i]["GIABAN"] = a / Convert.ToDecimal(dt.Rows[i]["SOLUONG"]);
-                                        dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                        decimal a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100);
+                                        dt.Rows[i]["gianhap"] = a / Convert.ToDecimal(dt.Rows[i]["sl"]);
+                                        dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
                                     }
                                 }
                             }
@@ -382,29 +374,29 @@ namespace GARROLIO
                         if (frm.taovat)
                         {
                             if (frm.datlaivat)
-                                dt.Rows[i]["TYLE_VAT"] = frm.ptvat;
+                                dt.Rows[i]["thuevat"] = frm.ptvat;
                             if (frm.giugiavat)
                             {
-                                if (dt.Rows[i]["SOLUONG"] + "" != "" && dt.Rows[i]["GIABAN"] + "" != "")
+                                if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                                 {
-                                    decimal thtien = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
-                                    if (dt.Rows[i]["TYLE_VAT"] + "" != "")
+                                    decimal thtien = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
+                                    if (dt.Rows[i]["thuevat"] + "" != "")
                                     {
                                         // VAT back-out: the price is reduced so that price plus
                                         // VAT equals the old total. Example: total 110 with 10
                                         // percent VAT gives 110 / 1.1 = 100.
-                                        decimal a = thtien / (1 + (Convert.ToDecimal(dt.Rows[i]["TYLE_VAT"]) / 100));
+                                        decimal a = thtien / (1 + (Convert.ToDecimal(dt.Rows[i]["thuevat"]) / 100));
                                         // When VAT is charged after discount, the total is also
                                         // divided by (1 - discount), so the discount and the VAT
                                         // are backed out together. Example: 99 with 10 percent
                                         // discount and 10 percent VAT gives 99 / 0.9 / 1.1 = 100.
-                                        if (globalSetting.VATsauCK && dt.Rows[i]["TYLE_CHIETKHAU"] + "" != "")
-                                            a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["TYLE_CHIETKHAU"]) / 100) / (1 + (Convert.ToDecimal(dt.Rows[i]["TYLE_VAT"]) / 100));
+                                        if (globalSetting.VATsauCK && dt.Rows[i]["chietkhau"] + "" != "")
+                                            a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100) / (1 + (Convert.ToDecimal(dt.Rows[i]["thuevat"]) / 100));
                                         // Dividing by SOLUONG throws when the quantity is zero.
                                         // The exception reaches the empty catch, and every row
                                         // after this one is left unadjusted.
-                                        dt.Rows[i]["GIABAN"] = a / Convert.ToDecimal(dt.Rows[i]["SOLUONG"]);
-                                        dt.Rows[i]["THANHTIEN"] = Convert.ToDecimal(dt.Rows[i]["SOLUONG"]) * Convert.ToDecimal(dt.Rows[i]["GIABAN"]);
+                                        dt.Rows[i]["gianhap"] = a / Convert.ToDecimal(dt.Rows[i]["sl"]);
+                                        dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
                                     }
                                 }
                             }

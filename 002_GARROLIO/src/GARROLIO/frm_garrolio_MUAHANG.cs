@@ -85,17 +85,19 @@ namespace GARROLIO {
         {
             try
             {
+                // The casts' scale is the number of decimals (chusothapphan*); the masks sothapphan*
+                // made "DECIMAL(18,0.2)" (slip S8).
                 // Each product name gets attributes 1 to 3 appended with '-' unless the attribute
                 // is '..'. Prices and amounts are cast to the configured decimals. Combo items,
                 // inactive items and Mahang <= 0 are left out.
                 dtSanPham = db.getDataTable("select k.Mavitri, k.Mahang, k.Masp, t.Mahangmuc as Mahangmuc1, h.Mahangmuc as Mahangmuc2, h.Mahangmuc2 as Mahangmuc,"
                  + " k.Tenhang + case WHEN k.Thuoctinh1 <> N'..' THEN '-' + k.Thuoctinh1 ELSE '' END + case WHEN k.Thuoctinh2 <> N'..' THEN '-' + k.Thuoctinh2 ELSE '' END + case WHEN k.Thuoctinh3 <> N'..' THEN '-' + k.Thuoctinh3 ELSE '' END as Tenhang,"
                  + "k.Donvitinh,k.Dvt2,k.Dvt3,CAST(1 AS BIT) AS noncancel,"
-                 + "CAST(k.Gianhap AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS gianhap, CAST(k.Gianhap2 AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS gianhap2, CAST(k.Gianhap3 AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS gianhap3, "
-                 + "CAST(1 AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanSL +")) sl,CAST(0 AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS thanhtien, "
-                 + "CAST(k.VAT AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS thuevat, CAST(0 AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS tienvat, "
-                 + "CAST(k.Chietkhau AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS chietkhau, CAST(0 AS DECIMAL(18,"+ GARROLIO.globalSetting.sothapphanST +")) AS tienck, "
-                 + "CAST(1 AS DECIMAL(18, "+ GARROLIO.globalSetting.sothapphanSL +")) AS soluongquydoi, k.Vitri,k.Ghichu,CAST(NULL AS VARBINARY) AS Paper,CAST(0 AS bigint) AS iHangmua, CAST(0 AS bigint) AS iHangtra "
+                 + "CAST(k.Gianhap AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS gianhap, CAST(k.Gianhap2 AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS gianhap2, CAST(k.Gianhap3 AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS gianhap3, "
+                 + "CAST(1 AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanSL +")) sl,CAST(0 AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS thanhtien, "
+                 + "CAST(k.VAT AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS thuevat, CAST(0 AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS tienvat, "
+                 + "CAST(k.Chietkhau AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS chietkhau, CAST(0 AS DECIMAL(18,"+ GARROLIO.globalSetting.chusothapphanST +")) AS tienck, "
+                 + "CAST(1 AS DECIMAL(18, "+ GARROLIO.globalSetting.chusothapphanSL +")) AS soluongquydoi, k.Vitri,k.Ghichu,CAST(NULL AS VARBINARY) AS Paper,CAST(0 AS bigint) AS iHangmua, CAST(0 AS bigint) AS iHangtra "
                  + "FROM garrolio_Vanphong_Hang k "
                  + "left join  garrolio_hangmuc t on k.Mahangmuc=t.ID "
                  + "left join garrolio_hangmuc h on h.ID = t.Mahangmuc "

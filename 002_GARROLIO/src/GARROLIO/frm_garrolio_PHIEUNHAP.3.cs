@@ -150,67 +150,67 @@ namespace GARROLIO
                 if (textEdit_mv_mavach.Tag + "" != "" && gridControl_dm.DataSource != null && lookUpEdit_mv_dvt.EditValue + "" != "")
                 {
                     DataTable dt = (DataTable)gridControl_dm.DataSource;
-                    DataRow[] dtRows = dt.Select("ID_SANPHAM='" + textEdit_mv_mavach.Tag + "'");
+                    DataRow[] dtRows = dt.Select("GARROLIO_SANPHAM_ID='" + textEdit_mv_mavach.Tag + "'");
                     if (dtRows.Length > 0)
                     {
-                        dtRows[0]["ID_DVT"] = lookUpEdit_mv_dvt.EditValue;
-                        dtRows[0]["TEN_DVT"] = lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT") + "";
+                        dtRows[0]["DONVITINH"] = lookUpEdit_mv_dvt.EditValue;
+                        dtRows[0]["TENDONVITINH"] = lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT") + "";
                         // A product already on the receipt is merged into its existing line, not
                         // duplicated. The scanned quantity is added to the old one, e.g. 4 on the
                         // line plus 1 scanned gives 5, and the line takes the unit chosen now.
                         dtRows[0]["SOLUONG"] = spinEdit_mv_soluong.EditValue + "" != "" ? (spinEdit_mv_soluong.Value + Convert.ToDecimal(dtRows[0]["SOLUONG"])) : dtRows[0]["SOLUONG"];
-                        // In the product's base unit, SOLUONG_QUYDOI is SOLUONG_DONVI1 unchanged.
+                        // In the product's base unit, DONGIA is SOLUONG_DONVI1 unchanged.
                         // In the other unit it is SOLUONG_DONVI1 divided by SOLUONG_DONVI2_QUYDOI,
                         // e.g. 24 / 6 = 4. It falls back to 0 when either value is empty.
-                        if (dtRows[0]["ID_DVT"] + "" == lookUpEdit_mv_dvt.Tag + "")
+                        if (dtRows[0]["DONVITINH"] + "" == lookUpEdit_mv_dvt.Tag + "")
                         {
-                            dtRows[0]["SOLUONG_QUYDOI"] = spinEdit_mv_soluong.Tag;
+                            dtRows[0]["DONGIA"] = spinEdit_mv_soluong.Tag;
                         }
                         else
                         {
                             // The emptiness check guards Convert only. A SOLUONG_DONVI2_QUYDOI of
                             // 0 would still throw here, and the outer catch would then drop the
                             // whole add silently.
-                            dtRows[0]["SOLUONG_QUYDOI"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
+                            dtRows[0]["DONGIA"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
                         }
 
-                        if (dtRows[0]["SOLUONG"] + "" != "" && dtRows[0]["SOLUONG_QUYDOI"] + "" != "")
+                        if (dtRows[0]["SOLUONG"] + "" != "" && dtRows[0]["DONGIA"] + "" != "")
                         {
-                            // SOLUONG_DINHMUC = SOLUONG × SOLUONG_QUYDOI, e.g. 5 × 4 = 20. It is
+                            // THANHTIEN = SOLUONG × DONGIA, e.g. 5 × 4 = 20. It is
                             // recomputed on every merge so it follows the new total.
-                            dtRows[0]["SOLUONG_DINHMUC"] = Convert.ToDecimal(dtRows[0]["SOLUONG"]) * Convert.ToDecimal(dtRows[0]["SOLUONG_QUYDOI"]);
+                            dtRows[0]["THANHTIEN"] = Convert.ToDecimal(dtRows[0]["SOLUONG"]) * Convert.ToDecimal(dtRows[0]["DONGIA"]);
                         }
 
                         // A line in the base unit stores a factor of 1. Otherwise it keeps the
                         // product's own factor.
-                        dtRows[0]["SOLUONG_DONVI2_QUYDOI"] = dtRows[0]["ID_DVT"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
+                        dtRows[0]["HESO"] = dtRows[0]["DONVITINH"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
                     }
                     else
                     {
                         DataRow row = dt.NewRow();
-                        row["ID_SANPHAM"] = textEdit_mv_mavach.Tag;
-                        row["ID_DVT"] = lookUpEdit_mv_dvt.EditValue;
-                        row["TEN_DVT"] = lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT") + "";
+                        row["GARROLIO_SANPHAM_ID"] = textEdit_mv_mavach.Tag;
+                        row["DONVITINH"] = lookUpEdit_mv_dvt.EditValue;
+                        row["TENDONVITINH"] = lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT") + "";
                         // A new line takes the entered quantity, or 1 when the quantity box is
                         // empty.
                         row["SOLUONG"] = spinEdit_mv_soluong.EditValue + "" != "" ? (object)spinEdit_mv_soluong.EditValue : 1;
-                        if (row["ID_DVT"] + "" == lookUpEdit_mv_dvt.Tag + "")
+                        if (row["DONVITINH"] + "" == lookUpEdit_mv_dvt.Tag + "")
                         {
-                            row["SOLUONG_QUYDOI"] = spinEdit_mv_soluong.Tag;
+                            row["DONGIA"] = spinEdit_mv_soluong.Tag;
                         }
                         else
                         {
-                            row["SOLUONG_QUYDOI"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
+                            row["DONGIA"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
                         }
 
-                        if (row["SOLUONG"] + "" != "" && row["SOLUONG_QUYDOI"] + "" != "")
+                        if (row["SOLUONG"] + "" != "" && row["DONGIA"] + "" != "")
                         {
-                            row["SOLUONG_DINHMUC"] = Convert.ToDecimal(row["SOLUONG"]) * Convert.ToDecimal(row["SOLUONG_QUYDOI"]);
+                            row["THANHTIEN"] = Convert.ToDecimal(row["SOLUONG"]) * Convert.ToDecimal(row["DONGIA"]);
                         }
 
-                        row["SOLUONG_DONVI2_QUYDOI"] = row["ID_DVT"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
-                        row["CHIETKHAU"] = 0;
-                        row["GIAMGIA"] = 0;
+                        row["HESO"] = row["DONVITINH"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
+                        row["PHI"] = 0;
+                        row["THUE"] = 0;
 
                         dt.Rows.Add(row);
                     }
@@ -218,7 +218,7 @@ namespace GARROLIO
                     // Focuses and selects the touched line so the user sees which row changed.
                     // TinhThue runs after the table edit so totals include it, and sudungmavach
                     // then clears the inputs for the next scan.
-                    int indx = gridView_dm.LocateByValue("ID_SANPHAM", textEdit_mv_mavach.Tag);
+                    int indx = gridView_dm.LocateByValue("GARROLIO_SANPHAM_ID", textEdit_mv_mavach.Tag);
                     gridView_dm.ClearSelection();
                     gridView_dm.FocusedRowHandle = indx;
                     gridView_dm.SelectRow(indx);
@@ -353,36 +353,35 @@ namespace GARROLIO
                             DataRow[] drFounds = dtSanPham.Select(" MAVACH = '" + mavach + "'");
                             if (drFounds.Length > 0)
                             {
-                                DataRow[] dtRows = dtData.Select("ID_SANPHAM='" + drFounds[0]["ID_SANPHAM"] + "'");
+                                DataRow[] dtRows = dtData.Select("GARROLIO_SANPHAM_ID='" + drFounds[0]["ID_SANPHAM"] + "'");
                                 if (dtRows.Length > 0)
                                 {
                                     // An existing line adds the imported quantity to its own,
                                     // treating an empty quantity as 0. Its unit and conversion
                                     // values are kept.
                                     dtRows[0]["SOLUONG"] = (dtRows[0]["SOLUONG"] + "" != "" ? Convert.ToDecimal(dtRows[0]["SOLUONG"]) : 0) + soluongvalid;
-                                    if (dtRows[0]["SOLUONG"] + "" != "" && dtRows[0]["SOLUONG_QUYDOI"] + "" != "")
+                                    if (dtRows[0]["SOLUONG"] + "" != "" && dtRows[0]["DONGIA"] + "" != "")
                                     {
-                                        dtRows[0]["SOLUONG_DINHMUC"] = Convert.ToDecimal(dtRows[0]["SOLUONG"]) * Convert.ToDecimal(dtRows[0]["SOLUONG_QUYDOI"]);
+                                        dtRows[0]["THANHTIEN"] = Convert.ToDecimal(dtRows[0]["SOLUONG"]) * Convert.ToDecimal(dtRows[0]["DONGIA"]);
                                     }
                                 }
                                 else
                                 {
                                     DataRow row = dtData.NewRow();
-                                    row["ID_SANPHAM"] = drFounds[0]["ID_SANPHAM"];
-                                    row["ID_DVT"] = drFounds[0]["ID_DVT"];
-                                    row["TEN_DVT"] = drFounds[0]["TEN_DVT"];
+                                    row["GARROLIO_SANPHAM_ID"] = drFounds[0]["ID_SANPHAM"];
+                                    row["DONVITINH"] = drFounds[0]["ID_DVT"];
+                                    row["TENDONVITINH"] = drFounds[0]["TEN_DVT"];
                                     row["SOLUONG"] = soluongvalid;
-                                    // A new imported line stores the sheet's price column in
-                                    // SOLUONG_QUYDOI and gets factor 1 in the product's base unit,
-                                    // so SOLUONG_DINHMUC becomes quantity × price.
-                                    row["SOLUONG_QUYDOI"] = sovalid;
-                                    if (row["SOLUONG"] + "" != "" && row["SOLUONG_QUYDOI"] + "" != "")
+                                    // A new imported line takes the sheet's price and factor 1 in
+                                    // the product's base unit, so THANHTIEN is quantity × price.
+                                    row["DONGIA"] = sovalid;
+                                    if (row["SOLUONG"] + "" != "" && row["DONGIA"] + "" != "")
                                     {
-                                        row["SOLUONG_DINHMUC"] = Convert.ToDecimal(row["SOLUONG"]) * Convert.ToDecimal(row["SOLUONG_QUYDOI"]);
+                                        row["THANHTIEN"] = Convert.ToDecimal(row["SOLUONG"]) * Convert.ToDecimal(row["DONGIA"]);
                                     }
-                                    row["SOLUONG_DONVI2_QUYDOI"] = 1;
-                                    row["CHIETKHAU"] = 0;
-                                    row["GIAMGIA"] = 0;
+                                    row["HESO"] = 1;
+                                    row["PHI"] = 0;
+                                    row["THUE"] = 0;
                                     dtData.Rows.Add(row);
                                 }
                             }

@@ -215,6 +215,12 @@ namespace GARROLIO
                     textEdit_sophieu.Text = phieu;
                 }
                 DataTable dt = db.getDataTable(sql);
+                // createPhieuHang inserts no row, so a new receipt's row is added here (slip S2).
+                if (dt != null && dt.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
+                {
+                    dt.Rows.Add(dt.NewRow());
+                    dt.Rows[0]["sophieu"] = textEdit_sophieu.Text;
+                }
                 if (dt == null || dt.Rows.Count == 0) return false;
                 DataRow dataRow = dt.Rows[0];
                 dataRow["ngay"] = dateEdit_ngay.DateTime;
@@ -230,7 +236,8 @@ namespace GARROLIO
                 dataRow["id_nghiepvu"] = 251;
                 dataRow["isdutoan"] = false;
                 DataTable chg = dt.GetChanges();
-                if (chg != null) db.UpdateDataset(ref chg, sql);
+                // The key that the server gives a new row comes back in chg.
+                if (chg != null && db.UpdateDataset(ref chg, sql)) dataRow["id"] = chg.Rows[0]["id"];
                 DataTable dt1 = (DataTable)gridControl_dm.DataSource;
                 if (dt1 != null)
                 {
