@@ -462,6 +462,19 @@ namespace SqlServerStandIn
                 case "error_line":
                     o.Add(Raw(name == "error_severity" ? "16" : "1"));
                     return rp;
+                case "isnull":
+                    if (args.Count == 2)
+                    {
+                        // A number as the replacement takes the type of the first argument, as in T-SQL (ISNULL(bitcol, 0) stays bit).
+                        var (a, b) = args[1];
+                        var lit = b - a == 1 && t[a].K == TK.Num ? t[a].T : b - a == 2 && t[a].T == "-" && t[a + 1].K == TK.Num ? "-" + t[a + 1].T : null;
+                        if (lit != null)
+                        {
+                            o.Add(Raw("coalesce(" + Arg(0) + ", '" + lit + "')"));
+                            return rp;
+                        }
+                    }
+                    goto default;
                 case "iif":
                     o.Add(Raw("(case when " + Arg(0) + " then " + Arg(1) + " else " + Arg(2) + " end)"));
                     return rp;
