@@ -16,7 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace GARROLIO
 {
-    public partial class frm_garrolio_TRAHANGBAN : DataAccess.frmGlobal
+    public partial class frm_garrolio_TRAHANGBAN : frmGlobal
     {
         #region check
         private bool check()

@@ -6,8 +6,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
-using DataAccess.Entity;
-using DataAccess.DataProvider;
 
 namespace GARROLIO
 {
@@ -23,32 +21,32 @@ namespace GARROLIO
                     // just typed.
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
                     DataRow dr = (gridView_dm).GetDataRow(gridView_dm.FocusedRowHandle);
-                    if (dr == null || ((dr["ma_hang"]).ToString() == "")) return;
-                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG+"='" + dr["ma_hang"] + "'");
+                    if (dr == null || ((dr["sanpham_id"]).ToString() == "")) return;
+                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG+"='" + dr["sanpham_id"] + "'");
                     if (dt.Length > 0)
                     {
-                        dr["ma_dvt"] = dt[0]["ma_dvt"];
-                        dr["ten_dvt"] = dt[0]["ten_dvt"];
+                        dr["dvt"] = dt[0]["ma_dvt"];
+                        dr["tendvt"] = dt[0]["ten_dvt"];
 
                         // Keep a quantity already entered; only a blank quantity defaults to 1.
-                        dr["so_luong"] = (dr["so_luong"]).ToString()!=""?dr["so_luong"]:1;
+                        dr["soluong"] = (dr["soluong"]).ToString()!=""?dr["soluong"]:1;
 
-                        dr["don_gia"] = dt[0]["gia_vipn"];
+                        dr["dongia"] = dt[0]["gia_vipn"];
                         // This only stays as the line amount when the quantity or the price is
                         // blank. Otherwise the product below replaces it.
-                        dr["thanh_tien"] = dt[0]["gia_chuavat"];
+                        dr["thanhtien"] = dt[0]["gia_chuavat"];
                      
 
-                        if ((dr["so_luong"]).ToString() != "" && (dr["don_gia"]).ToString() != "")
+                        if ((dr["soluong"]).ToString() != "" && (dr["dongia"]).ToString() != "")
                         {
-                            dr["thanh_tien"] = Convert.ToDecimal(dr["so_luong"]) * Convert.ToDecimal(dr["don_gia"]);
+                            dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
                         }
                         // A unit picked with the item is the product's own unit, so the conversion
                         // factor starts at 1.
-                        dr["he_so_chuyen_doi"] =  1;
+                        dr["heso"] =  1;
                         // Blank tax rate and discount rate become 0 so TinhThue can convert them.
-                        dr["thue_suat"] = ((dr["thue_suat"]).ToString()!=""?dr["thue_suat"]:0);
-                        dr["ty_le_ck_mh"] = ((dr["ty_le_ck_mh"]).ToString()!=""?dr["ty_le_ck_mh"]:0);
+                        dr["vat"] = ((dr["vat"]).ToString()!=""?dr["vat"]:0);
+                        dr["chietkhau"] = ((dr["chietkhau"]).ToString()!=""?dr["chietkhau"]:0);
                        
 
                         TinhThue();
@@ -58,16 +56,16 @@ namespace GARROLIO
                 {
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
                     DataRow dr = (gridView_dm).GetDataRow(gridView_dm.FocusedRowHandle);
-                    if (dr == null || ((dr["ma_hang"]).ToString() == "")) return;
-                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG + "='" + dr["ma_hang"] + "'");
+                    if (dr == null || ((dr["sanpham_id"]).ToString() == "")) return;
+                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG + "='" + dr["sanpham_id"] + "'");
                     if (dt.Length > 0)
                     {
 
                         // The product's own unit takes the list price as it stands.
-                        if (dr["ma_dvt"].ToString() == dt[0]["ma_dvt"].ToString())
+                        if (dr["dvt"].ToString() == dt[0]["ma_dvt"].ToString())
                         {
-                            dr["don_gia"] = dt[0]["gia_vipn"];
-                            dr["thanh_tien"] = dt[0]["gia_chuavat"];
+                            dr["dongia"] = dt[0]["gia_vipn"];
+                            dr["thanhtien"] = dt[0]["gia_chuavat"];
                             
                         }
                         else
@@ -75,20 +73,20 @@ namespace GARROLIO
                             // For another unit, the price is the list price divided by the
                             // product's conversion factor. For example, 120000 / 12 = 10000. A
                             // factor of 0 throws, and the outer catch logs it.
-                            dr["don_gia"] = dt[0]["gia_vipn"].ToString() != "" && dt[0]["he_so_chuyen_doi"].ToString() != "" ? Convert.ToDecimal(dt[0]["gia_vipn"]) / Convert.ToDecimal(dt[0]["he_so_chuyen_doi"]) : 0;
-                            dr["thanh_tien"] =  dt[0]["gia_chuavat"].ToString() != "" && dt[0]["he_so_chuyen_doi"].ToString() != "" ? Convert.ToDecimal(dt[0]["gia_chuavat"]) / Convert.ToDecimal(dt[0]["he_so_chuyen_doi"]) : 0;
+                            dr["dongia"] = dt[0]["gia_vipn"].ToString() != "" && dt[0]["he_so_chuyen_doi"].ToString() != "" ? Convert.ToDecimal(dt[0]["gia_vipn"]) / Convert.ToDecimal(dt[0]["he_so_chuyen_doi"]) : 0;
+                            dr["thanhtien"] =  dt[0]["gia_chuavat"].ToString() != "" && dt[0]["he_so_chuyen_doi"].ToString() != "" ? Convert.ToDecimal(dt[0]["gia_chuavat"]) / Convert.ToDecimal(dt[0]["he_so_chuyen_doi"]) : 0;
 
                             
                         }
 
-                        if ((dr["so_luong"]).ToString() != "" && (dr["don_gia"]).ToString() != "")
+                        if ((dr["soluong"]).ToString() != "" && (dr["dongia"]).ToString() != "")
                         {
-                            dr["thanh_tien"] = Convert.ToDecimal(dr["so_luong"]) * Convert.ToDecimal(dr["don_gia"]);
+                            dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
                         }
 
                         // The factor is 1 for the product's own unit, otherwise the product's
                         // conversion factor, matching the price set above.
-                        dr["he_so_chuyen_doi"] = dr["ma_dvt"].ToString() == dt[0]["ma_dvt"].ToString() ? 1 : dt[0]["he_so_chuyen_doi"];
+                        dr["heso"] = dr["dvt"].ToString() == dt[0]["ma_dvt"].ToString() ? 1 : dt[0]["he_so_chuyen_doi"];
                        
                         
                         TinhThue();
@@ -105,12 +103,12 @@ namespace GARROLIO
                     if (dr == null) return;
                     // Blank quantity, price and amount become 0 so the decimal conversions below
                     // do not throw on an empty cell.
-                    if ((dr["so_luong"]).ToString() == "") dr["so_luong"] = 0;
-                    if ((dr["don_gia"]).ToString() == "") dr["don_gia"] = 0;
-                    if ((dr["thanh_tien"]).ToString() == "") dr["thanh_tien"] = 0;
-                    if ((dr["so_luong"]).ToString() != "" && (dr["don_gia"]).ToString() != "")
+                    if ((dr["soluong"]).ToString() == "") dr["soluong"] = 0;
+                    if ((dr["dongia"]).ToString() == "") dr["dongia"] = 0;
+                    if ((dr["thanhtien"]).ToString() == "") dr["thanhtien"] = 0;
+                    if ((dr["soluong"]).ToString() != "" && (dr["dongia"]).ToString() != "")
                     {
-                        dr["thanh_tien"] = Convert.ToDecimal(dr["so_luong"]) * Convert.ToDecimal(dr["don_gia"]);
+                        dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
                         TinhThue();
                     }
                 }
@@ -140,10 +138,10 @@ namespace GARROLIO
                     // Deleted rows are skipped because reading their fields would throw. Rows with
                     // no item code are not counted either.
                     if (d.Rows[i].RowState == DataRowState.Deleted) continue;
-                    if ((d.Rows[i]["ma_hang"]).ToString() == "") continue;
-                    decimal dthanhtien = (d.Rows[i]["thanh_tien"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["thanh_tien"]) : 0;
+                    if ((d.Rows[i]["sanpham_id"]).ToString() == "") continue;
+                    decimal dthanhtien = (d.Rows[i]["thanhtien"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["thanhtien"]) : 0;
                     tienhang += dthanhtien;
-                    decimal thuesuat = (d.Rows[i]["thue_suat"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["thue_suat"]) : 0;
+                    decimal thuesuat = (d.Rows[i]["vat"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["vat"]) : 0;
                     
                     // The global setting decides whether VAT is charged on the amount after the
                     // line discount or before it. For 1000000 with a 10% discount and 10% VAT, the
@@ -152,23 +150,23 @@ namespace GARROLIO
                     {
                         // A line discount rate counts only when the discount mode is per line
                         // (index 0). In the other mode it is treated as 0.
-                        decimal tienchietkhau = comboBoxEdit_tinhCK.SelectedIndex == 0 && (d.Rows[i]["ty_le_ck_mh"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["ty_le_ck_mh"]) : 0;
+                        decimal tienchietkhau = comboBoxEdit_tinhCK.SelectedIndex == 0 && (d.Rows[i]["chietkhau"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["chietkhau"]) : 0;
                         tienchietkhau = dthanhtien * tienchietkhau / 100;
                         tienvat += (dthanhtien - tienchietkhau) * thuesuat / 100;
-                        d.Rows[i]["tien_thue"] = ((dthanhtien - tienchietkhau) * thuesuat / 100);
+                        d.Rows[i]["tienvat"] = ((dthanhtien - tienchietkhau) * thuesuat / 100);
                     }
                     else//VAt truoc
                     {
                         tienvat += dthanhtien * thuesuat / 100;
-                        d.Rows[i]["tien_thue"] = (dthanhtien * thuesuat / 100);
+                        d.Rows[i]["tienvat"] = (dthanhtien * thuesuat / 100);
                     }
                     // In per-line mode, each line's discount amount is stored on the row and
                     // summed into the invoice discount.
                     if (comboBoxEdit_tinhCK.SelectedIndex == 0)
                     {
-                        decimal tyleck = (d.Rows[i]["ty_le_ck_mh"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["ty_le_ck_mh"]) : 0;
+                        decimal tyleck = (d.Rows[i]["chietkhau"]).ToString() != "" ? Convert.ToDecimal(d.Rows[i]["chietkhau"]) : 0;
                         tientruocvat += dthanhtien * tyleck / 100;
-                        d.Rows[i]["TT_ck_MH"] = (dthanhtien * tyleck / 100);
+                        d.Rows[i]["tienck"] = (dthanhtien * tyleck / 100);
 
                     }
                     else
@@ -176,8 +174,8 @@ namespace GARROLIO
 
                         // In the other mode, line discounts are cleared so that only the amount
                         // typed in the discount box applies.
-                        d.Rows[i]["ty_le_ck_mh"] = 0;
-                        d.Rows[i]["TT_ck_MH"] = 0;
+                        d.Rows[i]["chietkhau"] = 0;
+                        d.Rows[i]["tienck"] = 0;
 
                     }
                 }
@@ -216,8 +214,8 @@ namespace GARROLIO
                 if (dr != null)
                 {
 
-                    if (dr == null || ((dr["ma_hang"]).ToString() == "")) return;
-                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG + "='" + dr["ma_hang"] + "'");
+                    if (dr == null || ((dr["sanpham_id"]).ToString() == "")) return;
+                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG + "='" + dr["sanpham_id"] + "'");
                     if (dt.Length > 0)
                     {
                         // Builds the IN list from the main unit and, if present, the secondary
@@ -245,34 +243,34 @@ namespace GARROLIO
                 {
                     // The chosen unit is written to the row before EndEdit, so the price lookup
                     // below compares against the new unit.
-                    dr["ma_dvt"] = listBoxControl_donvitinh.GetItemValue(listBoxControl_donvitinh.SelectedIndex);
-                    dr["ten_dvt"] = listBoxControl_donvitinh.GetItemText((listBoxControl_donvitinh.SelectedIndex));
+                    dr["dvt"] = listBoxControl_donvitinh.GetItemValue(listBoxControl_donvitinh.SelectedIndex);
+                    dr["tendvt"] = listBoxControl_donvitinh.GetItemText((listBoxControl_donvitinh.SelectedIndex));
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
                     DataRow drSelect = (gridView_dm).GetDataRow(gridView_dm.FocusedRowHandle);
-                    if (drSelect == null || ((drSelect["ma_hang"]).ToString() == "")) return;
-                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG + "='" + drSelect["ma_hang"] + "'");
+                    if (drSelect == null || ((drSelect["sanpham_id"]).ToString() == "")) return;
+                    DataRow[] dt = dtSanPham.Select(frm_garrolio_TRAHANGBAN_Design.COLUMN_MAHANG + "='" + drSelect["sanpham_id"] + "'");
                     if (dt.Length > 0)
                     {
 
                         // Same pricing rule as a unit change in the grid. The main unit keeps the
                         // list price, and any other unit divides it by the conversion factor.
-                        if (drSelect["ma_dvt"].ToString() == dt[0]["ma_dvt"].ToString())
+                        if (drSelect["dvt"].ToString() == dt[0]["ma_dvt"].ToString())
                         {
-                            drSelect["don_gia"] = dt[0]["gia_vipn"];
+                            drSelect["dongia"] = dt[0]["gia_vipn"];
                         }
                         else
                         {
-                            drSelect["don_gia"] = dt[0]["gia_vipn"].ToString() != "" && dt[0]["he_so_chuyen_doi"].ToString() != "" ? Convert.ToDecimal(dt[0]["gia_vipn"]) / Convert.ToDecimal(dt[0]["he_so_chuyen_doi"]) : 0;
+                            drSelect["dongia"] = dt[0]["gia_vipn"].ToString() != "" && dt[0]["he_so_chuyen_doi"].ToString() != "" ? Convert.ToDecimal(dt[0]["gia_vipn"]) / Convert.ToDecimal(dt[0]["he_so_chuyen_doi"]) : 0;
                         }
 
 
 
-                        if ((drSelect["so_luong"]).ToString() != "" && (drSelect["don_gia"]).ToString() != "")
+                        if ((drSelect["soluong"]).ToString() != "" && (drSelect["dongia"]).ToString() != "")
                         {
-                            drSelect["thanh_tien"] = Convert.ToDecimal(drSelect["so_luong"]) * Convert.ToDecimal(drSelect["don_gia"]);
+                            drSelect["thanhtien"] = Convert.ToDecimal(drSelect["soluong"]) * Convert.ToDecimal(drSelect["dongia"]);
                         }
 
-                        drSelect["he_so_chuyen_doi"] = drSelect["ma_dvt"].ToString() == dt[0]["ma_dvt"].ToString() ? 1 : dt[0]["he_so_chuyen_doi"];
+                        drSelect["heso"] = drSelect["dvt"].ToString() == dt[0]["ma_dvt"].ToString() ? 1 : dt[0]["he_so_chuyen_doi"];
                       
                         TinhThue();
                     }
@@ -377,12 +375,12 @@ namespace GARROLIO
         {
             // The receipt tab and the cash account picker apply only to the CK and TM payment
             // methods.
-            xtraTabPage_phieuthu.PageVisible = lookUpEdit_tt.EditValue + "" == "CK" || lookUpEdit_tt.EditValue + "" == "TM";
-            lookUpEdit_tienmat.Enabled = lookUpEdit_tt.EditValue + "" == "CK" || lookUpEdit_tt.EditValue + "" == "TM";
+            xtraTabPage_phieuthu.PageVisible = lookUpEdit_tt.EditValue + "" == "280" || lookUpEdit_tt.EditValue + "" == "281";
+            lookUpEdit_tienmat.Enabled = lookUpEdit_tt.EditValue + "" == "280" || lookUpEdit_tt.EditValue + "" == "281";
             // The amount paid cannot be edited for CK or CN.
-            spinEdit_sotien_tt.Properties.ReadOnly = lookUpEdit_tt.EditValue + "" == "CK" || lookUpEdit_tt.EditValue + "" == "CN";
+            spinEdit_sotien_tt.Properties.ReadOnly = lookUpEdit_tt.EditValue + "" == "280" || lookUpEdit_tt.EditValue + "" == "282";
             // Switching to TM restores the amount kept in the spin edit's Tag, if one was stored.
-            if (spinEdit_sotien_tt.Tag + "" != "" && lookUpEdit_tt.EditValue + "" == "TM") spinEdit_sotien_tt.EditValue = spinEdit_sotien_tt.Tag;
+            if (spinEdit_sotien_tt.Tag + "" != "" && lookUpEdit_tt.EditValue + "" == "281") spinEdit_sotien_tt.EditValue = spinEdit_sotien_tt.Tag;
             tinhthanhtoan();
         }
     }

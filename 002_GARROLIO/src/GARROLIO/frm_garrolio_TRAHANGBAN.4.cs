@@ -19,19 +19,19 @@ namespace GARROLIO
         /// </summary>
         private void tinhthanhtoan()
         {
-            if (lookUpEdit_tt.EditValue + "" == "0")
+            if (lookUpEdit_tt.EditValue + "" == "280")
             {
                 spinEdit_sotien_tt.EditValue = spinEdit_tienthanhtoan.EditValue;
                 spinEdit_sotien_no.EditValue = 0;
             }
             else
-           if (lookUpEdit_tt.EditValue + "" == "2")
+           if (lookUpEdit_tt.EditValue + "" == "282")
             {
                 spinEdit_sotien_tt.EditValue = 0;
                 spinEdit_sotien_no.EditValue = spinEdit_tienthanhtoan.EditValue;
             }
             else
-            if (lookUpEdit_tt.EditValue + "" == "1")
+            if (lookUpEdit_tt.EditValue + "" == "281")
             {
                 // Owed is the due amount minus what was typed as paid, so 500,000 due and 200,000
                 // paid leaves 300,000 owed. Nothing stops this going negative when paid exceeds
@@ -96,10 +96,10 @@ namespace GARROLIO
                     textEdit_mv_tensp.Tag = rArr[0]["mv_le_quydoi"];
 
 
-                    // The unit list table name is built from the mvt value, with "_" and madt
-                    // appended when madt is not empty. Only rows with xoa=0 are listed.
-                    string tbl = rArr[0]["mvt"] + (rArr[0]["madt"] + "" != "" ? "_" + rArr[0]["madt"] : "");
-                    DataTable tbDVT = db.getDataTable("select * from " + tbl + " where xoa=0");
+                    // Mended: the list was read from a table named after the unit; it is the
+                    // product's unit and second unit from GARROLIO_DVT.
+                    string tbl = rArr[0]["mvt"] + (rArr[0]["ma_dvt_phu"] + "" != "" ? "," + rArr[0]["ma_dvt_phu"] : "");
+                    DataTable tbDVT = db.getDataTable("select MA_DVT mvt, TEN_DVT tendvt from GARROLIO_DVT where MA_DVT in (" + tbl + ")");
                     lookUpEdit_mv_dvt.Properties.DataSource = tbDVT;
                     lookUpEdit_mv_dvt.EditValue = rArr[0]["mvt"];
                     // When globalSetting.sdMV is on, a matched scan is added to the list at once.
@@ -134,25 +134,25 @@ namespace GARROLIO
                     DataTable dtMavach = (DataTable)gridControl_dm.DataSource;
                     // masp is spliced into the filter unquoted, so it must be numeric. Only the
                     // first match is updated.
-                    DataRow[] rows = dtMavach.Select("masp=" + textEdit_mv_mavach.Tag);
+                    DataRow[] rows = dtMavach.Select("sanpham_id=" + textEdit_mv_mavach.Tag);
                     if (rows.Length > 0)
                     {
 
                         // Changing the unit on an existing row also re-prices every unit already
                         // counted on it, because the price is recomputed below from the total
                         // quantity.
-                        rows[0]["mvt"] = lookUpEdit_mv_dvt.EditValue;
+                        rows[0]["dvt"] = lookUpEdit_mv_dvt.EditValue;
                         rows[0]["tendvt"] = lookUpEdit_mv_dvt.GetColumnValue("tendvt") + "";
 
                         // The quantity adds to the existing total, so scanning 1 onto a row
                         // holding 3 gives 4. An empty quantity edit keeps the old total.
-                        rows[0]["soluongx"] =
-                            spinEdit_mv_soluong.EditValue + "" != "" ? spinEdit_mv_soluong.Value + Convert.ToDecimal(rows[0]["soluongx"]) : rows[0]["soluongx"];
+                        rows[0]["soluong"] =
+                            spinEdit_mv_soluong.EditValue + "" != "" ? spinEdit_mv_soluong.Value + Convert.ToDecimal(rows[0]["soluong"]) : rows[0]["soluong"];
 
 
-                        if (rows[0]["mvt"] + "" == lookUpEdit_mv_dvt.Tag + "")
+                        if (rows[0]["dvt"] + "" == lookUpEdit_mv_dvt.Tag + "")
                         {
-                            rows[0]["is_mv_le"] = spinEdit_mv_soluong.Tag;// gia ban buon
+                            rows[0]["dongia"] = spinEdit_mv_soluong.Tag;// gia ban buon
                         }
                         else
                         {
@@ -160,51 +160,51 @@ namespace GARROLIO
                             // the conversion factor. For example, 120,000 / 12 = 10,000. A missing
                             // price or factor gives 0, and a factor of 0 throws, which the catch
                             // swallows.
-                            rows[0]["is_mv_le"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
+                            rows[0]["dongia"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
 
                         }
-                        if (rows[0]["soluongx"] + "" != "" && rows[0]["is_mv_le"] + "" != "")
+                        if (rows[0]["soluong"] + "" != "" && rows[0]["dongia"] + "" != "")
                         {
                             // giamua holds the line total (quantity times unit price), not a unit
                             // price.
-                            rows[0]["giamua"] = Convert.ToDecimal(rows[0]["soluongx"]) * Convert.ToDecimal(rows[0]["is_mv_le"]);
+                            rows[0]["thanhtien"] = Convert.ToDecimal(rows[0]["soluong"]) * Convert.ToDecimal(rows[0]["dongia"]);
 
                         }
                         // The conversion factor is stored as 1 in the base unit, otherwise it is
                         // taken from the lookup.
-                        rows[0]["mv_le_quydoi"] = rows[0]["mvt"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
+                        rows[0]["heso"] = rows[0]["dvt"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
                     }
                     else
                     {
                         DataRow dr = dtMavach.NewRow();
-                        dr["masp"] = textEdit_mv_mavach.Tag;
-                        dr["mvt"] = lookUpEdit_mv_dvt.EditValue;
+                        dr["sanpham_id"] = textEdit_mv_mavach.Tag;
+                        dr["dvt"] = lookUpEdit_mv_dvt.EditValue;
                         dr["tendvt"] = lookUpEdit_mv_dvt.GetColumnValue("tendvt") + "";
                         // A new row defaults to quantity 1 when the quantity edit is empty.
-                        dr["soluongx"] = spinEdit_mv_soluong.EditValue + "" != "" ? spinEdit_mv_soluong.EditValue : 1;
+                        dr["soluong"] = spinEdit_mv_soluong.EditValue + "" != "" ? spinEdit_mv_soluong.EditValue : 1;
 
-                        if (dr["mvt"] + "" == lookUpEdit_mv_dvt.Tag + "")
+                        if (dr["dvt"] + "" == lookUpEdit_mv_dvt.Tag + "")
                         {
-                            dr["is_mv_le"] = spinEdit_mv_soluong.Tag;// gia ban buon
+                            dr["dongia"] = spinEdit_mv_soluong.Tag;// gia ban buon
                         }
                         else
                         {
-                            dr["is_mv_le"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
+                            dr["dongia"] = spinEdit_mv_soluong.Tag + "" != "" && textEdit_mv_tensp.Tag + "" != "" ? Convert.ToDecimal(spinEdit_mv_soluong.Tag) / Convert.ToDecimal(textEdit_mv_tensp.Tag) : 0;
                         }
-                        if (dr["soluongx"] + "" != "" && dr["is_mv_le"] + "" != "")
+                        if (dr["soluong"] + "" != "" && dr["dongia"] + "" != "")
                         {
-                            dr["giamua"] = Convert.ToDecimal(dr["soluongx"]) * Convert.ToDecimal(dr["is_mv_le"]);
+                            dr["thanhtien"] = Convert.ToDecimal(dr["soluong"]) * Convert.ToDecimal(dr["dongia"]);
 
                         }
-                        dr["mv_le_quydoi"] = dr["mvt"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
+                        dr["heso"] = dr["dvt"] + "" == lookUpEdit_mv_dvt.Tag + "" ? 1 : textEdit_mv_tensp.Tag;
                         // Sale price and discount rate start at 0 for returned lines.
-                        dr["giaban"] = 0;
-                        dr["tilechietkhau"] = 0;
+                        dr["vat"] = 0;
+                        dr["chietkhau"] = 0;
                         dtMavach.Rows.Add(dr);
                     }
                     // The added or updated row is focused and selected so the user sees it. Totals
                     // are recomputed before the panel is reset.
-                    int iRow = gridView_dm.LocateByValue("masp", textEdit_mv_mavach.Tag);
+                    int iRow = gridView_dm.LocateByValue("sanpham_id", textEdit_mv_mavach.Tag);
                     gridView_dm.ClearSelection();
                     gridView_dm.FocusedRowHandle = iRow;
                     gridView_dm.SelectRow(iRow);

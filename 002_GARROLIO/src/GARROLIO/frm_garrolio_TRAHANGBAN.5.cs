@@ -4,8 +4,6 @@ namespace GARROLIO
     using System.Data;
     using System.Windows.Forms;
     using DataAccess;
-    using Excel;
-    using Core;
 
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
@@ -56,36 +54,36 @@ namespace GARROLIO
                             DataRow[] hangHoa = this.dtSanPham.Select("MaHang='" + mahang + "'");
                             if (hangHoa.Length > 0)
                             {
-                                DataRow[] dr = dt.Select("iIDMaHang=" + hangHoa[0]["iIDMaHang"]);
+                                DataRow[] dr = dt.Select("sanpham_id=" + hangHoa[0]["iIDMaHang"]);
                                 if (dr.Length > 0)
                                 {
                                     // An item already in the list has its quantity increased; its
                                     // existing unit price is kept and the imported price is not
                                     // used. For example, quantity 3 plus 2 imported gives 5, and
                                     // the line total becomes 5 times the existing price.
-                                    dr[0]["fSoLuong"] = (dr[0]["fSoLuong"] + "" != "" ? Convert.ToDecimal(dr[0]["fSoLuong"]) : 0) + _soluong;
-                                    if (dr[0]["fSoLuong"] + "" != "" && dr[0]["fDonGia"] + "" != "")
+                                    dr[0]["soluong"] = (dr[0]["soluong"] + "" != "" ? Convert.ToDecimal(dr[0]["soluong"]) : 0) + _soluong;
+                                    if (dr[0]["soluong"] + "" != "" && dr[0]["dongia"] + "" != "")
                                     {
-                                        dr[0]["fThanhTien"] = Convert.ToDecimal(dr[0]["fSoLuong"]) * Convert.ToDecimal(dr[0]["fDonGia"]);
+                                        dr[0]["thanhtien"] = Convert.ToDecimal(dr[0]["soluong"]) * Convert.ToDecimal(dr[0]["dongia"]);
                                     }
                                 }
                                 else
                                 {
                                     DataRow row = dt.NewRow();
 
-                                    row["iIDMaHang"] = hangHoa[0]["iIDMaHang"];
-                                    row["iIDMaDonViTinh"] = hangHoa[0]["iIDMaDonViTinh"];
-                                    row["cTenHang"] = hangHoa[0]["cTenHang"];
-                                    row["fSoLuong"] = _soluong;
-                                    row["fDonGia"] = _dongia;
-                                    if (row["fSoLuong"] + "" != "" && row["fDonGia"] + "" != "")
+                                    row["sanpham_id"] = hangHoa[0]["iIDMaHang"];
+                                    row["dvt"] = hangHoa[0]["iIDMaDonViTinh"];
+                                    row["masp"] = hangHoa[0]["MaHang"];
+                                    row["soluong"] = _soluong;
+                                    row["dongia"] = _dongia;
+                                    if (row["soluong"] + "" != "" && row["dongia"] + "" != "")
                                     {
-                                        row["fThanhTien"] = Convert.ToDecimal(row["fSoLuong"]) * Convert.ToDecimal(row["fDonGia"]);
+                                        row["thanhtien"] = Convert.ToDecimal(row["soluong"]) * Convert.ToDecimal(row["dongia"]);
                                     }
                                     // A new row starts with discount and VAT percent at 0.
-                                    row["fThueGTGT"] = 1;
-                                    row["fCKPhanTram"] = 0;
-                                    row["fVATPhanTram"] = 0;
+                                    row["heso"] = 1;
+                                    row["chietkhau"] = 0;
+                                    row["vat"] = 0;
                                     dt.Rows.Add(row);
                                 }
                             }
@@ -127,24 +125,24 @@ namespace GARROLIO
                         // Deleted rows are skipped because reading their field values throws.
                         if (dt.Rows[i].RowState == DataRowState.Deleted)
                             continue;
-                        if (dt.Rows[i]["iIDMaHang"] + "" == "")
+                        if (dt.Rows[i]["sanpham_id"] + "" == "")
                             continue;
                         if (frm.laygia == true)
                         {
                             // Only loailaygia values 0, 1 and 2 change the price. Any other value
                             // leaves it as it is.
-                            DataRow[] drH = dtSanPham.Select("iIDMaHang=" + dt.Rows[i]["iIDMaHang"]);
+                            DataRow[] drH = dtSanPham.Select("iIDMaHang=" + dt.Rows[i]["sanpham_id"]);
                             if (drH.Length > 0)
                             {
-                                if (frm.loailaygia == 0) dt.Rows[i]["fDonGia"] = drH[0]["fGiaVon"];
+                                if (frm.loailaygia == 0) dt.Rows[i]["dongia"] = drH[0]["fGiaVon"];
 
-                                else if (frm.loailaygia == 1) dt.Rows[i]["fDonGia"] = drH[0]["fGiaBan1"];
+                                else if (frm.loailaygia == 1) dt.Rows[i]["dongia"] = drH[0]["fGiaBan1"];
 
-                                else if (frm.loailaygia == 2) dt.Rows[i]["fDonGia"] = drH[0]["fGiaBan2"];
+                                else if (frm.loailaygia == 2) dt.Rows[i]["dongia"] = drH[0]["fGiaBan2"];
 
-                                if (dt.Rows[i]["fSoLuong"] + "" != "" && dt.Rows[i]["fDonGia"] + "" != "")
+                                if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                                 {
-                                    dt.Rows[i]["fThanhTien"] = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
+                                    dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
                                 }
                             }
                         }
@@ -152,29 +150,29 @@ namespace GARROLIO
                         {
                             // With a fixed amount, an empty price counts as 0. For example, an
                             // empty price plus 5000 gives 5000.
-                            if (frm.loaitanggiam == 0) dt.Rows[i]["fDonGia"] = (dt.Rows[i]["fDonGia"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["fDonGia"]) : 0) + frm.sotien;
+                            if (frm.loaitanggiam == 0) dt.Rows[i]["dongia"] = (dt.Rows[i]["dongia"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["dongia"]) : 0) + frm.sotien;
 
                             else if (frm.loaitanggiam == 1)
-                                dt.Rows[i]["fDonGia"] = dt.Rows[i]["fDonGia"] + "" != ""
-                                    ? Convert.ToDecimal(dt.Rows[i]["fDonGia"]) + Convert.ToDecimal(dt.Rows[i]["fDonGia"]) * frm.pttanggiam / 100
+                                dt.Rows[i]["dongia"] = dt.Rows[i]["dongia"] + "" != ""
+                                    ? Convert.ToDecimal(dt.Rows[i]["dongia"]) + Convert.ToDecimal(dt.Rows[i]["dongia"]) * frm.pttanggiam / 100
                                     : 0;
-                            if (dt.Rows[i]["fSoLuong"] + "" != "" && dt.Rows[i]["fDonGia"] + "" != "")
+                            if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                             {
-                                dt.Rows[i]["fThanhTien"] = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
+                                dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
                             }
 
                         }
                         if (frm.giamgia == true)
                         {
-                            if (frm.loaitanggiam == 0) dt.Rows[i]["fDonGia"] = (dt.Rows[i]["fDonGia"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["fDonGia"]) : 0) - frm.sotien;
+                            if (frm.loaitanggiam == 0) dt.Rows[i]["dongia"] = (dt.Rows[i]["dongia"] + "" != "" ? Convert.ToDecimal(dt.Rows[i]["dongia"]) : 0) - frm.sotien;
 
                             else if (frm.loaitanggiam == 1)
-                                dt.Rows[i]["fDonGia"] = dt.Rows[i]["fDonGia"] + "" != ""
-                                    ? Convert.ToDecimal(dt.Rows[i]["fDonGia"]) - Convert.ToDecimal(dt.Rows[i]["fDonGia"]) * frm.pttanggiam / 100
+                                dt.Rows[i]["dongia"] = dt.Rows[i]["dongia"] + "" != ""
+                                    ? Convert.ToDecimal(dt.Rows[i]["dongia"]) - Convert.ToDecimal(dt.Rows[i]["dongia"]) * frm.pttanggiam / 100
                                     : 0;
-                            if (dt.Rows[i]["fSoLuong"] + "" != "" && dt.Rows[i]["fDonGia"] + "" != "")
+                            if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                             {
-                                dt.Rows[i]["fThanhTien"] = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
+                                dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
                             }
 
                         }
@@ -183,22 +181,22 @@ namespace GARROLIO
                         if (frm.taochietkhau == true)
                         {
                             if (frm.datlaichieukhau == true)
-                                dt.Rows[i]["fCKPhanTram"] = frm.ptchieukhau;
+                                dt.Rows[i]["chietkhau"] = frm.ptchieukhau;
 
                             if (frm.giugiachietkhau == true)
                             {
-                                if (dt.Rows[i]["fSoLuong"] + "" != "" && dt.Rows[i]["fDonGia"] + "" != "")
+                                if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                                 {
-                                    decimal thanhtientruoc = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
-                                    if (dt.Rows[i]["fCKPhanTram"] + "" != "")
+                                    decimal thanhtientruoc = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
+                                    if (dt.Rows[i]["chietkhau"] + "" != "")
                                     {
                                         // The price is raised so that the total after discount
                                         // equals the old total. For example, quantity 2 at 90
                                         // gives 180; with a 10 percent discount, 180 / 0.9 = 200,
                                         // so the new price is 100.
-                                        decimal thanhtienck = thanhtientruoc / (1 - Convert.ToDecimal(dt.Rows[i]["fCKPhanTram"]) / 100);
-                                        dt.Rows[i]["fDonGia"] = thanhtienck / Convert.ToDecimal(dt.Rows[i]["fSoLuong"]);
-                                        dt.Rows[i]["fThanhTien"] = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
+                                        decimal thanhtienck = thanhtientruoc / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100);
+                                        dt.Rows[i]["dongia"] = thanhtienck / Convert.ToDecimal(dt.Rows[i]["soluong"]);
+                                        dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
                                     }
                                 }
                             }
@@ -206,26 +204,26 @@ namespace GARROLIO
                         if (frm.taovat == true)
                         {
                             if (frm.datlaivat == true)
-                                dt.Rows[i]["fVATPhanTram"] = frm.ptvat;
+                                dt.Rows[i]["vat"] = frm.ptvat;
 
                             if (frm.giugiavat == true)
                             {
-                                if (dt.Rows[i]["fSoLuong"] + "" != "" && dt.Rows[i]["fDonGia"] + "" != "")
+                                if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                                 {
-                                    decimal thanhtientruoc = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
-                                    if (dt.Rows[i]["fVATPhanTram"] + "" != "")
+                                    decimal thanhtientruoc = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
+                                    if (dt.Rows[i]["vat"] + "" != "")
                                     {
                                         // The price is reduced so that the total with VAT added
                                         // equals the old total. For example, 110 with 10 percent
                                         // VAT gives 100, so quantity 2 gets a price of 50.
-                                        decimal thanhtienvat = thanhtientruoc / (1 + Convert.ToDecimal(dt.Rows[i]["fVATPhanTram"]) / 100);
+                                        decimal thanhtienvat = thanhtientruoc / (1 + Convert.ToDecimal(dt.Rows[i]["vat"]) / 100);
                                         // When VAT is applied after discount, the discount is
                                         // grossed back in as well. For example, 110 / 0.9 / 1.1
                                         // gives about 111.11.
-                                        if (globalSetting.VATsauCK && dt.Rows[i]["fCKPhanTram"] + "" != "")
-                                            thanhtienvat = thanhtientruoc / (1 - Convert.ToDecimal(dt.Rows[i]["fCKPhanTram"]) / 100) / (1 + Convert.ToDecimal(dt.Rows[i]["fVATPhanTram"]) / 100);
-                                        dt.Rows[i]["fDonGia"] = thanhtienvat / Convert.ToDecimal(dt.Rows[i]["fSoLuong"]);
-                                        dt.Rows[i]["fThanhTien"] = Convert.ToDecimal(dt.Rows[i]["fSoLuong"]) * Convert.ToDecimal(dt.Rows[i]["fDonGia"]);
+                                        if (globalSetting.VATsauCK && dt.Rows[i]["chietkhau"] + "" != "")
+                                            thanhtienvat = thanhtientruoc / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100) / (1 + Convert.ToDecimal(dt.Rows[i]["vat"]) / 100);
+                                        dt.Rows[i]["dongia"] = thanhtienvat / Convert.ToDecimal(dt.Rows[i]["soluong"]);
+                                        dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
                                     }
                                 }
                             }

@@ -14,11 +14,10 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTab;
-using DORRATRO;
 
 namespace GARROLIO
 {
-    public partial class frm_garrolio_TRAHANGBAN : DORRATRO.frmGlobal
+    public partial class frm_garrolio_TRAHANGBAN : frmGlobal
     {
         public object ID = null;
         public bool changed = false;
@@ -264,7 +263,9 @@ namespace GARROLIO
                 textEdit_sophieu.Focus();
                 // Seeds the grid with one blank row whose column names and types define the line
                 // schema for entry; sanpham_id is null so no product is preselected.
-                gridControl_dm.DataSource = db.getDataTable("select '' masp,'' maquanly3,null sanpham_id,0 soluong,'' dvt,0 dongia,0 thanhtien,0 vat,0 chietkhau,0 thanhtoan,0 thanhtoancu,'' sophieutratra,'' ghichu");
+                // The unit name, factor and the line's VAT and discount amounts that the other pieces
+                // keep on a line are added to the schema.
+                gridControl_dm.DataSource = db.getDataTable("select '' masp,'' maquanly3,null sanpham_id,0 soluong,'' dvt,0 dongia,0 thanhtien,0 vat,0 chietkhau,0 thanhtoan,0 thanhtoancu,'' sophieutratra,'' ghichu,'' tendvt,1 heso,0 tienvat,0 tienck");
 
                 textEdit_sophieu_thu.Tag = "";
                 textEdit_sophieu_thu.EditValue = null;

@@ -6,6 +6,15 @@ namespace GARROLIO
 {
     public partial class frm_garrolio_TRAHANGMUA : frmGlobal
     {
+        // Column names that check() and save() use: the line's product, quantity and factor, and the
+        // product list's key and service flag.
+        private const string _mahang = "SANPHAM_ID";
+        private const string _ma_hang = "ID";
+        private const string _isdichvu = "IS_DICHVU";
+        private const string _true = "True";
+        private const string _soluong = "SOLUONG";
+        private const string _heso_quydoi = "SOLUONGQUYDOI";
+
         private bool check()
         {
             // Commits any cell still being edited in the grid, so the row states and values read
@@ -41,7 +50,7 @@ namespace GARROLIO
                 DevExpress.XtraEditors.XtraMessageBox.Show("Chưa chọn khách cung cấp", "Thông báo", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
             }
-            else if (("" + lookUpEdit_tt.EditValue == "TM" || "" + lookUpEdit_tt.EditValue == "PC") && "" + lookUpEdit_tienmat.EditValue == "")
+            else if (("" + lookUpEdit_tt.EditValue == "131" || "" + lookUpEdit_tt.EditValue == "341") && "" + lookUpEdit_tienmat.EditValue == "")
             {
                 if (wd != null) wd.Dispose();
                 lookUpEdit_tienmat.Focus();
@@ -123,36 +132,46 @@ namespace GARROLIO
 
                 string f_str = "";
                 if ("" + textEdit_sophieu.Tag != "")
-                    f_str = "select * from garrolio_PNK where ma_phieu='" + ("" + textEdit_sophieu.Tag).Replace("'", "''") + "'";
+                    f_str = "select * from A_PHIEU_XUAT where SOPHIEU='" + ("" + textEdit_sophieu.Tag).Replace("'", "''") + "'";
                 else
                 {
                     // A new voucher number is drawn here, and the header row is then read back by
                     // unit code plus that number. If the select finds no row, the save stops
                     // before any line or cash record is written.
                     string str1 = clsSP.createPhieuHang(213, dateEdit_ngay.DateTime);
-                    f_str = "select * from garrolio_PNK where ma_phieu='" + globalVariables.UnitCode + str1 + "'";
+                    f_str = "select * from A_PHIEU_XUAT where SOPHIEU='" + globalVariables.UnitCode + str1 + "'";
                     textEdit_sophieu.Text = str1;
                 }
                 DataTable p = db.getDataTable(f_str);
+                // Mended: nothing creates the row of a new number, so it is added here.
+                if (p != null && p.Rows.Count == 0 && "" + textEdit_sophieu.Tag == "")
+                {
+                    DataRow n = p.Rows.Add(p.NewRow());
+                    n["SOPHIEU"] = globalVariables.UnitCode + textEdit_sophieu.Text;
+                    n["SOPHIEU_DAY_DU"] = textEdit_sophieu.Text;
+                }
                 if (p == null || p.Rows.Count == 0) return false;
                 DataRow f_row = p.Rows[0];
-                f_row["ngay"] = dateEdit_ngay.DateTime;
-                f_row["ma_nhanvien"] = lookUpEdit_nhanvien.EditValue;
-                f_row["ma_kho"] = lookUpEdit_kho.EditValue;
-                f_row["ma_nhacc"] = "" + gridLookUpEdit_nhacc.EditValue != "" ? gridLookUpEdit_nhacc.EditValue : DBNull.Value;
-                f_row["thanhtoan_ma"] = lookUpEdit_tt.EditValue;
-                f_row["ma_tienmat"] = ("" + lookUpEdit_tt.EditValue == "TM" || "" + lookUpEdit_tt.EditValue == "PC") ? lookUpEdit_tienmat.EditValue : DBNull.Value;
-                f_row["tientruoc_thue"] = spinEdit_tienhang.EditValue;
-                f_row["tienthue"] = spinEdit_tienvat.EditValue;
-                f_row["tiencovat"] = spinEdit_tienchietkhau.EditValue;
-                f_row["tienthanhtoan"] = spinEdit_tienthanhtoan.EditValue;
-                f_row["diengiai"] = memoEdit_mota.Text;
+                f_row["NGAY"] = dateEdit_ngay.DateTime;
+                f_row["NHANVIEN_ID"] = lookUpEdit_nhanvien.EditValue;
+                f_row["KHO_ID"] = lookUpEdit_kho.EditValue;
+                f_row["DOITAC_ID"] = "" + gridLookUpEdit_nhacc.EditValue != "" ? gridLookUpEdit_nhacc.EditValue : DBNull.Value;
+                f_row["HINHTHUC_ID"] = lookUpEdit_tt.EditValue;
+                f_row["TIEN_MAT_ID"] = ("" + lookUpEdit_tt.EditValue == "131" || "" + lookUpEdit_tt.EditValue == "341") ? lookUpEdit_tienmat.EditValue : DBNull.Value;
+                f_row["THANHTIEN"] = spinEdit_tienhang.EditValue;
+                f_row["THANHTIENVAT"] = spinEdit_tienvat.EditValue;
+                f_row["THANHTIENCHIETKHAU"] = spinEdit_tienchietkhau.EditValue;
+                f_row["TIENTHANHTOAN"] = spinEdit_tienthanhtoan.EditValue;
+                f_row["GHICHU"] = memoEdit_mota.Text;
 
                 f_row["userid"] = globalVariables.UserName;
-                f_row["tinhCKsauthue"] = comboBoxEdit_tinhCK.SelectedIndex == 1;
+                // KIEU_CK as loadData reads it: 0 for the second discount mode.
+                f_row["KIEU_CK"] = comboBoxEdit_tinhCK.SelectedIndex == 1 ? 0 : 1;
 
                 DataTable dChange = p.GetChanges();
                 if (dChange != null) db.UpdateDataset(ref dChange, f_str);
+                // The key that the server gave comes back in the changes row.
+                if ("" + f_row["id"] == "" && dChange != null) f_row["id"] = dChange.Rows[0]["id"];
 
                 DataTable dataSource = (DataTable)gridControl_dm.DataSource;
                 if (dataSource != null)
@@ -165,8 +184,8 @@ namespace GARROLIO
                             // Lines with no item code are dropped rather than saved.
                             if ("" + dataSource.Rows[i][_mahang] == "")
                                 dataSource.Rows[i].Delete();
-                            else if ("" + dataSource.Rows[i]["ma_ct"] == "")
-                                dataSource.Rows[i]["ma_ct"] = f_row["ma_ct"];
+                            else if ("" + dataSource.Rows[i]["master_id"] == "")
+                                dataSource.Rows[i]["master_id"] = f_row["id"];
                         }
                 }
 
@@ -175,30 +194,37 @@ namespace GARROLIO
 
                 // A cash record exists only for payment types TM and PC. Any other type deletes a
                 // cash record that was linked earlier, so switching away from cash removes it.
-                if ("" + lookUpEdit_tt.EditValue == "TM" || "" + lookUpEdit_tt.EditValue == "PC")
+                if ("" + lookUpEdit_tt.EditValue == "131" || "" + lookUpEdit_tt.EditValue == "341")
                 {
                     if ("" + textEdit_sophieu_thu.Tag != "")
-                        f_str = "select * from fin_SOQUY where ma_phieu='" + ("" + textEdit_sophieu_thu.Tag).Replace("'", "''") + "'";
+                        f_str = "select * from A_PHIEU_THU where SOPHIEU='" + ("" + textEdit_sophieu_thu.Tag).Replace("'", "''") + "'";
                     else
                     {
                         string maCT = "TC";
                         string maPhieu = clsSP.createPhieuThuChi(230, dateEdit_ngay.DateTime);
-                        f_str = "select * from fin_SOQUY where ma_phieu='" + globalVariables.UnitCode + maCT + maPhieu + "'";
+                        f_str = "select * from A_PHIEU_THU where SOPHIEU='" + globalVariables.UnitCode + maCT + maPhieu + "'";
                         textEdit_sophieu_thu.Text = maPhieu;
                     }
                     DataTable m_pThuChi = db.getDataTable(f_str);
+                    // Mended: nothing creates the row of a new number, so it is added here.
+                    if (m_pThuChi != null && m_pThuChi.Rows.Count == 0 && "" + textEdit_sophieu_thu.Tag == "")
+                    {
+                        DataRow n = m_pThuChi.Rows.Add(m_pThuChi.NewRow());
+                        n["SOPHIEU"] = globalVariables.UnitCode + "TC" + textEdit_sophieu_thu.Text;
+                        n["SOPHIEU_DAY_DU"] = textEdit_sophieu_thu.Text;
+                    }
                     if (m_pThuChi == null || m_pThuChi.Rows.Count == 0) return false;
                     DataRow f_row2 = m_pThuChi.Rows[0];
-                    f_row2["ma_ct"] = f_row["ma_ct"];
+                    f_row2["PHIEUTHU_NO_ID"] = f_row["id"];
                     // An empty payment amount is stored as 0.
-                    f_row2["tien"] = "" + spinEdit_sotien_tt.EditValue == "" ? 0 : spinEdit_sotien_tt.EditValue;
-                    f_row2["ngay"] = dateEdit_ngay.DateTime;
+                    f_row2["THANHTIEN"] = "" + spinEdit_sotien_tt.EditValue == "" ? 0 : spinEdit_sotien_tt.EditValue;
+                    f_row2["NGAY"] = dateEdit_ngay.DateTime;
                     f_row2["nhanvienid"] = lookUpEdit_nhanvien.EditValue;
-                    f_row2["khachhang_ma"] = ("" + gridLookUpEdit_nhacc.EditValue) != "" ? gridLookUpEdit_nhacc.EditValue : DBNull.Value;
-                    f_row2["tencongkhai"] = textEdit_nguoinhan.Text;
-                    f_row2["diengiai"] = memoEdit_lydo_chi.Text;
-                    f_row2["chungtu_chitiet"] = textEdit_chungtu_chi.Text;
-                    f_row2["nguonientap_ma"] = ("" + lookUpEdit_tt.EditValue == "TM" || "" + lookUpEdit_tt.EditValue == "PC") ? lookUpEdit_tienmat.EditValue : DBNull.Value;
+                    f_row2["DOITAC_ID"] = ("" + gridLookUpEdit_nhacc.EditValue) != "" ? gridLookUpEdit_nhacc.EditValue : DBNull.Value;
+                    f_row2["NGUOINOP"] = textEdit_nguoinhan.Text;
+                    f_row2["GHICHU"] = memoEdit_lydo_chi.Text;
+                    f_row2["CHUNGTU_GOC"] = textEdit_chungtu_chi.Text;
+                    f_row2["nguonientap_ma"] = ("" + lookUpEdit_tt.EditValue == "131" || "" + lookUpEdit_tt.EditValue == "341") ? lookUpEdit_tienmat.EditValue : DBNull.Value;
 
                     dChange = m_pThuChi.GetChanges();
                     if (dChange != null) db.UpdateDataset(ref dChange, f_str);
@@ -206,11 +232,11 @@ namespace GARROLIO
                 else
                 {
                     if ("" + textEdit_sophieu_thu.Tag != "")
-                        db.executeNonQuery("delete from fin_SOQUY where ma_phieu='" + ("" + textEdit_sophieu_thu.Tag).Replace("'", "''") + "'", false);
+                        db.executeNonQuery("delete from A_PHIEU_THU where SOPHIEU='" + ("" + textEdit_sophieu_thu.Tag).Replace("'", "''") + "'", false);
                 }
 
                 type = textEdit_sophieu.Text;
-                ID = f_row["ma_ct"];
+                ID = f_row["id"];
                 // An empty Tag means the voucher was new when this save began, so the log says
                 // add; otherwise it says edit.
                 string logAction = ("" + textEdit_sophieu.Tag == "" ? "Thêm" : "Sửa") + " phiếu nhập kho " + textEdit_sophieu.Text;

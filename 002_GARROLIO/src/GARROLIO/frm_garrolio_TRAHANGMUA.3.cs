@@ -24,7 +24,7 @@ namespace GARROLIO
         {
             try
             {
-                if (e.Column.Name == "col_tensp")
+                if (e.Column.Name == "SANPHAM_ID")
                 {
                     // Commit the pending grid edit first so the row read below holds the new value
                     // and not the old one.
@@ -32,73 +32,73 @@ namespace GARROLIO
                     DataRow ds = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
                     if (ds != null)
                     {
-                        if (ds == null || ds["col_tensp"].ToString() == "") return;
-                        DataRow[] rows = dtSanPham.Select("ID=" + ds["col_tensp"]);
+                        if (ds == null || ds["SANPHAM_ID"].ToString() == "") return;
+                        DataRow[] rows = dtSanPham.Select("ID=" + ds["SANPHAM_ID"]);
                         if (rows.Length > 0)
                         {
-                            ds["DON_VI_TINH"] = rows[0]["DON_VI_TINH"];
-                            ds["DVT"] = rows[0]["DVT"];
+                            ds["DONVITINH_ID"] = rows[0]["DON_VI_TINH"];
+                            ds["TEN_"] = rows[0]["DVT"];
                             // Picking a product resets the unit and price to the product's base
                             // unit (HE_SO 1), keeping an already typed quantity or defaulting it
                             // to 1.
-                            ds["col_soluong"] = ds["col_soluong"].ToString() != "" ? ds["col_soluong"] : 1;
-                            ds["CHI_TIET"] = rows[0]["CHI_TIET"];
-                            if (ds["col_soluong"].ToString() != "" && ds["CHI_TIET"].ToString() != "")
+                            ds["SOLUONG"] = ds["SOLUONG"].ToString() != "" ? ds["SOLUONG"] : 1;
+                            ds["GIANHAP"] = rows[0]["CHI_TIET"];
+                            if (ds["SOLUONG"].ToString() != "" && ds["GIANHAP"].ToString() != "")
                             {
-                                ds["col_thanhtien"] = Convert.ToDecimal(ds["col_soluong"]) * Convert.ToDecimal(ds["CHI_TIET"]);
+                                ds["THANHTIEN"] = Convert.ToDecimal(ds["SOLUONG"]) * Convert.ToDecimal(ds["GIANHAP"]);
                             }
-                            ds["HE_SO"] = 1;
-                            ds["col_vat"] = ds["col_vat"].ToString() != "" ? ds["col_vat"] : 0;
-                            ds["col_ck"] = ds["col_ck"].ToString() != "" ? ds["col_ck"] : 0;
+                            ds["SOLUONGQUYDOI"] = 1;
+                            ds["TILETHUEVAT"] = ds["TILETHUEVAT"].ToString() != "" ? ds["TILETHUEVAT"] : 0;
+                            ds["TILECHIETKHAU"] = ds["TILECHIETKHAU"].ToString() != "" ? ds["TILECHIETKHAU"] : 0;
                             TinhThue();
                         }
                     }
                 }
-                else if (e.Column.Name == "col_dvt")
+                else if (e.Column.Name == "DONVITINH_ID")
                 {
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
                     DataRow ds = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
-                    if (ds == null || ds["col_tensp"].ToString() == "") return;
-                    DataRow[] rows = dtSanPham.Select("ID=" + ds["col_tensp"]);
+                    if (ds == null || ds["SANPHAM_ID"].ToString() == "") return;
+                    DataRow[] rows = dtSanPham.Select("ID=" + ds["SANPHAM_ID"]);
                     if (rows.Length > 0)
                     {
-                        if (ds["DON_VI_TINH"].ToString() == rows[0]["DON_VI_TINH"].ToString())
+                        if (ds["DONVITINH_ID"].ToString() == rows[0]["DON_VI_TINH"].ToString())
                         {
-                            ds["CHI_TIET"] = rows[0]["CHI_TIET"];
+                            ds["GIANHAP"] = rows[0]["CHI_TIET"];
                         }
                         else
                         {
                             // For a non-base unit the price is the base price divided by HE_SO,
                             // e.g. 120000 / 12 = 10000 per unit. A missing price or factor gives
                             // 0; a factor of 0 throws and is logged by the catch below.
-                            ds["CHI_TIET"] = (rows[0]["CHI_TIET"].ToString() != "" && rows[0]["HE_SO"].ToString() != "") ? Convert.ToDecimal(rows[0]["CHI_TIET"]) / Convert.ToDecimal(rows[0]["HE_SO"]) : 0;
+                            ds["GIANHAP"] = (rows[0]["CHI_TIET"].ToString() != "" && rows[0]["HE_SO"].ToString() != "") ? Convert.ToDecimal(rows[0]["CHI_TIET"]) / Convert.ToDecimal(rows[0]["HE_SO"]) : 0;
                         }
-                        if (ds["col_soluong"].ToString() != "" && ds["CHI_TIET"].ToString() != "")
+                        if (ds["SOLUONG"].ToString() != "" && ds["GIANHAP"].ToString() != "")
                         {
-                            ds["col_thanhtien"] = Convert.ToDecimal(ds["col_soluong"]) * Convert.ToDecimal(ds["CHI_TIET"]);
+                            ds["THANHTIEN"] = Convert.ToDecimal(ds["SOLUONG"]) * Convert.ToDecimal(ds["GIANHAP"]);
                         }
                         // HE_SO is 1 only when the chosen unit is the product's base unit, and the
                         // product's conversion factor otherwise.
-                        ds["HE_SO"] = ds["DON_VI_TINH"].ToString() == rows[0]["DON_VI_TINH"].ToString() ? 1 : rows[0]["HE_SO"];
+                        ds["SOLUONGQUYDOI"] = ds["DONVITINH_ID"].ToString() == rows[0]["DON_VI_TINH"].ToString() ? 1 : rows[0]["HE_SO"];
                         TinhThue();
                     }
                 }
-                else if (e.Column.Name == "col_soluong" || e.Column.Name == "col_gianhap")
+                else if (e.Column.Name == "SOLUONG" || e.Column.Name == "GIANHAP")
                 {
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
                     DataRow ds = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
                     if (ds == null) return;
                     // Empty quantity or price becomes 0 so the product below never converts an
                     // empty value.
-                    if (ds["col_soluong"].ToString() == "") ds["col_soluong"] = 0;
-                    if (ds["CHI_TIET"].ToString() == "") ds["CHI_TIET"] = 0;
-                    if (ds["col_soluong"].ToString() != "" && ds["CHI_TIET"].ToString() != "")
+                    if (ds["SOLUONG"].ToString() == "") ds["SOLUONG"] = 0;
+                    if (ds["GIANHAP"].ToString() == "") ds["GIANHAP"] = 0;
+                    if (ds["SOLUONG"].ToString() != "" && ds["GIANHAP"].ToString() != "")
                     {
-                        ds["col_thanhtien"] = Convert.ToDecimal(ds["col_soluong"]) * Convert.ToDecimal(ds["CHI_TIET"]);
+                        ds["THANHTIEN"] = Convert.ToDecimal(ds["SOLUONG"]) * Convert.ToDecimal(ds["GIANHAP"]);
                         TinhThue();
                     }
                 }
-                else if (e.Column.Name == "col_chietkhau" || e.Column.Name == "col_thuesuat")
+                else if (e.Column.Name == "TILECHIETKHAU" || e.Column.Name == "TILETHUEVAT")
                 {
                     // Discount and VAT rate changes leave the line amount alone and only redo the
                     // totals.
@@ -135,12 +135,12 @@ namespace GARROLIO
                         continue;
                     }
 
-                    if (dt.Rows[i]["col_tensp"].ToString() == "") continue;
+                    if (dt.Rows[i]["SANPHAM_ID"].ToString() == "") continue;
 
-                    decimal tientmp = dt.Rows[i]["col_thanhtien"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["col_thanhtien"]) : 0;
+                    decimal tientmp = dt.Rows[i]["THANHTIEN"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["THANHTIEN"]) : 0;
                     tienhang += tientmp;
 
-                    decimal thueTMP = dt.Rows[i]["col_vat"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["col_vat"]) : 0;
+                    decimal thueTMP = dt.Rows[i]["TILETHUEVAT"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["TILETHUEVAT"]) : 0;
 
                     // When VAT follows discount, VAT is charged on the discounted amount: 1000000
                     // with 10% off and 8% VAT gives (1000000 - 100000) * 8 / 100 = 72000. Per-line
@@ -148,29 +148,29 @@ namespace GARROLIO
                     // the full amount.
                     if (globalSetting.VATsauCK)
                     {
-                        decimal ck = comboBoxEdit_tinhCK.SelectedIndex == 0 && dt.Rows[i]["col_ck"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["col_ck"]) : 0;
+                        decimal ck = comboBoxEdit_tinhCK.SelectedIndex == 0 && dt.Rows[i]["TILECHIETKHAU"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["TILECHIETKHAU"]) : 0;
                         ck = tientmp * ck / 100;
                         tienthue += (tientmp - ck) * thueTMP / 100;
-                        dt.Rows[i]["col_vat1"] = (tientmp - ck) * thueTMP / 100;
+                        dt.Rows[i]["THUEVAT"] = (tientmp - ck) * thueTMP / 100;
                     }
                     else
                     {
                         tienthue += tientmp * thueTMP / 100;
-                        dt.Rows[i]["col_vat1"] = tientmp * thueTMP / 100;
+                        dt.Rows[i]["THUEVAT"] = tientmp * thueTMP / 100;
                     }
 
                     if (comboBoxEdit_tinhCK.SelectedIndex == 0)
                     {
-                        decimal tienck_dong = dt.Rows[i]["col_ck"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["col_ck"]) : 0;
+                        decimal tienck_dong = dt.Rows[i]["TILECHIETKHAU"].ToString() != "" ? Convert.ToDecimal(dt.Rows[i]["TILECHIETKHAU"]) : 0;
                         tienck += tientmp * tienck_dong / 100;
-                        dt.Rows[i]["col_ck1"] = tientmp * tienck_dong / 100;
+                        dt.Rows[i]["CHIETKHAU"] = tientmp * tienck_dong / 100;
                     }
                     else
                     {
                         // Outside per-line mode, line discounts are zeroed so they cannot mix with
                         // the single total discount.
-                        dt.Rows[i]["col_ck"] = 0;
-                        dt.Rows[i]["col_ck1"] = 0;
+                        dt.Rows[i]["TILECHIETKHAU"] = 0;
+                        dt.Rows[i]["CHIETKHAU"] = 0;
                     }
                 }
                 // In total-discount mode the typed amount is used as is, but it is reset to 0 when
@@ -206,8 +206,8 @@ namespace GARROLIO
 
                 if (ds != null)
                 {
-                    if (ds == null || ds["col_tensp"].ToString() == "") return;
-                    DataRow[] rows = dtSanPham.Select("ID=" + ds["col_tensp"]);
+                    if (ds == null || ds["SANPHAM_ID"].ToString() == "") return;
+                    DataRow[] rows = dtSanPham.Select("ID=" + ds["SANPHAM_ID"]);
                     if (rows.Length > 0)
                     {
                         string temp = rows[0]["DON_VI_TINH"] +
@@ -247,32 +247,32 @@ namespace GARROLIO
                 DataRow ds = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
                 if (ds != null)
                 {
-                    ds["DON_VI_TINH"] = listBoxControl_donvitinh.GetItemValue(listBoxControl_donvitinh.SelectedIndex);
-                    ds["DVT"] = listBoxControl_donvitinh.GetItemText(listBoxControl_donvitinh.SelectedIndex);
+                    ds["DONVITINH_ID"] = listBoxControl_donvitinh.GetItemValue(listBoxControl_donvitinh.SelectedIndex);
+                    ds["TEN_"] = listBoxControl_donvitinh.GetItemText(listBoxControl_donvitinh.SelectedIndex);
                     // The edit is committed before the row is read again so the repricing uses the
                     // unit just set.
                     gridControl_dm.EmbeddedNavigator.NavigatableControl.DoAction(DevExpress.XtraEditors.NavigatorButtonType.EndEdit);
 
                     DataRow ds1 = gridView_dm.GetDataRow(gridView_dm.FocusedRowHandle);
-                    if (ds1 == null || ds1["col_tensp"].ToString() == "") return;
-                    DataRow[] rows = dtSanPham.Select("ID=" + ds1["col_tensp"]);
+                    if (ds1 == null || ds1["SANPHAM_ID"].ToString() == "") return;
+                    DataRow[] rows = dtSanPham.Select("ID=" + ds1["SANPHAM_ID"]);
                     if (rows.Length > 0)
                     {
-                        if (ds1["DON_VI_TINH"].ToString() == rows[0]["DON_VI_TINH"].ToString())
+                        if (ds1["DONVITINH_ID"].ToString() == rows[0]["DON_VI_TINH"].ToString())
                         {
-                            ds1["CHI_TIET"] = rows[0]["CHI_TIET"];
+                            ds1["GIANHAP"] = rows[0]["CHI_TIET"];
                         }
                         else
                         {
-                            ds1["CHI_TIET"] = (rows[0]["CHI_TIET"].ToString() != "" && rows[0]["HE_SO"].ToString() != "") ? Convert.ToDecimal(rows[0]["CHI_TIET"]) / Convert.ToDecimal(rows[0]["HE_SO"]) : 0;
+                            ds1["GIANHAP"] = (rows[0]["CHI_TIET"].ToString() != "" && rows[0]["HE_SO"].ToString() != "") ? Convert.ToDecimal(rows[0]["CHI_TIET"]) / Convert.ToDecimal(rows[0]["HE_SO"]) : 0;
                         }
 
-                        if (ds1["col_soluong"].ToString() != "" && ds1["CHI_TIET"].ToString() != "")
+                        if (ds1["SOLUONG"].ToString() != "" && ds1["GIANHAP"].ToString() != "")
                         {
-                            ds1["col_thanhtien"] = Convert.ToDecimal(ds1["col_soluong"]) * Convert.ToDecimal(ds1["CHI_TIET"]);
+                            ds1["THANHTIEN"] = Convert.ToDecimal(ds1["SOLUONG"]) * Convert.ToDecimal(ds1["GIANHAP"]);
                         }
 
-                        ds1["HE_SO"] = ds1["DON_VI_TINH"].ToString() == rows[0]["DON_VI_TINH"].ToString() ? 1 : rows[0]["HE_SO"];
+                        ds1["SOLUONGQUYDOI"] = ds1["DONVITINH_ID"].ToString() == rows[0]["DON_VI_TINH"].ToString() ? 1 : rows[0]["HE_SO"];
                         TinhThue();
                     }
                 }
@@ -373,11 +373,11 @@ namespace GARROLIO
         /// </summary>
         private void lookUpEdit_tt_EditValueChanged(object sender, EventArgs e)
         {
-            xtraTabPage_phieuthu.PageVisible = (lookUpEdit_tt.EditValue + "" == "TM" || lookUpEdit_tt.EditValue + "" == "CK") ? true : false;
-            lookUpEdit_tienmat.Enabled = (lookUpEdit_tt.EditValue + "" == "TM" || lookUpEdit_tt.EditValue + "" == "CK") ? true : false;
-            spinEdit_sotien_tt.Properties.ReadOnly = (lookUpEdit_tt.EditValue + "" == "TM" || lookUpEdit_tt.EditValue + "" == "CN") ? true : false;
+            xtraTabPage_phieuthu.PageVisible = (lookUpEdit_tt.EditValue + "" == "131" || lookUpEdit_tt.EditValue + "" == "341") ? true : false;
+            lookUpEdit_tienmat.Enabled = (lookUpEdit_tt.EditValue + "" == "131" || lookUpEdit_tt.EditValue + "" == "341") ? true : false;
+            spinEdit_sotien_tt.Properties.ReadOnly = (lookUpEdit_tt.EditValue + "" == "131" || lookUpEdit_tt.EditValue + "" == "331") ? true : false;
             // Switching to CK restores the paid amount kept in the field's Tag, if one was kept.
-            if (spinEdit_sotien_tt.Tag + "" != "" && lookUpEdit_tt.EditValue + "" == "CK")
+            if (spinEdit_sotien_tt.Tag + "" != "" && lookUpEdit_tt.EditValue + "" == "341")
                 spinEdit_sotien_tt.EditValue = spinEdit_sotien_tt.Tag;
             tinhthanhtoan();
         }
@@ -389,17 +389,17 @@ namespace GARROLIO
         /// </summary>
         private void tinhthanhtoan()
         {
-            if (lookUpEdit_tt.EditValue + "" == "TM")
+            if (lookUpEdit_tt.EditValue + "" == "131")
             {
                 spinEdit_sotien_tt.EditValue = spinEdit_tienthanhtoan.EditValue;
                 spinEdit_sotien_no.EditValue = 0;
             }
-            else if (lookUpEdit_tt.EditValue + "" == "CN")
+            else if (lookUpEdit_tt.EditValue + "" == "331")
             {
                 spinEdit_sotien_tt.EditValue = 0;
                 spinEdit_sotien_no.EditValue = spinEdit_tienthanhtoan.EditValue;
             }
-            else if (lookUpEdit_tt.EditValue + "" == "CK")
+            else if (lookUpEdit_tt.EditValue + "" == "341")
             {
                 spinEdit_sotien_no.EditValue = spinEdit_tienthanhtoan.Value - spinEdit_sotien_tt.Value;
             }

@@ -84,13 +84,13 @@ namespace GARROLIO
                 if (string.Concat(textEdit_mv_mavach.Tag) != "" && gridControl_dm.DataSource != null && string.Concat(lookUpEdit_mv_dvt.EditValue) != "")
                 {
                     System.Data.DataTable dt = (System.Data.DataTable)gridControl_dm.DataSource;
-                    System.Data.DataRow[] rows = dt.Select("ID_SANPHAM=" + textEdit_mv_mavach.Tag);
+                    System.Data.DataRow[] rows = dt.Select("SANPHAM_ID=" + textEdit_mv_mavach.Tag);
 
                     System.Data.DataRow r;
                     if (rows.Length > 0)
                     {
-                        rows[0]["ID_DVT"] = lookUpEdit_mv_dvt.EditValue;
-                        rows[0]["TEN_DVT"] = string.Concat(lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT"));
+                        rows[0]["DONVITINH_ID"] = lookUpEdit_mv_dvt.EditValue;
+                        rows[0]["TEN_"] = string.Concat(lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT"));
                         // A repeated scan of the same product adds the entered quantity to the
                         // existing line and does not create a second row. For example, an existing
                         // 3 plus a scan of 2 gives 5. The line's unit and price are replaced by
@@ -98,7 +98,7 @@ namespace GARROLIO
                         // counted in another unit.
                         rows[0]["SOLUONG"] = string.Concat(spinEdit_mv_soluong.EditValue) != "" ? spinEdit_mv_soluong.Value + Convert.ToDecimal(rows[0]["SOLUONG"]) : rows[0]["SOLUONG"];
 
-                        if (string.Concat(rows[0]["ID_DVT"]) == string.Concat(lookUpEdit_mv_dvt.Tag))
+                        if (string.Concat(rows[0]["DONVITINH_ID"]) == string.Concat(lookUpEdit_mv_dvt.Tag))
                         {
                             rows[0]["GIANHAP"] = spinEdit_mv_soluong.Tag;
                         }
@@ -120,18 +120,18 @@ namespace GARROLIO
 
                         // THEOHOP records the conversion factor used for the line: 1 when the base
                         // unit is chosen, otherwise the factor taken from the product row.
-                        rows[0]["THEOHOP"] = string.Concat(rows[0]["ID_DVT"]) == string.Concat(lookUpEdit_mv_dvt.Tag) ? 1 : textEdit_mv_tensp.Tag;
+                        rows[0]["SOLUONGQUYDOI"] = string.Concat(rows[0]["DONVITINH_ID"]) == string.Concat(lookUpEdit_mv_dvt.Tag) ? 1 : textEdit_mv_tensp.Tag;
                     }
                     else
                     {
                         r = dt.NewRow();
-                        r["ID_SANPHAM"] = textEdit_mv_mavach.Tag;
-                        r["ID_DVT"] = lookUpEdit_mv_dvt.EditValue;
-                        r["TEN_DVT"] = string.Concat(lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT"));
+                        r["SANPHAM_ID"] = textEdit_mv_mavach.Tag;
+                        r["DONVITINH_ID"] = lookUpEdit_mv_dvt.EditValue;
+                        r["TEN_"] = string.Concat(lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT"));
                         // A blank quantity defaults to 1.
                         r["SOLUONG"] = string.Concat(spinEdit_mv_soluong.EditValue) != "" ? spinEdit_mv_soluong.EditValue : 1;
 
-                        if (string.Concat(r["ID_DVT"]) == string.Concat(lookUpEdit_mv_dvt.Tag))
+                        if (string.Concat(r["DONVITINH_ID"]) == string.Concat(lookUpEdit_mv_dvt.Tag))
                         {
                             r["GIANHAP"] = spinEdit_mv_soluong.Tag;
                         }
@@ -145,18 +145,18 @@ namespace GARROLIO
                             r["THANHTIEN"] = Convert.ToDecimal(r["SOLUONG"]) * Convert.ToDecimal(r["GIANHAP"]);
                         }
 
-                        r["THEOHOP"] = string.Concat(r["ID_DVT"]) == string.Concat(lookUpEdit_mv_dvt.Tag) ? 1 : textEdit_mv_tensp.Tag;
+                        r["SOLUONGQUYDOI"] = string.Concat(r["DONVITINH_ID"]) == string.Concat(lookUpEdit_mv_dvt.Tag) ? 1 : textEdit_mv_tensp.Tag;
 
                         // New lines start with no discount and tax code 0, so TinhThue has defined
                         // values to work from.
-                        r["SOTIEN_CHIETKHAU"] = 0;
-                        r["MA_THUE"] = 0;
+                        r["CHIETKHAU"] = 0;
+                        r["TILETHUEVAT"] = 0;
                         dt.Rows.Add(r);
                     }
 
                     // This moves focus and selection to the product's line, whether it was just
                     // added or merged into an existing one, before taxes are recalculated.
-                    int rowHandle = gridView_dm.LocateByValue("ID_SANPHAM", textEdit_mv_mavach.Tag);
+                    int rowHandle = gridView_dm.LocateByValue("SANPHAM_ID", textEdit_mv_mavach.Tag);
                     gridView_dm.ClearSelection();
                     gridView_dm.FocusedRowHandle = rowHandle;
                     gridView_dm.SelectRow(rowHandle);
@@ -409,7 +409,7 @@ namespace GARROLIO
                             System.Data.DataRow[] rows = dtSanPham.Select("MA_VACH='" + mavach + "'");
                             if (rows.Length > 0)
                             {
-                                System.Data.DataRow[] rows2 = dtCurr.Select("ID_SANPHAM=" + rows[0]["ID_SANPHAM"]);
+                                System.Data.DataRow[] rows2 = dtCurr.Select("SANPHAM_ID=" + rows[0]["ID_SANPHAM"]);
                                 if (rows2.Length > 0)
                                 {
                                     // For a product already in the list, only the quantity is
@@ -424,9 +424,9 @@ namespace GARROLIO
                                 else
                                 {
                                     System.Data.DataRow r = dtCurr.NewRow();
-                                    r["ID_SANPHAM"] = rows[0]["ID_SANPHAM"];
-                                    r["ID_DVT"] = rows[0]["ID_DVT"];
-                                    r["TEN_DVT"] = rows[0]["TEN_DVT"];
+                                    r["SANPHAM_ID"] = rows[0]["ID_SANPHAM"];
+                                    r["DONVITINH_ID"] = rows[0]["ID_DVT"];
+                                    r["TEN_"] = rows[0]["TEN_DVT"];
                                     r["SOLUONG"] = soluc;
                                     // New imported lines use the product's base unit with the
                                     // spreadsheet price, so THEOHOP is set to 1.
@@ -435,9 +435,9 @@ namespace GARROLIO
                                     {
                                         r["THANHTIEN"] = Convert.ToDecimal(r["SOLUONG"]) * Convert.ToDecimal(r["GIANHAP"]);
                                     }
-                                    r["THEOHOP"] = 1;
-                                    r["SOTIEN_CHIETKHAU"] = 0;
-                                    r["MA_THUE"] = 0;
+                                    r["SOLUONGQUYDOI"] = 1;
+                                    r["CHIETKHAU"] = 0;
+                                    r["TILETHUEVAT"] = 0;
                                     dtCurr.Rows.Add(r);
                                 }
                             }

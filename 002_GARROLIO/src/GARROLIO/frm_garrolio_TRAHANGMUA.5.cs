@@ -30,26 +30,26 @@ namespace GARROLIO {
                             continue;
                         // A null or DBNull key concatenates to "", which marks an empty line with
                         // no product.
-                        if (dtHH.Rows[n]["PK_SanPham"] + "" == "")
+                        if (dtHH.Rows[n]["SANPHAM_ID"] + "" == "")
                             continue;
                         if (frm.laygia)
                         {
                             // The key is spliced into the filter as a number. With no match the
                             // row keeps its current price.
-                            DataRow[] dr = dtSanPham.Select("PK_SanPham = " + dtHH.Rows[n]["PK_SanPham"]);
+                            DataRow[] dr = dtSanPham.Select("PK_SanPham = " + dtHH.Rows[n]["SANPHAM_ID"]);
                             if (dr.Length > 0)
                             {
                                 if (frm.loailaygia == 0)
-                                    dtHH.Rows[n]["DonGia"] = dr[0]["GiaMua1"];
+                                    dtHH.Rows[n]["GIANHAP"] = dr[0]["GiaMua1"];
                                 else if (frm.loailaygia == 1)
-                                    dtHH.Rows[n]["DonGia"] = dr[0]["GiaMua2"];
+                                    dtHH.Rows[n]["GIANHAP"] = dr[0]["GiaMua2"];
                                 else if (frm.loailaygia == 2)
-                                    dtHH.Rows[n]["DonGia"] = dr[0]["GiaMua3"];
+                                    dtHH.Rows[n]["GIANHAP"] = dr[0]["GiaMua3"];
                                 // SoLuongNhap is recomputed as SoLuongThua × DonGia after every
                                 // price change. For example, 4 × 25,000 = 100,000.
-                                if (dtHH.Rows[n]["SoLuongThua"] + "" != "" && dtHH.Rows[n]["DonGia"] + "" != "")
+                                if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                                 {
-                                    dtHH.Rows[n]["SoLuongNhap"] = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
+                                    dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
                                 }
                             }
                         }
@@ -58,12 +58,12 @@ namespace GARROLIO {
                             // With an empty price, the amount mode starts from 0, so the new price
                             // equals sotien. The percentage mode leaves the price at 0.
                             if (frm.loaitanggiam == 0)
-                                dtHH.Rows[n]["DonGia"] = (dtHH.Rows[n]["DonGia"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["DonGia"]) : 0) + frm.sotien;
+                                dtHH.Rows[n]["GIANHAP"] = (dtHH.Rows[n]["GIANHAP"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]) : 0) + frm.sotien;
                             else if (frm.loaitanggiam == 1)
-                                dtHH.Rows[n]["DonGia"] = (dtHH.Rows[n]["DonGia"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["DonGia"]) + Convert.ToDecimal(dtHH.Rows[n]["DonGia"]) * frm.pttanggiam / 100 : 0);
-                            if (dtHH.Rows[n]["SoLuongThua"] + "" != "" && dtHH.Rows[n]["DonGia"] + "" != "")
+                                dtHH.Rows[n]["GIANHAP"] = (dtHH.Rows[n]["GIANHAP"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]) + Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]) * frm.pttanggiam / 100 : 0);
+                            if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                             {
-                                dtHH.Rows[n]["SoLuongNhap"] = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
+                                dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
                             }
                         }
                         if (frm.giamgia)
@@ -71,34 +71,34 @@ namespace GARROLIO {
                             // Subtracting an amount can drive the price below zero. No floor is
                             // applied.
                             if (frm.loaitanggiam == 0)
-                                dtHH.Rows[n]["DonGia"] = (dtHH.Rows[n]["DonGia"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["DonGia"]) : 0) - frm.sotien;
+                                dtHH.Rows[n]["GIANHAP"] = (dtHH.Rows[n]["GIANHAP"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]) : 0) - frm.sotien;
                             else if (frm.loaitanggiam == 1)
-                                dtHH.Rows[n]["DonGia"] = (dtHH.Rows[n]["DonGia"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["DonGia"]) - Convert.ToDecimal(dtHH.Rows[n]["DonGia"]) * frm.pttanggiam / 100 : 0);
-                            if (dtHH.Rows[n]["SoLuongThua"] + "" != "" && dtHH.Rows[n]["DonGia"] + "" != "")
+                                dtHH.Rows[n]["GIANHAP"] = (dtHH.Rows[n]["GIANHAP"] + "" != "" ? Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]) - Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]) * frm.pttanggiam / 100 : 0);
+                            if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                             {
-                                dtHH.Rows[n]["SoLuongNhap"] = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
+                                dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
                             }
                         }
                         if (frm.taochietkhau)
                         {
                             if (frm.datlaichieukhau)
-                                dtHH.Rows[n]["PTChietKhau"] = frm.ptchieukhau;
+                                dtHH.Rows[n]["TILECHIETKHAU"] = frm.ptchieukhau;
 
                             // Keeps the line total by grossing the price up for the discount. For
                             // example, a total of 90,000 at 10% gives 90,000 / 0.9 = 100,000, so
                             // the net stays 90,000. A 100% discount divides by zero.
                             if (frm.giugiachietkhau)
                             {
-                                if (dtHH.Rows[n]["SoLuongThua"] + "" != "" && dtHH.Rows[n]["DonGia"] + "" != "")
+                                if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                                 {
-                                    decimal tiennhap = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
-                                    if (dtHH.Rows[n]["PTChietKhau"] + "" != "")
+                                    decimal tiennhap = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
+                                    if (dtHH.Rows[n]["TILECHIETKHAU"] + "" != "")
                                     {
                                         // A zero SoLuongThua makes the division in the next line
                                         // throw.
-                                        decimal tiendgck = tiennhap / (1 - Convert.ToDecimal(dtHH.Rows[n]["PTChietKhau"]) / 100);
-                                        dtHH.Rows[n]["DonGia"] = tiendgck / Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]);
-                                        dtHH.Rows[n]["SoLuongNhap"] = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
+                                        decimal tiendgck = tiennhap / (1 - Convert.ToDecimal(dtHH.Rows[n]["TILECHIETKHAU"]) / 100);
+                                        dtHH.Rows[n]["GIANHAP"] = tiendgck / Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]);
+                                        dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
                                     }
                                 }
                             }
@@ -106,25 +106,25 @@ namespace GARROLIO {
                         if (frm.taovat)
                         {
                             if (frm.datlaivat)
-                                dtHH.Rows[n]["PTVAT"] = frm.ptvat;
+                                dtHH.Rows[n]["TILETHUEVAT"] = frm.ptvat;
 
                             // Keeps the line total by stripping VAT from it. For example, 110,000
                             // at 10% VAT gives 100,000 before tax.
                             if (frm.giugiavat)
                             {
-                                if (dtHH.Rows[n]["SoLuongThua"] + "" != "" && dtHH.Rows[n]["DonGia"] + "" != "")
+                                if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                                 {
-                                    decimal tiennhap = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
-                                    if (dtHH.Rows[n]["PTVAT"] + "" != "")
+                                    decimal tiennhap = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
+                                    if (dtHH.Rows[n]["TILETHUEVAT"] + "" != "")
                                     {
-                                        decimal tienchuavat = tiennhap / (Convert.ToDecimal(dtHH.Rows[n]["PTVAT"]) / 100 + 1);
+                                        decimal tienchuavat = tiennhap / (Convert.ToDecimal(dtHH.Rows[n]["TILETHUEVAT"]) / 100 + 1);
                                         // When VAT is taken after discount, the discount is
                                         // grossed back first. For example, 99,000 at 10% discount
                                         // and 10% VAT gives 99,000 / 0.9 / 1.1 = 100,000.
-                                        if (globalSetting.VATsauCK && (dtHH.Rows[n]["PTChietKhau"] + "" != ""))
-                                            tienchuavat = tiennhap / (1 - Convert.ToDecimal(dtHH.Rows[n]["PTChietKhau"]) / 100) / (Convert.ToDecimal(dtHH.Rows[n]["PTVAT"]) / 100 + 1);
-                                        dtHH.Rows[n]["DonGia"] = tienchuavat / Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]);
-                                        dtHH.Rows[n]["SoLuongNhap"] = Convert.ToDecimal(dtHH.Rows[n]["SoLuongThua"]) * Convert.ToDecimal(dtHH.Rows[n]["DonGia"]);
+                                        if (globalSetting.VATsauCK && (dtHH.Rows[n]["TILECHIETKHAU"] + "" != ""))
+                                            tienchuavat = tiennhap / (1 - Convert.ToDecimal(dtHH.Rows[n]["TILECHIETKHAU"]) / 100) / (Convert.ToDecimal(dtHH.Rows[n]["TILETHUEVAT"]) / 100 + 1);
+                                        dtHH.Rows[n]["GIANHAP"] = tienchuavat / Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]);
+                                        dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
                                     }
                                 }
 
