@@ -77,6 +77,7 @@ namespace SqlServerStandIn
                 {
                     if (cur.Count > 0) segs.Add(cur);
                     cur = new List<Tok>();
+                    insertBody = updateSet = false;
                     continue;
                 }
                 if (paren == 0 && x.Is("end") && cases > 0)
