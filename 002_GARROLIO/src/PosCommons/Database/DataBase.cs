@@ -1,3 +1,4 @@
+using NLog;
 using PosCommons.Module;
 using System;
 using System.Collections.Generic;
@@ -14,6 +15,8 @@ namespace PosCommons.Database
     /// </summary>
     public class DataBase
     {
+        private static Logger logger = LogManager.GetCurrentClassLogger();
+
         private SqlConnection connection;
 
         public static string ConnectionString
@@ -181,8 +184,9 @@ namespace PosCommons.Database
                     trans.Commit();
                     return true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    logger.Error("DataBase update: " + ex.Message);
                     trans.Rollback();
                     return false;
                 }
