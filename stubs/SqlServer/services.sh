@@ -62,16 +62,16 @@ start_standin() {
     fi
     dotnet build "$HERE/SqlServer.csproj" -c Release -nologo -v q >"$RUN/build.log" 2>&1 || { cat "$RUN/build.log" >&2; return 1; }
     PGSTANDIN="Host=127.0.0.1;Port=$PGPORT;Username=postgres;Password=$PGPASS" \
-        nohup dotnet "$DLL" --port "$PORT" >"$RUN/standin.log" 2>&1 &
-    echo $! >"$RUN/standin.pid"
-    wait_port "$PORT" || { echo "the stand-in did not start:" >&2; cat "$RUN/standin.log" >&2; return 1; }
+        nohup dotnet "$DLL" --port "$PORT" >"$RUN/standin-$PORT.log" 2>&1 &
+    echo $! >"$RUN/standin-$PORT.pid"
+    wait_port "$PORT" || { echo "the stand-in did not start:" >&2; cat "$RUN/standin-$PORT.log" >&2; return 1; }
     echo "SQL Server stand-in on 127.0.0.1:$PORT (PostgreSQL on 127.0.0.1:$PGPORT)"
 }
 
 stop_all() {
-    if [ -f "$RUN/standin.pid" ]; then
-        kill "$(cat "$RUN/standin.pid")" 2>/dev/null
-        rm -f "$RUN/standin.pid"
+    if [ -f "$RUN/standin-$PORT.pid" ]; then
+        kill "$(cat "$RUN/standin-$PORT.pid")" 2>/dev/null
+        rm -f "$RUN/standin-$PORT.pid"
     fi
     if [ -f "$PGDATA_OWN/postmaster.pid" ]; then
         as_postgres "'$PGBIN/pg_ctl' -D '$PGDATA_OWN' -m fast -w stop" >/dev/null 2>&1
