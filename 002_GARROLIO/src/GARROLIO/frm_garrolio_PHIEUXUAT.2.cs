@@ -163,7 +163,11 @@ namespace GARROLIO
                 // With no header row nothing is saved, including the detail lines.
                 // Mended: nothing creates the row of a new number, so it is added here.
                 if (dtMaster != null && dtMaster.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
-                    dtMaster.Rows.Add(dtMaster.NewRow())["stt"] = textEdit_sophieu.Text;
+                {
+                    DataRow n = dtMaster.NewRow();
+                    n["stt"] = textEdit_sophieu.Text;
+                    dtMaster.Rows.Add(n);
+                }
                 if (dtMaster == null || dtMaster.Rows.Count == 0) return false;
 
                 DataRow drMaster = dtMaster.Rows[0];

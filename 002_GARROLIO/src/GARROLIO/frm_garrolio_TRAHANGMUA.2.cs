@@ -146,7 +146,8 @@ namespace GARROLIO
                 // Mended: nothing creates the row of a new number, so it is added here.
                 if (p != null && p.Rows.Count == 0 && "" + textEdit_sophieu.Tag == "")
                 {
-                    DataRow n = p.Rows.Add(p.NewRow());
+                    DataRow n = p.NewRow();
+                    p.Rows.Add(n);
                     n["SOPHIEU"] = globalVariables.UnitCode + textEdit_sophieu.Text;
                     n["SOPHIEU_DAY_DU"] = textEdit_sophieu.Text;
                 }
@@ -209,7 +210,8 @@ namespace GARROLIO
                     // Mended: nothing creates the row of a new number, so it is added here.
                     if (m_pThuChi != null && m_pThuChi.Rows.Count == 0 && "" + textEdit_sophieu_thu.Tag == "")
                     {
-                        DataRow n = m_pThuChi.Rows.Add(m_pThuChi.NewRow());
+                        DataRow n = m_pThuChi.NewRow();
+                        m_pThuChi.Rows.Add(n);
                         n["SOPHIEU"] = globalVariables.UnitCode + "TC" + textEdit_sophieu_thu.Text;
                         n["SOPHIEU_DAY_DU"] = textEdit_sophieu_thu.Text;
                     }

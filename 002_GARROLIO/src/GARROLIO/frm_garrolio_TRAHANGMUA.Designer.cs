@@ -612,7 +612,7 @@ namespace GARROLIO
             this.comboBoxEdit_tinhCK.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.comboBoxEdit_tinhCK.Size = new System.Drawing.Size(200, 20);
             this.comboBoxEdit_tinhCK.TabIndex = 7;
-            this.comboBoxEdit_tinhCK.SelectedIndexChanged += new System.EventHandler(this.comboBoxEdit_tinhCK_SelectedIndexChanged);
+            this.comboBoxEdit_tinhCK.Properties.SelectedIndexChanged += new System.EventHandler(this.comboBoxEdit_tinhCK_SelectedIndexChanged);
             this.panelControl3.Controls.Add(this.labelControl7);
             this.panelControl3.Controls.Add(this.lookUpEdit_tt);
             this.panelControl3.Controls.Add(this.comboBoxEdit_tinhCK);
