@@ -277,16 +277,8 @@ CREATE PROCEDURE usp_inmavach_phieunhap @id bigint AS
     ORDER BY ct.ID
 GO
 
--- Starting data: two suppliers (2 is the screens' default), staff, a warehouse, units, payment kinds.
-INSERT INTO GARROLIO_NHACUNGCAP (MANHACC, TENNHACC) VALUES (N'NCC01', N'Nhà cung cấp 1')
-INSERT INTO GARROLIO_NHACUNGCAP (MANHACC, TENNHACC) VALUES (N'NCC02', N'Nhà cung cấp chung')
-INSERT INTO garrolio_nhanvien (ID, Manv, Tennv) VALUES (1, N'NV01', N'Nhân viên 1')
-INSERT INTO garrolio_kho (Makho, Tenkho) VALUES (1, N'Kho chính')
-INSERT INTO DMDONVITINH (ID, TENDONVITINH, HESO) VALUES (1, N'Cái', 1)
-INSERT INTO DMDONVITINH (ID, TENDONVITINH, HESO) VALUES (2, N'Thùng', 12)
-INSERT INTO DMDINHMUCDONVI (DONVITINH, DINHMUCCAP1) VALUES (1, N'1')
-INSERT INTO DMDINHMUCDONVI (DONVITINH, DINHMUCCAP1) VALUES (2, N'HESO<>12')
-INSERT INTO garrolio_tienmat (ID, Tentaikhoan) VALUES (280, N'Tiền mặt tại quỹ')
+-- The kinds of payment; the screens make a payment voucher for kinds 2 and 3. Units, staff, warehouses,
+-- suppliers, products and cash accounts are the user's data and start empty.
 INSERT INTO fin_loaithanhtoan (ID, Ten, thanhtoan) VALUES (1, N'Ghi nợ', 1)
 INSERT INTO fin_loaithanhtoan (ID, Ten, thanhtoan) VALUES (2, N'Tiền mặt', 1)
 INSERT INTO fin_loaithanhtoan (ID, Ten, thanhtoan) VALUES (3, N'Chuyển khoản', 1)
