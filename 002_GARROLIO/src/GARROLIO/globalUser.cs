@@ -17,6 +17,7 @@ namespace GARROLIO
         static private string _userName;
         static private string _fullName;
         static private bool _isAdmin;
+        static private bool _isSuperAdmin;
         static private string _nhanvienID;
         static private string _nhanvienName;
         static private string _curPBID;
@@ -52,6 +53,11 @@ namespace GARROLIO
         {
             set { _isAdmin = value; }
             get { return _isAdmin; }
+        }
+        static public bool isSuperAdmin
+        {
+            set { _isSuperAdmin = value; }
+            get { return _isSuperAdmin; }
         }
         static public string nhanvienID
         {
