@@ -377,7 +377,7 @@ namespace GARROLIO
                 spinEdit_tienthanhtoan.EditValue = 0;  
                 textEdit_sophieu.Focus();
                 // Mended: the template used alias h with no join and no WHERE, so it failed.
-                gridControl_dm.DataSource = db.getDataTable("SELECT [id],[idphieuxuat] ,[idhanghoa] ,h.code +'- '+ h.name [hanghoa],donvitinh,'' tendvt,[soluong] ,[dongia] ,thanhtien,heso,[thuevat],tienthue,chietkhau ,[tienchietkhau] FROM [phieuxuatdetails] join hanghoa h on h.id = phieuxuatdetails.idhanghoa WHERE 1 = 0");
+                gridControl_dm.DataSource = db.getDataTable("SELECT phieuxuatdetails.[id],[idphieuxuat] ,[idhanghoa] ,h.code +'- '+ h.name [hanghoa],donvitinh,'' tendvt,[soluong] ,[dongia] ,thanhtien,heso,[thuevat],tienthue,chietkhau ,[tienchietkhau] FROM [phieuxuatdetails] join hanghoa h on h.id = phieuxuatdetails.idhanghoa WHERE 1 = 0");
                 // Resets the invoice marker and the read-only flag so that a new voucher is always
                 // editable, within the user's rights.
                 panelControl3.Tag = "";

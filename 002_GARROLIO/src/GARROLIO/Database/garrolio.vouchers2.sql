@@ -310,3 +310,31 @@ GO
 CREATE VIEW SYS_OPTION_ITEM AS
     SELECT ID, TENDONVITINH AS VALUE, ID AS DATA_VALUE, 1 AS _FLAG FROM DMDONVITINH
 GO
+-- Prints (frmPrintPhieu): 6 the goods issue, 7 its invoice, 12 the sales return.
+CREATE PROCEDURE pro_garrolio_inphieu_6 @id_phieu bigint, @id_thuchi bigint = NULL AS
+BEGIN
+    SELECT N'PHIẾU XUẤT KHO' AS TIEUDE, p.stt AS SOPHIEU, p.ngay AS NGAY, k.ten AS DOITAC, p.noidung AS DIENGIAI, p.tienthanhtoan AS TONGTIEN
+    FROM phieuxuat p LEFT JOIN DM12 k ON k.id = p.iddoitacthanhtoan WHERE p.id = @id_phieu
+    SELECT s.TENSANPHAM AS TENHANG, d.TENDONVITINH AS DVT, l.soluong AS SOLUONG, l.dongia AS DONGIA, l.thanhtien AS THANHTIEN
+    FROM phieuxuatdetails l LEFT JOIN GARROLIO_SANPHAM s ON s.ID = l.idhanghoa LEFT JOIN DMDONVITINH d ON d.ID = l.donvitinh
+    WHERE l.idphieuxuat = @id_phieu ORDER BY l.id
+END
+GO
+CREATE PROCEDURE pro_garrolio_inphieu_7 @id_phieu bigint, @id_thuchi bigint = NULL AS
+BEGIN
+    SELECT N'HÓA ĐƠN BÁN HÀNG' AS TIEUDE, p.stt AS SOPHIEU, p.ngay AS NGAY, k.ten AS DOITAC, p.noidung AS DIENGIAI, p.tienthanhtoan AS TONGTIEN
+    FROM phieuxuat p LEFT JOIN DM12 k ON k.id = p.iddoitacthanhtoan WHERE p.id = @id_phieu
+    SELECT s.TENSANPHAM AS TENHANG, d.TENDONVITINH AS DVT, l.soluong AS SOLUONG, l.dongia AS DONGIA, l.thanhtien AS THANHTIEN
+    FROM phieuxuatdetails l LEFT JOIN GARROLIO_SANPHAM s ON s.ID = l.idhanghoa LEFT JOIN DMDONVITINH d ON d.ID = l.donvitinh
+    WHERE l.idphieuxuat = @id_phieu ORDER BY l.id
+END
+GO
+CREATE PROCEDURE pro_garrolio_inphieu_12 @id_phieu bigint, @id_thuchi bigint = NULL AS
+BEGIN
+    SELECT N'PHIẾU TRẢ HÀNG' AS TIEUDE, p.sophieu AS SOPHIEU, p.ngayphieu AS NGAY, k.ten AS DOITAC, p.mota AS DIENGIAI, p.tienthanhtoan AS TONGTIEN
+    FROM garrolio_hoaDonKhachTra p LEFT JOIN DM12 k ON k.id = p.khachhang_id WHERE p.ID = @id_phieu
+    SELECT s.TENSANPHAM AS TENHANG, d.TENDONVITINH AS DVT, l.soluong AS SOLUONG, l.dongia AS DONGIA, l.thanhtien AS THANHTIEN
+    FROM garrolio_hoaDonKhach_CT l LEFT JOIN GARROLIO_SANPHAM s ON s.ID = l.sanpham_id LEFT JOIN DMDONVITINH d ON d.ID = l.dvt
+    WHERE l.parent_id = @id_phieu ORDER BY l.ID
+END
+GO
