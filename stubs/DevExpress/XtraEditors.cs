@@ -362,6 +362,13 @@ namespace DevExpress.XtraEditors
         {
             this.Box.Dock = DockStyle.Fill;
             this.Controls.Add(this.Box);
+            this.Box.KeyDown += delegate(object sender, KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.Enter)
+                {
+                    this.CommitText();
+                }
+            };
             this.Forward(this.Box);
             this.Box.TextChanged += delegate
             {
@@ -401,7 +408,7 @@ namespace DevExpress.XtraEditors
             return text;
         }
 
-        /// <summary>Runs when the user leaves the text: takes what was typed and shows the value formatted.</summary>
+        /// <summary>Runs on Enter and when the text is left: takes what was typed and shows the value formatted.</summary>
         internal virtual void CommitText()
         {
             this.Display();
@@ -634,7 +641,8 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         private ToolStripDropDown dropDown;
-        private ToolStripControlHost host;
+        private Control content;
+        private Control contentHome;
 
         internal PopupBaseEdit(RepositoryItemPopupBase item) : base(item)
         {
@@ -674,8 +682,8 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            Control content = this.GetPopupContent();
-            if (content == null)
+            Control shown = this.GetPopupContent();
+            if (shown == null)
             {
                 return;
             }
@@ -683,21 +691,21 @@ namespace DevExpress.XtraEditors
             {
                 this.dropDown = new ToolStripDropDown();
                 this.dropDown.Padding = Padding.Empty;
+                this.dropDown.Closed += delegate { this.ReturnContent(); };
             }
-            if (this.host == null || this.host.Control != content)
-            {
-                this.dropDown.Items.Clear();
-                this.host = new ToolStripControlHost(content);
-                this.host.AutoSize = false;
-                this.host.Margin = Padding.Empty;
-                this.host.Padding = Padding.Empty;
-                this.dropDown.Items.Add(this.host);
-            }
+            this.ReturnContent();
+            this.content = shown;
+            this.contentHome = shown.Parent;
+            ToolStripControlHost host = new ToolStripControlHost(shown);
+            host.AutoSize = false;
+            host.Margin = Padding.Empty;
+            host.Padding = Padding.Empty;
             Size size = this.Properties.PopupFormSize;
-            this.host.Size = new Size(size.Width > 0 ? size.Width : Math.Max(this.Width, content.Width), size.Height > 0 ? size.Height : content.Height);
-            content.Visible = true;
+            host.Size = new Size(size.Width > 0 ? size.Width : Math.Max(this.Width, shown.Width), size.Height > 0 ? size.Height : shown.Height);
+            this.dropDown.Items.Add(host);
+            shown.Visible = true;
             this.dropDown.Show(this, new Point(0, this.Height));
-            content.Focus();
+            shown.Focus();
         }
 
         internal void ClosePopup()
@@ -709,12 +717,31 @@ namespace DevExpress.XtraEditors
             this.Box.Focus();
         }
 
+        /// <summary>Takes the dropped-down control out of the drop-down; one that belongs to the form (a
+        /// PopupContainerControl) goes back there, hidden, so that disposing this editor leaves it alone.</summary>
+        private void ReturnContent()
+        {
+            this.dropDown.Items.Clear();
+            if (this.content != null)
+            {
+                if (this.contentHome != null)
+                {
+                    this.content.Visible = false;
+                    this.contentHome.Controls.Add(this.content);
+                }
+                else if (this.content.Parent != null)
+                {
+                    this.content.Parent.Controls.Remove(this.content);
+                }
+                this.content = null;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.dropDown != null)
             {
-                // The hosted control may belong to the form (a PopupContainerControl): it is not ours to dispose.
-                this.dropDown.Items.Clear();
+                this.ReturnContent();
                 this.dropDown.Dispose();
                 this.dropDown = null;
             }
@@ -910,7 +937,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Picks a row of Properties.DataSource: EditValue is its ValueMember, the text its DisplayMember. Typed
-    /// text picks the first row whose display text starts with it when Enter is pressed or the box is left.</summary>
+    /// text picks the first row whose display text starts with it when Enter is pressed or the text is left.</summary>
     public class LookUpEditBase : PopupBaseEdit
     {
         private readonly List<object> shownRows = new List<object>();
@@ -918,13 +945,6 @@ namespace DevExpress.XtraEditors
 
         internal LookUpEditBase(RepositoryItemLookUpEditBase item) : base(item)
         {
-            this.Box.KeyDown += delegate(object sender, KeyEventArgs e)
-            {
-                if (e.KeyCode == Keys.Enter)
-                {
-                    this.CommitText();
-                }
-            };
         }
 
         public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)this.Item; } }
