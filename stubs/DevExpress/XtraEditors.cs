@@ -249,6 +249,7 @@ namespace DevExpress.XtraEditors
 
         internal BaseEdit(RepositoryItem item)
         {
+            base.TabStop = false;
             this.Item = item;
             item.Changed += delegate { this.ApplyProperties(); this.Display(); };
         }
@@ -267,6 +268,19 @@ namespace DevExpress.XtraEditors
                 if (changed)
                 {
                     this.OnEditValueChanged();
+                }
+            }
+        }
+
+        /// <summary>The hosted control is the tab stop, so that Tab and Shift+Tab pass through the editor.</summary>
+        public new bool TabStop
+        {
+            get { return this.Controls.Count == 0 || this.Controls[0].TabStop; }
+            set
+            {
+                if (this.Controls.Count > 0)
+                {
+                    this.Controls[0].TabStop = value;
                 }
             }
         }
