@@ -1018,7 +1018,7 @@ namespace DevExpress.XtraEditors
                 this.grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 this.grid.MultiSelect = false;
                 this.grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-                this.grid.Height = 200;
+                this.grid.BackgroundColor = SystemColors.Window;
                 this.grid.CellClick += delegate(object sender, DataGridViewCellEventArgs e) { this.Pick(e.RowIndex); };
                 this.grid.KeyDown += delegate(object sender, KeyEventArgs e)
                 {
@@ -1055,6 +1055,8 @@ namespace DevExpress.XtraEditors
                     this.grid.CurrentCell = this.grid.Rows[index].Cells[0];
                 }
             }
+            int header = this.grid.ColumnHeadersVisible ? this.grid.ColumnHeadersHeight : 0;
+            this.grid.Height = Math.Min(300, header + Math.Max(1, this.shownRows.Count) * this.grid.RowTemplate.Height + 3);
             return this.grid;
         }
 
