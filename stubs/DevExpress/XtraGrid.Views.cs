@@ -333,12 +333,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GridControl.InvalidRowHandle;
         }
 
+        /// <summary>Deletes the row from the data source; the focus stays on the same place.</summary>
         public void DeleteRow(int rowHandle)
         {
             if (this.Row(rowHandle) != null)
             {
+                int focused = this.FocusedRowHandle;
                 this.HideEditor();
+                // Mono's DataGridView can fail moving its current cell as a bound row goes, so it reloads instead.
+                this.GridControl.Source.RaiseListChangedEvents = false;
                 this.GridControl.Source.RemoveAt(rowHandle);
+                this.GridControl.Source.RaiseListChangedEvents = true;
+                this.GridControl.Source.ResetBindings(false);
+                this.FocusedRowHandle = Math.Min(focused > rowHandle ? focused - 1 : focused, this.RowCount - 1);
             }
         }
 

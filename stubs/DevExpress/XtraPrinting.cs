@@ -214,22 +214,39 @@ namespace DevExpress.XtraPrintingLinks
 
         public Margins Margins { get; set; }
 
-        /// <summary>Shows the report in a print preview window, from which it can be printed.</summary>
+        /// <summary>Shows the report's pages in a preview window, from which they can be printed.</summary>
         public void ShowRibbonPreviewDialog(UserLookAndFeel lookAndFeel)
         {
             Report report = new Report(this);
-            using (PrintDocument document = new PrintDocument())
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document, WindowState = FormWindowState.Maximized })
+            Rectangle page = new Rectangle(Point.Empty, report.PageSize);
+            Rectangle margins = Rectangle.FromLTRB(this.Margins.Left, this.Margins.Top, page.Width - this.Margins.Right, page.Height - this.Margins.Bottom);
+            FlowLayoutPanel pages = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.Gray };
+            report.Start();
+            for (bool more = true; more && pages.Controls.Count < 1000;)
             {
-                document.DefaultPageSettings.PaperSize = report.PaperSize;
-                document.DefaultPageSettings.Landscape = this.Landscape;
-                document.DefaultPageSettings.Margins = this.Margins;
-                document.BeginPrint += delegate { report.Start(); };
-                document.PrintPage += delegate(object sender, PrintPageEventArgs e) { e.HasMorePages = report.PrintPage(e.Graphics, e.PageBounds, e.MarginBounds); };
-                dialog.ShowDialog();
+                // A bitmap at 100 dpi has one pixel per hundredth of an inch, the unit of printing.
+                Bitmap image = new Bitmap(page.Width, page.Height);
+                image.SetResolution(100, 100);
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    graphics.Clear(Color.White);
+                    more = report.PrintPage(graphics, page, margins);
+                }
+                pages.Controls.Add(new PictureBox { Image = image, Size = image.Size, Margin = new Padding(12) });
+            }
+            Button print = new Button { Text = "Print...", Dock = DockStyle.Top };
+            print.Click += delegate { this.Print(report); };
+            using (Form preview = new Form { Text = "Print Preview", WindowState = FormWindowState.Maximized, ShowInTaskbar = false })
+            {
+                preview.Controls.Add(pages);
+                preview.Controls.Add(print);
+                preview.ShowDialog();
+                foreach (PictureBox picture in pages.Controls)
+                {
+                    picture.Image.Dispose();
+                }
             }
         }
-
         /// <summary>Saves the report header texts, the grid's column captions, rows and footer totals and the report
         /// footer texts as one worksheet; numbers stay numbers.</summary>
         public void ExportToXlsx(string path)
@@ -274,7 +291,7 @@ namespace DevExpress.XtraPrintingLinks
                     {
                         sheet.Append("<c r=\"" + cell + "\"><v>" + Convert.ToString(value, CultureInfo.InvariantCulture) + "</v></c>");
                     }
-                    else if (value != null)
+                    else if (Convert.ToString(value) != "")
                     {
                         sheet.Append("<c r=\"" + cell + "\" t=\"inlineStr\"><is><t xml:space=\"preserve\">" + SecurityElement.Escape(value.ToString()) + "</t></is></c>");
                     }
@@ -296,6 +313,30 @@ namespace DevExpress.XtraPrintingLinks
                 WritePart(zip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + Rels + "\"><Relationship Id=\"rId1\" Type=\"" + DocRels +
                     "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
                 WritePart(zip, "xl/worksheets/sheet1.xml", sheet.ToString());
+            }
+        }
+
+        private void Print(Report report)
+        {
+            using (PrintDocument document = new PrintDocument())
+            using (PrintDialog dialog = new PrintDialog { Document = document, UseEXDialog = true })
+            {
+                document.DefaultPageSettings.PaperSize = report.PaperSize;
+                document.DefaultPageSettings.Landscape = this.Landscape;
+                document.DefaultPageSettings.Margins = this.Margins;
+                document.BeginPrint += delegate { report.Start(); };
+                document.PrintPage += delegate(object sender, PrintPageEventArgs e) { e.HasMorePages = report.PrintPage(e.Graphics, e.PageBounds, e.MarginBounds); };
+                try
+                {
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                    {
+                        document.Print();
+                    }
+                }
+                catch (InvalidPrinterException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -334,8 +375,9 @@ namespace DevExpress.XtraPrintingLinks
             {
                 this.link = link;
                 this.PaperSize = link.PaperKind == PaperKind.Letter ? new PaperSize("Letter", 850, 1100) : new PaperSize("A4", 827, 1169);
-                float width = (link.Landscape ? this.PaperSize.Height : this.PaperSize.Width) - link.Margins.Left - link.Margins.Right;
-                float height = (link.Landscape ? this.PaperSize.Width : this.PaperSize.Height) - link.Margins.Top - link.Margins.Bottom;
+                this.PageSize = link.Landscape ? new Size(this.PaperSize.Height, this.PaperSize.Width) : new Size(this.PaperSize.Width, this.PaperSize.Height);
+                float width = this.PageSize.Width - link.Margins.Left - link.Margins.Right;
+                float height = this.PageSize.Height - link.Margins.Top - link.Margins.Bottom;
                 this.Header = this.CreateArea(link.CreateReportHeaderArea, width, height);
                 this.Footer = this.CreateArea(link.CreateReportFooterArea, width, height);
                 IComponent component = link.links.Select(l => l.Component).LastOrDefault(c => c != null);
@@ -374,6 +416,9 @@ namespace DevExpress.XtraPrintingLinks
             }
 
             internal PaperSize PaperSize { get; private set; }
+
+            /// <summary>The page's size as it is turned.</summary>
+            internal Size PageSize { get; private set; }
 
             internal BrickGraphics Header { get; private set; }
 
@@ -497,7 +542,9 @@ namespace DevExpress.XtraPrintingLinks
                     Image image = index < this.link.images.Count ? this.link.images[index] : null;
                     if (image != null)
                     {
-                        SizeF size = new SizeF(image.Width * 100f / image.HorizontalResolution, image.Height * 100f / image.VerticalResolution);
+                        // Mono gives a new Bitmap 0 dpi; such an image is taken at 96 dpi.
+                        float dpi = image.HorizontalResolution > 0 ? image.HorizontalResolution : 96;
+                        SizeF size = new SizeF(image.Width * 100f / dpi, image.Height * 100f / dpi);
                         float scale = Math.Min(1, Math.Min(bounds.Width / size.Width, bounds.Height / size.Height));
                         size = new SizeF(size.Width * scale, size.Height * scale);
                         float x = align == StringAlignment.Near ? bounds.X : align == StringAlignment.Center ? bounds.X + (bounds.Width - size.Width) / 2 : bounds.Right - size.Width;
