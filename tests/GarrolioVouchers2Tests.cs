@@ -3,6 +3,9 @@ namespace Tests
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.IO;
+    using System.IO.Compression;
+    using System.Linq;
     using System.Windows.Forms;
     using DataAccess;
     using DevExpress.XtraEditors;
@@ -56,6 +59,45 @@ namespace Tests
             return db;
         }
 
+        /// <summary>Opens the screen with the main window's menu item; steps run while it is shown, then it is closed.</summary>
+        private static void FromMenu<T>(string item, Action<T> steps) where T : Form
+        {
+            using (frmMain main = new frmMain())
+            {
+                main.Show();
+                Exception failure = null;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        T screen = form as T;
+                        if (screen != null && screen.Visible)
+                        {
+                            timer.Stop();
+                            try
+                            {
+                                steps(screen);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                            }
+                            screen.Close();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                Ui.Field<ToolStripMenuItem>(main, item).PerformClick();
+                timer.Dispose();
+                if (failure != null)
+                {
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+                }
+            }
+        }
+
         private static T Open<T>(T form) where T : Form
         {
             form.Show();
@@ -79,8 +121,8 @@ namespace Tests
         public void GoodsIssueToACustomerWithTwoLinesWarnsSavesReopensPrintsAndDeletes()
         {
             common db = Database("px", "146=Cảnh báo");
-            object id;
-            using (frm_garrolio_PHIEUXUAT form = Open(new frm_garrolio_PHIEUXUAT()))
+            object id = null;
+            FromMenu<frm_garrolio_PHIEUXUAT>("menuPhieuXuat", form =>
             {
                 Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_khachhang").EditValue = 3m;
                 Scan(form, "8930001", 2);
@@ -92,7 +134,7 @@ namespace Tests
                 Assert.Equal(new[] { clsMain.SQLString, clsMain.SQLString }, captions);
                 id = form.ID;
                 Assert.Equal(form.ID + "", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
-            }
+            });
             Assert.Equal(40000m, db.getObject("SELECT tienthanhtoan FROM phieuxuat WHERE id = " + id));
             Assert.Equal(3m, db.getObject("SELECT iddoitacthanhtoan FROM phieuxuat WHERE id = " + id));
             Assert.Equal(2L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM phieuxuatdetails WHERE idphieuxuat = " + id)));
@@ -119,7 +161,7 @@ namespace Tests
         public void NewCustomerFromTheIssueScreen()
         {
             common db = Database("khachhang");
-            using (frm_garrolio_PHIEUXUAT form = Open(new frm_garrolio_PHIEUXUAT()))
+            FromMenu<frm_garrolio_PHIEUXUAT>("menuPhieuXuat", form =>
             {
                 GridLookUpEdit customer = Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_khachhang");
                 DevExpress.XtraEditors.Controls.EditorButton add = null;
@@ -148,7 +190,7 @@ namespace Tests
                 DataTable customers = (DataTable)customer.Properties.DataSource;
                 Assert.Equal(4, customers.Rows.Count);
                 Assert.Equal("Cửa hàng Mai", customers.Select("ma = 'KH04'")[0]["ten"]);
-            }
+            });
             Assert.Equal(1L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM DM12 WHERE ma = 'KH04'")));
         }
 
@@ -156,8 +198,8 @@ namespace Tests
         public void PurchaseReturnWithPickedAndScannedLinesSavesAndPrints()
         {
             common db = Database("trahangmua");
-            object id;
-            using (frm_garrolio_TRAHANGMUA form = Open(new frm_garrolio_TRAHANGMUA()))
+            object id = null;
+            FromMenu<frm_garrolio_TRAHANGMUA>("menuTraHangMua", form =>
             {
                 Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").EditValue = 1m;
                 Ui.Field<LookUpEdit>(form, "lookUpEdit_tt").EditValue = 131;
@@ -182,7 +224,7 @@ namespace Tests
                 Assert.NotEqual("", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
                 Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null)));
                 Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
-            }
+            });
             Assert.Equal(2L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM garrolio_PNK_ct WHERE master_id = " + id)));
             Assert.Equal(1L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM A_PHIEU_THU WHERE PHIEUTHU_NO_ID = " + id)));
         }
@@ -194,6 +236,7 @@ namespace Tests
             db.executeNonQuery("INSERT INTO garrolio_hoaDonKhachTra (sophieu, ngayphieu, nhanvien_id, khachhang_id, kho_id, hinhthucthanhtoan, tienhang, tienthanhtoan) VALUES ('TH2401_00001', GETDATE(), 1, 3, 1, 282, 10000, 10000)", false);
             object id = db.getObject("SELECT MAX(ID) FROM garrolio_hoaDonKhachTra");
             db.executeNonQuery("INSERT INTO garrolio_hoaDonKhach_CT (parent_id, sanpham_id, soluong, dvt, dongia, thanhtien, vat, chietkhau) VALUES (" + id + ", 2, 1, 1, 10000, 10000, 0, 0)", false);
+            string file = Workbook(new[] { "Mã hàng", "Số lượng", "Đơn giá" }, new[] { "SP01", "2", "4000" }, new[] { "SP02", "1", "9000" });
             using (frm_garrolio_TRAHANGBAN form = new frm_garrolio_TRAHANGBAN())
             {
                 form.ID = id;
@@ -202,22 +245,127 @@ namespace Tests
                 DataTable lines = Lines(form);
                 Assert.Single(lines.Rows);
 
-                // VAT after a 10 % line discount (setting 141): 1,000,000 - 100,000 + 90,000.
-                lines.Rows[0]["soluong"] = 100;
-                lines.Rows[0]["thanhtien"] = 1000000;
-                lines.Rows[0]["vat"] = 10;
-                lines.Rows[0]["chietkhau"] = 10;
-                Ui.Call(form, "TinhThue");
-                Assert.Equal(990000m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
-                globalSetting.VATsauCK = false;
-                Ui.Call(form, "TinhThue");
-                Assert.Equal(1000000m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
+                // Excel: a new line for SP01, one more SP02 at the line's own price.
+                Answering(() => Ui.Call(form, "hyperLinkEdit_import_OpenLink", null, null), open =>
+                {
+                    OpenFileDialog dialog = Ui.Field<OpenFileDialog>(form, "openFileDialog1");
+                    if (open != Field<Form>(dialog, "form"))
+                    {
+                        return false;
+                    }
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                    return true;
+                });
+                Assert.Equal(2, lines.Rows.Count);
+                Assert.Equal(20000m, Convert.ToDecimal(lines.Rows[0]["thanhtien"]));
+                Assert.Equal(8000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
 
+                // A scanned SP01 adds to its line, at the retail price.
                 Scan(form, "8930001", 2);
                 Assert.Equal(2, lines.Rows.Count);
+                Assert.Equal(24000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
+
+                // The price tool: every line at the base price.
+                Answering(() => Ui.Field<SimpleButton>(form, "btnChonGia").PerformClick(), open =>
+                {
+                    if (!(open is frmCHONGIA))
+                    {
+                        return false;
+                    }
+                    Ui.Field<CheckEdit>(open, "checkEdit_laygia").Checked = true;
+                    Ui.Field<RadioGroup>(open, "radioGroup_loaigia").SelectedIndex = 0;
+                    Ui.Field<SimpleButton>(open, "btnOK").PerformClick();
+                    return true;
+                });
+                Assert.Equal(12000m, Convert.ToDecimal(lines.Rows[0]["thanhtien"]));
                 Assert.Equal(12000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
 
+                // 10 % VAT and 10 % discount on each line; VAT after the discount (setting 141), then before.
+                DevExpress.XtraGrid.Views.Grid.GridView view = Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView_dm");
+                for (int i = 0; i < 2; i++)
+                {
+                    view.FocusedRowHandle = i;
+                    view.SetRowCellValue(i, "vat", 10);
+                    view.SetRowCellValue(i, "chietkhau", 10);
+                }
+                Assert.Equal(24000m - 2400m + 2160m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
+                globalSetting.VATsauCK = false;
+                Ui.Call(form, "TinhThue");
+                Assert.Equal(24000m - 2400m + 2400m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
+
                 Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null)));
+            }
+        }
+
+        /// <summary>Runs action; each modal form that it opens goes to handle, and is answered OK when handle declines it.</summary>
+        private static void Answering(Action action, Func<Form, bool> handle)
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                seen.Add(form);
+            }
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (open.Visible && open.Modal && seen.Add(open) && !handle(open))
+                    {
+                        open.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                System.Reflection.FieldInfo field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>A one-sheet .xlsx with these rows, the first of them headers.</summary>
+        private static string Workbook(params string[][] rows)
+        {
+            string sheet = "";
+            foreach (string[] row in rows)
+            {
+                sheet += "<row><c t=\"inlineStr\"><is><t>" + string.Join("</t></is></c><c t=\"inlineStr\"><is><t>", row) + "</t></is></c></row>";
+            }
+            string file = Path.Combine(Path.GetTempPath(), "trahangban_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            {
+                Part(zip, "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+                Part(zip, "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                Part(zip, "xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+                Part(zip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+                Part(zip, "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" + sheet + "</sheetData></worksheet>");
+            }
+            return file;
+        }
+
+        private static void Part(ZipArchive zip, string name, string text)
+        {
+            using (StreamWriter writer = new StreamWriter(zip.CreateEntry(name).Open()))
+            {
+                writer.Write(text);
             }
         }
     }
