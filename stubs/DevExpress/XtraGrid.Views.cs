@@ -455,14 +455,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.Columns.Clear();
             foreach (GridColumn column in this.VisibleColumns)
             {
+                PropertyDescriptor property = this.Property(column.FieldName);
                 DataGridViewColumn gridColumn = this.IsCheck(column) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
-                gridColumn.DataPropertyName = column.FieldName;
+                gridColumn.DataPropertyName = property == null ? column.FieldName : property.Name;
                 gridColumn.HeaderText = this.HeaderText(column);
                 gridColumn.Width = Math.Max(column.Width, 5);
                 gridColumn.Tag = column;
                 gridColumn.SortMode = this.optionsCustomization.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
-                PropertyDescriptor property = this.Property(column.FieldName);
-                Style(gridColumn.DefaultCellStyle, column.AppearanceCell, property != null && IsNumeric(property.PropertyType));
+                Style(gridColumn.DefaultCellStyle, column.AppearanceCell,
+                    property != null && IsNumeric(property.PropertyType) && !(column.ColumnEdit is RepositoryItemLookUpEditBase));
                 Style(gridColumn.HeaderCell.Style, column.AppearanceHeader, false);
                 if (gridColumn.HeaderText.Contains("\n"))
                 {

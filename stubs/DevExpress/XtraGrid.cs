@@ -196,7 +196,7 @@ namespace DevExpress.XtraGrid
     /// <summary>A footer total over the view's rows, worked out each time it is read.</summary>
     public class GridSummaryItem
     {
-        public GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
+        internal GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
         {
             this.SummaryType = summaryType;
             this.FieldName = fieldName;
