@@ -247,6 +247,7 @@ namespace DevExpress.XtraPrintingLinks
                 }
             }
         }
+
         /// <summary>Saves the report header texts, the grid's column captions, rows and footer totals and the report
         /// footer texts as one worksheet; numbers stay numbers.</summary>
         public void ExportToXlsx(string path)
