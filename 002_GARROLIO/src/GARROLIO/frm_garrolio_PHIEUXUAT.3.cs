@@ -115,10 +115,9 @@ namespace GARROLIO
                         }
                         else
                         {
-                            // In the converted unit the per-unit value is quy_cach divided by
-                            // id_qddvt, e.g. 120,000 / 12 = 10,000. It falls back to 0 when either
-                            // is empty.
-                            // Mended: divided by the unit's id id_qddvt; the factor is heso.
+                            // In the converted unit the per-unit value is quy_cach divided by the
+                            // factor, e.g. 120,000 / 12 = 10,000; 0 when either is empty. Mended: it
+                            // divided by id_qddvt, the unit's id.
                             row1["dongia"] = ("" + rows[0]["quy_cach"] != "" && "" + rows[0]["heso"] != "") ? System.Convert.ToDecimal(rows[0]["quy_cach"]) / System.Convert.ToDecimal(rows[0]["heso"]) : 0;
                         }
                         if ("" + row1["soluong"] != "" && "" + row1["dongia"] != "")
@@ -126,8 +125,8 @@ namespace GARROLIO
                             // Line value is quantity times the per-unit value.
                             row1["thanhtien"] = System.Convert.ToDecimal(row1["soluong"]) * System.Convert.ToDecimal(row1["dongia"]);
                         }
-                        // id_qddvt on the line keeps the conversion factor in use, which is 1 for
-                        // the base unit.
+                        // heso on the line keeps the conversion factor in use, which is 1 for the
+                        // base unit.
                         row1["heso"] = ("" + row1["donvitinh"] == "" + rows[0]["id_dvt"]) ? 1 : rows[0]["heso"];
                         this.TinhThue();
                     }

@@ -207,7 +207,7 @@ namespace GARROLIO
             this.labelControl4.Text = "Mô tả:";
             this.memoEdit_mota.Location = new System.Drawing.Point(458, 32);
             this.memoEdit_mota.Name = "memoEdit_mota";
-            this.memoEdit_mota.Size = new System.Drawing.Size(359, 68);
+            this.memoEdit_mota.Size = new System.Drawing.Size(359, 44);
             this.memoEdit_mota.TabIndex = 5;
             this.panelControl3.Controls.Add(this.labelControl1);
             this.panelControl3.Controls.Add(this.textEdit_sophieu);
@@ -526,6 +526,8 @@ namespace GARROLIO
             this.layoutControlGroup1.Name = "layoutControlGroup1";
             this.layoutControlGroup1.TextVisible = false;
             this.layoutControlGroup2.ExpandButtonVisible = true;
+            this.layoutControlGroup2.Location = new System.Drawing.Point(0, 0);
+            this.layoutControlGroup2.Size = new System.Drawing.Size(847, 29);
             this.layoutControlGroup2.Expanded = false;
             this.layoutControlGroup2.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItem1});
@@ -533,13 +535,17 @@ namespace GARROLIO
             this.layoutControlGroup2.Text = "Nhập nhanh bằng mã vạch";
             this.layoutControlItem1.Control = this.panelControl_mavach;
             this.layoutControlItem1.Name = "layoutControlItem1";
+            this.layoutControlItem1.Size = new System.Drawing.Size(835, 50);
             this.layoutControlItem1.TextVisible = false;
             this.layoutControlGroup3.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItem2});
+            this.layoutControlGroup3.Location = new System.Drawing.Point(0, 29);
             this.layoutControlGroup3.Name = "layoutControlGroup3";
+            this.layoutControlGroup3.Size = new System.Drawing.Size(847, 341);
             this.layoutControlGroup3.Text = "Chi tiết";
             this.layoutControlItem2.Control = this.gridControl_dm;
             this.layoutControlItem2.Name = "layoutControlItem2";
+            this.layoutControlItem2.Size = new System.Drawing.Size(841, 315);
             this.layoutControlItem2.TextVisible = false;
             // 
             // totals
