@@ -184,7 +184,7 @@ namespace GARROLIO
             this.gridLookUpEdit_khachhang.Location = new System.Drawing.Point(458, 8);
             this.gridLookUpEdit_khachhang.Name = "gridLookUpEdit_khachhang";
             this.gridLookUpEdit_khachhang.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo),
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), new DevExpress.Utils.SerializableAppearanceObject(), "", "combo", null, true),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), new DevExpress.Utils.SerializableAppearanceObject(), "Thêm", "", null, true)});
             this.gridLookUpEdit_khachhang.Properties.DisplayMember = "TEN";
             this.gridLookUpEdit_khachhang.Properties.NullText = "";
