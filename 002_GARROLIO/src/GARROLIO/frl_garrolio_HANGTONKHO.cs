@@ -810,21 +810,24 @@ namespace GARROLIO
                 string loaisp = sqlId(barEditItem_loaisp.EditValue);
                 // A warehouse filter is added only when kho is neither "" nor "0". "0" is the
                 // blank row that loadCombo puts first, so it means all warehouses. The
-                // product-type filter also skips "-1".
+                // product-type filter also skips "-1". The third, fifth and seventh arguments are
+                // quoted like the first (mended: they went unquoted, and an empty one was a syntax
+                // error).
                 string 
                     sql = "EXEC SpTaoBangHangTrenSL "+
                         "'"+((kho != "" && kho != "0") ? "," + kho : "") +"'"+
                         ",''"+
-                        "," + ((kho != "" && kho != "0") ? "," + kho : "") +
+                        ",'" + ((kho != "" && kho != "0") ? "," + kho : "") + "'" +
                         ",'1'" + 
-                        "," + ((kho != "" && kho != "0") ? "," + kho : "") +
+                        ",'" + ((kho != "" && kho != "0") ? "," + kho : "") + "'" +
                         ",'1'" + 
-                        "," +  ((loaisp != "" && loaisp != "0" && loaisp != "-1") ? "," + loaisp : "") +
+                        ",'" +  ((loaisp != "" && loaisp != "0" && loaisp != "-1") ? "," + loaisp : "") + "'" +
                         ", 0";
                 DataTable dt = db.getDataTable(sql);
                 DataTable dtsolo = db.getDataTable("SELECT CTR_PRODUCT_CODE, CTR_LOHANG_ID, SUM(CTR_SOLO_QUANTITY) AS CTR_SOLIKE, REF_PRICE_BUY as CTR_SOLO_PRICE "
                     + " FROM CATEGORY_SOLO_INWAREHOUSE "
-                    + ((kho != "" && kho != "0") ? "," + kho : "")
+                    // The lots are those of the chosen warehouse (mended: ",<kho>" went into the FROM list).
+                    + ((kho != "" && kho != "0") ? " WHERE CTR_KHO_ID = " + kho : "")
                     + " GROUP BY CTR_PRODUCT_CODE,CTR_LOHANG_ID,REF_PRICE_BUY");
                 // Costs each product oldest lot first: lots are taken in ascending lot id until
                 // the on-hand quantity is covered. Example: quantity 15 with lots of 10 at 2 and 8

@@ -85,23 +85,24 @@ namespace GARROLIO
             // This must run after InitializeComponent, because the designer sets every footer
             // summary to "{0:n0}" and would overwrite these formats. Quantity columns use
             // sothapphanSL and value columns use sothapphanST. For example, a setting of "2" gives
-            // the footer format "{0:n2}".
+            // the footer format "{0:n2}" (mended: an "n" was put before the format, which already
+            // starts with "n").
             bandedGridColumn5.DisplayFormat.FormatString = globalSetting.sothapphanSL;
             bandedGridColumn3.DisplayFormat.FormatString = globalSetting.sothapphanST;
-            bandedGridColumn5.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanSL + "}";
-            bandedGridColumn3.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanST + "}";
+            bandedGridColumn5.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanSL + "}";
+            bandedGridColumn3.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanST + "}";
             bandedGridColumn4.DisplayFormat.FormatString = globalSetting.sothapphanSL;
             bandedGridColumn7.DisplayFormat.FormatString = globalSetting.sothapphanST;
-            bandedGridColumn4.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanSL + "}";
-            bandedGridColumn7.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanST + "}";
+            bandedGridColumn4.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanSL + "}";
+            bandedGridColumn7.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanST + "}";
             bandedGridColumn8.DisplayFormat.FormatString = globalSetting.sothapphanSL;
             bandedGridColumn9.DisplayFormat.FormatString = globalSetting.sothapphanST;
-            bandedGridColumn8.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanSL + "}";
-            bandedGridColumn9.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanST + "}";
+            bandedGridColumn8.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanSL + "}";
+            bandedGridColumn9.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanST + "}";
             bandedGridColumn10.DisplayFormat.FormatString = globalSetting.sothapphanSL;
             bandedGridColumn11.DisplayFormat.FormatString = globalSetting.sothapphanST;
-            bandedGridColumn10.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanSL + "}";
-            bandedGridColumn11.SummaryItem.DisplayFormat = "{0:n" + globalSetting.sothapphanST + "}";
+            bandedGridColumn10.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanSL + "}";
+            bandedGridColumn11.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanST + "}";
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void frl_hrm_NHANVIEN_DIACHI_Load(object sender, EventArgs e)
@@ -232,22 +233,26 @@ namespace GARROLIO
                 // day, SLDV stock received within the range and SLDR stock issued within the
                 // range. SLDR is dated by the product reached through ID2 (dm_sp_1). Categories
                 // with no movement keep NULLs from the LEFT JOINs.
-                string sql = " (SELECT SLD.SoLuongDK, SLD.ThanhTienDK, SLDV.SoLuongDaVao, SLDV.ThanhTienDaVao, "
+                // Mended so that the query runs: the closing-stock subqueries filter the warehouse
+                // with locKho (Hsl has no idkho), ThanhTienDK is SLD's SoLuongDK (the value, as
+                // SLDV's and SLDR's pairs are), Hsl carries its category as IDLoaiSP, and the
+                // outer query names the derived table sld.
+                string sql = " (SELECT SLD.SoLuongDK, SLD.SoLuongDK AS ThanhTienDK, SLDV.SoLuongDaVao, SLDV.ThanhTienDaVao, "
                 + "   SLDR.SoLuongDaRa, SLDR.DaThanhToan, "
                 + "   (SELECT sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(DM_sp.HeSoQDNhap,0)) "
                 + "   FROM H_SOLOTON INNER JOIN  DM_SP ON H_SOLOTON.ID =DM_SP.ID "
-                + "   WHERE isnull(H_SOLOTON.SoLuong,0)>0 and H_soloton.idkho=Hsl.idkho and isnull(DM_sp.idloaisp,0)=isnull(hsl.idloaisp,0) and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%')  AND ( dm_sp.IDLoaiSP <> -2  or (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))  and convert(date, dateend,103) < convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103))   AS TonCuoiKyTruoc, "
+                + "   WHERE isnull(H_SOLOTON.SoLuong,0)>0 " + locKho + " and isnull(DM_sp.idloaisp,0)=isnull(hsl.idloaisp,0) and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%')  AND ( dm_sp.IDLoaiSP <> -2  or (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))  and convert(date, dateend,103) < convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103))   AS TonCuoiKyTruoc, "
                 + "   (SELECT  sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0))  "
                 + "   FROM H_SOLOTON INNER JOIN  DM_SP ON H_SOLOTON.ID =DM_SP.ID "
-                + "   WHERE  isnull(H_SOLOTON.SoLuong,0)>0 and H_soloton.idkho=Hsl.idkho and isnull(DM_sp.idloaisp,0)=isnull(Hsl.idloaisp,0)  and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%')  AND( dm_sp.IDLoaiSP <> -2  or (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + "))) "
+                + "   WHERE  isnull(H_SOLOTON.SoLuong,0)>0 " + locKho + " and isnull(DM_sp.idloaisp,0)=isnull(Hsl.idloaisp,0)  and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%')  AND( dm_sp.IDLoaiSP <> -2  or (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + "))) "
                 + "     AND convert(date, dateend,103) >= convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103) AND convert(date, dateend,103) <= convert(date, '" + DTP2.ToString("dd/MM/yyyy") + "',103) )   AS TonCuoiKyNay, "
                 + "   ((SELECT  sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) "
                 + "   FROM H_SOLOTON INNER JOIN  DM_SP ON H_SOLOTON.ID =DM_SP.ID "
-                + "   WHERE  isnull(H_SOLOTON.SoLuong,0)>0  and H_soloton.idkho=Hsl.idkho and isnull(DM_sp.idloaisp,0)=isnull(hsl.idloaisp,0) and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%') AND(dm_sp.IDLoaiSP <> -2  or  (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))  and convert(date, dateend,103) < convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103))" + " -" + " "
+                + "   WHERE  isnull(H_SOLOTON.SoLuong,0)>0  " + locKho + " and isnull(DM_sp.idloaisp,0)=isnull(hsl.idloaisp,0) and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%') AND(dm_sp.IDLoaiSP <> -2  or  (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))  and convert(date, dateend,103) < convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103))" + " -" + " "
                 + "   (SELECT  sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) "
                 + "   FROM H_SOLOTON INNER JOIN  DM_SP ON H_SOLOTON.ID =DM_SP.ID "
-                + "   WHERE isnull(H_SOLOTON.SoLuong,0)>0  and H_soloton.idkho=Hsl.idkho and isnull(DM_sp.idloaisp,0)=isnull(hsl.idloaisp,0) and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%') AND( dm_sp.IDLoaiSP <> -2  or  (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))   AND convert(date, dateend,103) >= convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103) AND convert(date, dateend,103) <= convert(date, '" + DTP2.ToString("dd/MM/yyyy") + "',103)))  AS TonCuoiKy, "
-                + "   Hsl.* FROM (SELECT * FROM ("
+                + "   WHERE isnull(H_SOLOTON.SoLuong,0)>0  " + locKho + " and isnull(DM_sp.idloaisp,0)=isnull(hsl.idloaisp,0) and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%') AND( dm_sp.IDLoaiSP <> -2  or  (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))   AND convert(date, dateend,103) >= convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103) AND convert(date, dateend,103) <= convert(date, '" + DTP2.ToString("dd/MM/yyyy") + "',103)))  AS TonCuoiKy, "
+                + "   Hsl.* FROM (SELECT *, b.Expr1 AS IDLoaiSP FROM ("
                 + "   SELECT distinct(isnull(DM_SP.IDLoaiSP,0)) AS Expr1, dbo.DM_SP.IDDVT as iddvt "
                 + "   FROM dbo.DM_SP WHERE (IDLoaiSP <> - 2 or (IDLoaiSP=-2 and not DM_SP.IDLoaiSP in (" + khoHang + "))) AND IDLoaiSP IS NOT NULL) AS b INNER JOIN "
                 + "   (SELECT TenLoaiSP, IDLoaiSP AS Expr2 FROM HPT.DM_LOAISP "
@@ -278,7 +283,7 @@ namespace GARROLIO
                 + "   GROUP BY dm_sp_1.IDLoaiSP) AS SLDR ON SLDR.IDLoaisp = Hsl.Expr2 ) ";
                 // ROW_NUMBER only creates the STT column. Its values are overwritten below so they
                 // follow the final "order by" row order.
-                DataTable temp = db.getDataTable("select ROW_NUMBER() OVER (ORDER BY SLD.IDLoaisp asc) AS STT,sld.* ,hsl.idloaisp from " + sql + " order by sld.idloaisp asc");
+                DataTable temp = db.getDataTable("select ROW_NUMBER() OVER (ORDER BY SLD.IDLoaisp asc) AS STT,sld.* from " + sql + " sld order by sld.idloaisp asc");
                 // Renumbers STT 1..n in DataTable order, for example three rows become 1, 2, 3.
                 for (int i = 0; i < temp.Rows.Count; i++)
                     temp.Rows[i]["STT"] = i + 1;

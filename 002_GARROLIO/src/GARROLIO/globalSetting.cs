@@ -221,9 +221,10 @@ namespace GARROLIO
             // a non-digit value, including a minus sign, makes Convert throw.
             globalSetting.chusothapphanST = Convert.ToInt32("0" + globalSetting.getSettingvalue(134));
             globalSetting.chusothapphanSL = Convert.ToInt32("0" + globalSetting.getSettingvalue(135));
-            // The digit count is appended after "0.", so a count of 2 yields "0.2".
-            globalSetting.sothapphanST = "0." + globalSetting.chusothapphanST.ToString("#####0");
-            globalSetting.sothapphanSL = "0." + globalSetting.chusothapphanSL.ToString("#####0");
+            // The digit count follows "n", so a count of 2 gives the numeric mask and format "n2"
+            // (mended: it followed "0.", and the mask "0.2" showed a literal "2" and no decimals).
+            globalSetting.sothapphanST = "n" + globalSetting.chusothapphanST.ToString("#####0");
+            globalSetting.sothapphanSL = "n" + globalSetting.chusothapphanSL.ToString("#####0");
 
             globalSetting.loaiGiay = Convert.ToInt32("0" +  globalSetting.getSettingvalue(136));
             globalSetting.htLN = Convert.ToInt32("0" +  globalSetting.getSettingvalue(137));//hinh thuc lam lai lo
