@@ -52,6 +52,8 @@ namespace Tests
                 Assert.NotEqual(-1, db.executeNonQuery("INSERT INTO sys_setting (sys_setting_id, setting_value) VALUES (" + pair[0] + ", N'" + pair[1] + "')", false));
             }
             globalSetting.loadglobalSetting();
+            // A scan waits for its quantity (setting 138 off).
+            globalSetting.sdMV = false;
             globalUser.isAdmin = true;
             globalUser.userID = "1";
             globalUser.nhanvienID = "1";
@@ -197,7 +199,7 @@ namespace Tests
         [Fact]
         public void PurchaseReturnWithPickedAndScannedLinesSavesAndPrints()
         {
-            common db = Database("trahangmua");
+            common db = Database("trahangmua", "146=1");
             object id = null;
             FromMenu<frm_garrolio_TRAHANGMUA>("menuTraHangMua", form =>
             {
@@ -219,7 +221,8 @@ namespace Tests
                 Assert.Equal(2, lines.Rows.Count);
                 Assert.Equal(12000m, Convert.ToDecimal(lines.Rows[1]["THANHTIEN"]));
 
-                Assert.Empty(Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick()));
+                // Both lines are short of stock (setting 146); the user goes on.
+                Assert.Equal(new[] { "Thông báo", "Thông báo" }, Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick(), DialogResult.Yes));
                 id = form.ID;
                 Assert.NotEqual("", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
                 Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null)));
