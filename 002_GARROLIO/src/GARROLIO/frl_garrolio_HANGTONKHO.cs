@@ -946,11 +946,13 @@ namespace GARROLIO
             {
                 DateTime date_now = db.GetServerDateTime();
                 // Header lines are joined with '#', which Print is given as one string.
+                // The currency, source and author are plain text (mended: they went through
+                // DateTime.ToString as formats, which turned their letters into date parts).
                 String infor = "Ngày in: " + date_now.ToString("dd/MM/yyyy") +  "#" +
                     "Giờ in: " + date_now.ToString("hh:mm:ss") +  "#" +
-                    "Loại tiền: " + date_now.ToString("VND") +  "#" +
-                    "Based on:" + date_now.ToString("Tức BP kế toán") +  "#" +
-                    "By: " + date_now.ToString("Phần mềm SMARTBIZ by Contoso");
+                    "Loại tiền: " + "VND" +  "#" +
+                    "Based on:" + "Tức BP kế toán" +  "#" +
+                    "By: " + "Phần mềm SMARTBIZ by Contoso";
                 String title = null;
                 // The title is the chosen warehouse name, or null when none is chosen or the blank
                 // row is picked.
@@ -968,9 +970,9 @@ namespace GARROLIO
                 DateTime date_now = db.GetServerDateTime();
                 String infor = "Ngày in: " + date_now.ToString("dd/MM/yyyy") +  "#" +
                     "Giờ in: " + date_now.ToString("hh:mm:ss") +  "#" +
-                    "Loại tiền: " + date_now.ToString("VND") +  "#" +
-                    "Based on:" + date_now.ToString("Tức BP kế toán") +  "#" +
-                    "By: " + date_now.ToString("Phần mềm SMARTBIZ by Contoso");
+                    "Loại tiền: " + "VND" +  "#" +
+                    "Based on:" + "Tức BP kế toán" +  "#" +
+                    "By: " + "Phần mềm SMARTBIZ by Contoso";
                 String title = null;
                 if("" + repositoryItemLookUpEdit_kho.GetDisplayValueByKeyValue(barEditItem_kho.EditValue) != "")
                 title = "" + repositoryItemLookUpEdit_kho.GetDisplayValueByKeyValue(barEditItem_kho.EditValue);

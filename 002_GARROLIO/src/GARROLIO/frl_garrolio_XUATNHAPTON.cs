@@ -235,8 +235,9 @@ namespace GARROLIO
                 // with no movement keep NULLs from the LEFT JOINs.
                 // Mended so that the query runs: the closing-stock subqueries filter the warehouse
                 // with locKho (Hsl has no idkho), ThanhTienDK is SLD's SoLuongDK (the value, as
-                // SLDV's and SLDR's pairs are), Hsl carries its category as IDLoaiSP, and the
-                // outer query names the derived table sld.
+                // SLDV's and SLDR's pairs are), Hsl carries its category as IDLoaiSP, SLDR names
+                // DM_SP's HeSoQDNhap (DM_sp_1 has one too), and the outer query names the derived
+                // table sld.
                 string sql = " (SELECT SLD.SoLuongDK, SLD.SoLuongDK AS ThanhTienDK, SLDV.SoLuongDaVao, SLDV.ThanhTienDaVao, "
                 + "   SLDR.SoLuongDaRa, SLDR.DaThanhToan, "
                 + "   (SELECT sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(DM_sp.HeSoQDNhap,0)) "
@@ -274,7 +275,7 @@ namespace GARROLIO
                 + "   and convert(date, dateend,103) >= convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103) and convert(date, dateend,103) <= convert(date, '" + DTP2.ToString("dd/MM/yyyy") + "',103) "
                 + "    GROUP By idloaisp ) AS SLDV ON SLDV.idloaisp = Hsl.Expr2 "
                 + "   LEFT JOIN "
-                + "     (SELECT     sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDaRa, sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(HeSoQDNhap,0)) AS DaThanhToan, dm_sp_1.IDLoaiSP "
+                + "     (SELECT     sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(DM_SP.HeSoQDNhap,0)) AS SoLuongDaRa, sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(DM_SP.HeSoQDNhap,0)) AS DaThanhToan, dm_sp_1.IDLoaiSP "
                 + "   FROM H_SOLOTON INNER JOIN DM_SP ON H_SOLOTON.ID = DM_SP.ID INNER JOIN DM_sp AS DM_sp_1 ON H_SOLOTON.ID2 = DM_sp_1.ID "
                 + "    where((not (isnull(H_SOLOTON.Idphieunhap,0)=0 and isnull(H_SOLOTON.idnhasx,0)=0) "
                 + "    and not(isnull(idnhasx,-1) =-1 and isnull(H_SOLOTON.ID2,'')<>'' and H_SOLOTON.ID2 like 'SPN%')) "
