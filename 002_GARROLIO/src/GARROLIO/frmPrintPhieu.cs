@@ -11,7 +11,7 @@ namespace GARROLIO
 {
     /// <summary>
     /// Shows and prints one voucher. The procedure pro_garrolio_inphieu_&lt;type&gt; (@id_phieu,
-    /// @id_thuchi) gives the voucher: a header row (TIEUDE, SOPHIEU, NGAY, DOITAC, DIENGIAI,
+    /// @id_thuchi: ID_PHIEU_HANG and ID_PHIEU_THUCHI, numbers or codes) gives the voucher: a header row (TIEUDE, SOPHIEU, NGAY, DOITAC, DIENGIAI,
     /// TONGTIEN) and its lines (TENHANG, DVT, SOLUONG, DONGIA, THANHTIEN). The unit's name or logo,
     /// the place and the signers come from globalPrint.
     /// </summary>
@@ -32,9 +32,14 @@ namespace GARROLIO
             InitializeComponent();
         }
 
+        /// <summary>The voucher's key as SQL: a number, or a code as a text literal with its quotes doubled.</summary>
         private static string sqlId(object id)
         {
-            return (id + "") == "" ? "NULL" : Convert.ToInt64(id, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            if ((id + "") == "")
+                return "NULL";
+            if (id is string)
+                return "N'" + ((string)id).Replace("'", "''") + "'";
+            return Convert.ToInt64(id, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
         private void frmPrintPhieu_Load(object sender, EventArgs e)
