@@ -9,8 +9,7 @@ using System.Windows.Forms;
 namespace GARROLIO
 {
     /// <summary>
-    /// Reads Excel workbooks through the OLE DB Jet provider for .xls and the ACE provider for
-    /// .xlsx.
+    /// Reads Excel workbooks (.xls and .xlsx).
     /// </summary>
     class ConnectExcel
     {   OleDbConnection objConnection;
@@ -136,50 +135,31 @@ namespace GARROLIO
             try
             {
                 FileInfo fi = new FileInfo(str_fileName);
-                if (fi == null) return null;
-                string tenCot = "";
+                if (fi.Extension != ".xls" && fi.Extension != ".xlsx")
+                    throw new NotSupportedException(fi.Extension);
+                // The Jet and ACE OLE DB providers exist only on Windows: the first sheet is read
+                // with ExcelDataReader, its first row as the headers (HDR=YES); the columns are named
+                // F1, F2, ... and the callers read them by position.
                 DataTable dtbl = new DataTable("Excel");
-                OleDbConnectionStringBuilder objConnectionSB = new OleDbConnectionStringBuilder();
-                if (fi.Extension == ".xls")
+                using (FileStream stream = File.Open(str_fileName, FileMode.Open, FileAccess.Read))
+                using (ExcelDataReader.IExcelDataReader reader = ExcelDataReader.ExcelReaderFactory.CreateReader(stream))
                 {
-                    objConnectionSB.Provider = "Microsoft.Jet.OLEDB.4.0";
-                    objConnectionSB.DataSource = str_fileName;
-                    objConnectionSB.PersistSecurityInfo = false;
-                    objConnectionSB.Add("Extended Properties", "Excel 8.0;HDR=YES;IMEX=1");
-                }
-                else if (fi.Extension == ".xlsx")
-                {
-                    objConnectionSB.Provider = "Microsoft.ACE.OLEDB.12.0";
-                    objConnectionSB.DataSource = str_fileName;
-                    objConnectionSB.PersistSecurityInfo = false;
-                    objConnectionSB.Add("Extended Properties", "Excel 12.0;HDR=YES");
-                }
-                // The using block closes the connection on every path, including the early return
-                // from inside the loop.
-                using (OleDbConnection Conn = new OleDbConnection(objConnectionSB.ConnectionString))
-                {
-                    Conn.Open();
-                    DataTable tblSchema = Conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null });
-                    foreach (DataRow drow in tblSchema.Rows)
+                    if (reader.Read())
                     {
-                        // The loop stops at the first data sheet, so later sheets are never read.
-                        if (!(drow["TABLE_NAME"] + "").Contains("Print_Area"))
+                        for (int i = 0; i < reader.FieldCount; i++)
+                            dtbl.Columns.Add("F" + (i + 1));
+                        while (reader.Read())
                         {
-                            tenCot = (drow["TABLE_NAME"]) + "";
-                            tenCot = tenCot.Replace("$", "");
-                            tenCot = tenCot.Replace("\'", "");
-                            tenCot = "[" + tenCot + "$" + "]";
-                            string strSql = "SELECT * FROM " + tenCot;
-                            using (OleDbDataAdapter da = new OleDbDataAdapter(strSql, Conn))
-                            {
-                                da.Fill(dtbl);
-                                DataSet objSet = new DataSet();
-                                objSet.Tables.Add(dtbl);
-                                return objSet;
-                            }
+                            DataRow row = dtbl.NewRow();
+                            for (int i = 0; i < reader.FieldCount; i++)
+                                row[i] = reader.GetValue(i) ?? DBNull.Value;
+                            dtbl.Rows.Add(row);
                         }
                     }
                 }
+                DataSet objSet = new DataSet();
+                objSet.Tables.Add(dtbl);
+                return objSet;
             }
             catch
             {
