@@ -132,7 +132,14 @@ namespace DevExpress.Utils
             }
             if (!this.backColor.IsEmpty)
             {
-                control.BackColor = this.backColor;
+                try
+                {
+                    control.BackColor = this.backColor;
+                }
+                catch (ArgumentException)
+                {
+                    // A control that takes no transparent colour keeps its own.
+                }
             }
         }
 
