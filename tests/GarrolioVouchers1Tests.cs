@@ -59,6 +59,46 @@ namespace Tests
             return form;
         }
 
+        /// <summary>Opens T from the main window's menu item and runs body while it is open, then closes it.</summary>
+        private static void FromMenu<T>(string item, Action<T> body) where T : Form
+        {
+            using (frmMain main = new frmMain())
+            {
+                main.Show();
+                Exception error = null;
+                bool ran = false;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    foreach (Form open in new List<Form>(OpenForms()))
+                    {
+                        if (open is T && open.Visible && !ran)
+                        {
+                            timer.Stop();
+                            ran = true;
+                            try
+                            {
+                                body((T)open);
+                            }
+                            catch (Exception ex)
+                            {
+                                error = ex;
+                            }
+                            open.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                Ui.Field<ToolStripMenuItem>(main, item).PerformClick();
+                timer.Dispose();
+                if (error != null)
+                {
+                    throw new Exception(error.Message, error);
+                }
+                Assert.True(ran);
+            }
+        }
+
         private static void Key(Form form, Keys key)
         {
             Ui.Call(form, "frm_hr_DANTOC_KeyDown", form, new KeyEventArgs(key));
@@ -125,8 +165,8 @@ namespace Tests
         public void GoodsReceiptWithTwoLinesVatAndDiscountSavesReopensDeletesALineAndPrints()
         {
             common db = Database("pn");
-            object id;
-            using (frm_garrolio_PHIEUNHAP form = Open(new frm_garrolio_PHIEUNHAP()))
+            object id = null;
+            FromMenu<frm_garrolio_PHIEUNHAP>("menuPhieuNhap", form =>
             {
                 Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").EditValue = 1m;
                 GridView view = Ui.Field<GridView>(form, "gridView_dm");
@@ -154,7 +194,7 @@ namespace Tests
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
                 id = form.ID;
                 Assert.Equal(id + "", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
-            }
+            });
             Assert.Equal(12480m, db.getObject("SELECT THANHTIEN FROM GARROLIO_PhieuNhap WHERE ID = " + id));
             Assert.Equal(2L, Count(db, "SELECT COUNT(*) FROM GARROLIO_PhieuNhap_CT WHERE GARROLIO_PHIEUNHAP_ID = " + id));
 
@@ -174,7 +214,7 @@ namespace Tests
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
 
                 List<string> captions = Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null));
-                Assert.Single(captions);
+                Assert.Equal(new[] { "HÓA ĐƠN MUA HÀNG " + Ui.Field<TextEdit>(form, "textEdit_sophieu").Text }, captions);
             }
             Assert.Equal(6480m, db.getObject("SELECT THANHTIEN FROM GARROLIO_PhieuNhap WHERE ID = " + id));
             Assert.Equal(1L, Count(db, "SELECT COUNT(*) FROM GARROLIO_PhieuNhap_CT WHERE GARROLIO_PHIEUNHAP_ID = " + id));
@@ -185,7 +225,7 @@ namespace Tests
         {
             Database("pnxls");
             string file = Workbook(new[] { "Mã vạch", "Số lượng", "Giá" }, new[] { "8930001", "5", "2800" }, new[] { "8930002", "2", "6000" }, new[] { "0000000", "1", "1" });
-            using (frm_garrolio_PHIEUNHAP form = Open(new frm_garrolio_PHIEUNHAP()))
+            FromMenu<frm_garrolio_PHIEUNHAP>("menuPhieuNhap", form =>
             {
                 OpenFileDialog dialog = Ui.Field<OpenFileDialog>(form, "openFileDialog1");
                 // The notice is answered; in the file dialog the name is typed and Open pressed.
@@ -201,15 +241,15 @@ namespace Tests
                 });
                 Assert.Equal(2, Lines(form).Rows.Count);
                 Assert.Equal(14000m + 12000m, Total(form, "spinEdit_tienthanhtoan"));
-            }
+            });
         }
 
         [Fact]
         public void OpeningStockSavedAndReloaded()
         {
             common db = Database("dk");
-            object id;
-            using (frm_garrolio_PHIEUNHAPDAUKY form = Open(new frm_garrolio_PHIEUNHAPDAUKY()))
+            object id = null;
+            FromMenu<frm_garrolio_PHIEUNHAPDAUKY>("menuNhapDauKy", form =>
             {
                 GridView view = Ui.Field<GridView>(form, "gridView_dm");
                 Key(form, Keys.F3);
@@ -218,7 +258,7 @@ namespace Tests
                 Assert.Equal(60000m, Total(form, "spinEdit_tienthanhtoan"));
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
                 id = form.ID;
-            }
+            });
             Assert.Equal("NDK", db.getObject("SELECT nhapxuat FROM phieunhapkho WHERE id = " + id));
             using (frm_garrolio_PHIEUNHAPDAUKY form = new frm_garrolio_PHIEUNHAPDAUKY())
             {
@@ -234,22 +274,27 @@ namespace Tests
         public void SavedPurchaseReopensWithItsSupplierLinesAndPaymentVoucherAndPrints()
         {
             common db = Database("mh");
+            FromMenu<frm_garrolio_MUAHANG>("menuMuaHang", form =>
+            {
+                Assert.Equal(2, ((DataTable)Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").Properties.DataSource).Rows.Count);
+                Assert.Equal(2, ((DataTable)Ui.Field<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(form, "repositoryItemGridLookUpEdit_sanpham").DataSource).Rows.Count);
+            });
             // What a save of frm_garrolio_MUAHANG.2.cs would leave: its SQL is in the obfuscated string table.
             db.executeNonQuery("INSERT INTO garrolio_muahang (sohieu, ngay, pID_nv, pID_dt, makho, loaithanhtoan, pID_tienmat, tienhang, tongtien) VALUES ('X2401_00001', GETDATE(), 1, 2, 1, 2, 280, 18000, 18000)", true);
-            db.executeNonQuery("INSERT INTO garrolio_muahang_dm (mamua, Mahang, Masp, Tenhang, Donvitinh, sl, gianhap, thanhtien) VALUES (1, 1, 'SP01', N'Bút', N'Cái', 6, 3000, 18000)", true);
-            db.executeNonQuery("INSERT INTO garrolio_nhatkychi (sohieu, ngay, pID_dt, pID_tienmat, nguoinhan, tienhang, mua_id) VALUES ('MS2401_00001', GETDATE(), 2, 280, N'Lan', 10000, 1)", true);
+            object id = db.getObject("SELECT MAX(id) FROM garrolio_muahang");
+            db.executeNonQuery("INSERT INTO garrolio_muahang_dm (mamua, Mahang, Masp, Tenhang, Donvitinh, sl, gianhap, thanhtien) VALUES (" + id + ", 1, 'SP01', N'Bút', N'Cái', 6, 3000, 18000)", true);
+            db.executeNonQuery("INSERT INTO garrolio_nhatkychi (sohieu, ngay, pID_dt, pID_tienmat, nguoinhan, tienhang, mua_id) VALUES ('MS2401_00001', GETDATE(), 2, 280, N'Lan', 10000, " + id + ")", true);
             using (frm_garrolio_MUAHANG form = new frm_garrolio_MUAHANG())
             {
-                form.ID = 1L;
+                form.ID = id;
                 Open(form);
                 Assert.Equal(2m, Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").EditValue);
                 Assert.Equal(1, Lines(form).Rows.Count);
                 Assert.Equal("MS2401_00001", Ui.Field<TextEdit>(form, "textEdit_sophieu_chi").Text);
                 Assert.Equal(8000m, Total(form, "spinEdit_sotien_no"));
-                Assert.NotEmpty(((DataTable)Ui.Field<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(form, "repositoryItemGridLookUpEdit_sanpham").DataSource).Rows);
 
-                Assert.Single(Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null)));
-                Assert.Single(Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
+                Assert.Equal(new[] { "HÓA ĐƠN MUA HÀNG X2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null)));
+                Assert.Equal(new[] { "PHIẾU CHI MS2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
             }
         }
 
@@ -262,7 +307,7 @@ namespace Tests
         public void NewSupplierAndNewProductAddedFromTheReceiptAndPicked()
         {
             common db = Database("ncc");
-            using (frm_garrolio_PHIEUNHAP form = Open(new frm_garrolio_PHIEUNHAP()))
+            FromMenu<frm_garrolio_PHIEUNHAP>("menuPhieuNhap", form =>
             {
                 GridLookUpEdit supplier = Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc");
                 Filling<frm_garrolio_NHACC>(() => Plus(supplier).PerformClick(), open =>
@@ -293,7 +338,7 @@ namespace Tests
 
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
                 Assert.Equal(Convert.ToDecimal(found[0]["ID"]), db.getObject("SELECT NHACC_ID FROM GARROLIO_PhieuNhap WHERE ID = " + form.ID));
-            }
+            });
         }
 
         private static Button Plus(ButtonEdit edit)

@@ -14,6 +14,9 @@ namespace GARROLIO
         private System.Windows.Forms.ToolStripMenuItem menuHangTonKho;
         private System.Windows.Forms.ToolStripMenuItem menuTinhGiaVon;
         private System.Windows.Forms.ToolStripMenuItem menuXuatNhapTon;
+        private System.Windows.Forms.ToolStripMenuItem menuPhieuNhap;
+        private System.Windows.Forms.ToolStripMenuItem menuNhapDauKy;
+        private System.Windows.Forms.ToolStripMenuItem menuMuaHang;
         private System.Windows.Forms.ToolStripMenuItem menuTroGiup;
         private System.Windows.Forms.ToolStripMenuItem menuGioiThieu;
 
@@ -39,6 +42,9 @@ namespace GARROLIO
             this.menuHangTonKho = new System.Windows.Forms.ToolStripMenuItem();
             this.menuTinhGiaVon = new System.Windows.Forms.ToolStripMenuItem();
             this.menuXuatNhapTon = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuPhieuNhap = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuNhapDauKy = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuMuaHang = new System.Windows.Forms.ToolStripMenuItem();
             this.menuTroGiup = new System.Windows.Forms.ToolStripMenuItem();
             this.menuGioiThieu = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
@@ -97,6 +103,9 @@ namespace GARROLIO
             // menuKho
             // 
             this.menuKho.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuPhieuNhap,
+            this.menuNhapDauKy,
+            this.menuMuaHang,
             this.menuHangTonKho,
             this.menuTinhGiaVon,
             this.menuXuatNhapTon});
@@ -120,6 +129,24 @@ namespace GARROLIO
             this.menuXuatNhapTon.Name = "menuXuatNhapTon";
             this.menuXuatNhapTon.Text = "Xuất nhập tồn";
             this.menuXuatNhapTon.Click += new System.EventHandler(this.menuXuatNhapTon_Click);
+            // 
+            // menuPhieuNhap
+            // 
+            this.menuPhieuNhap.Name = "menuPhieuNhap";
+            this.menuPhieuNhap.Text = "Phiếu nhập kho";
+            this.menuPhieuNhap.Click += new System.EventHandler(this.menuPhieuNhap_Click);
+            // 
+            // menuNhapDauKy
+            // 
+            this.menuNhapDauKy.Name = "menuNhapDauKy";
+            this.menuNhapDauKy.Text = "Nhập tồn đầu kỳ";
+            this.menuNhapDauKy.Click += new System.EventHandler(this.menuNhapDauKy_Click);
+            // 
+            // menuMuaHang
+            // 
+            this.menuMuaHang.Name = "menuMuaHang";
+            this.menuMuaHang.Text = "Mua hàng";
+            this.menuMuaHang.Click += new System.EventHandler(this.menuMuaHang_Click);
             // 
             // menuTroGiup
             // 

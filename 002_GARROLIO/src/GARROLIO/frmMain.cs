@@ -30,6 +30,21 @@ namespace GARROLIO
             mo(new frm_garrolio_BANHANG_fast());
         }
 
+        private void menuPhieuNhap_Click(object sender, EventArgs e)
+        {
+            mo(new frm_garrolio_PHIEUNHAP());
+        }
+
+        private void menuNhapDauKy_Click(object sender, EventArgs e)
+        {
+            mo(new frm_garrolio_PHIEUNHAPDAUKY());
+        }
+
+        private void menuMuaHang_Click(object sender, EventArgs e)
+        {
+            mo(new frm_garrolio_MUAHANG());
+        }
+
         private void menuHangTonKho_Click(object sender, EventArgs e)
         {
             mo(new frl_garrolio_HANGTONKHO());

@@ -215,8 +215,9 @@ CREATE VIEW garrolio_Vanphong_Hang AS
         s.CHIETKHAU AS Chietkhau, CAST(NULL AS nvarchar(50)) AS Vitri, CAST(NULL AS nvarchar(200)) AS Ghichu, s.INACTIVE AS inactive
     FROM GARROLIO_SANPHAM s LEFT JOIN DMDONVITINH d1 ON d1.ID = s.DONVITINH LEFT JOIN DMDONVITINH d2 ON d2.ID = s.DONVITINH2
 GO
+-- Purchases number their keys apart from the goods receipts', since both print as types 1 and 2 by key.
 CREATE TABLE garrolio_muahang (
-    id bigint IDENTITY(1,1) PRIMARY KEY,
+    id bigint IDENTITY(100000001,1) PRIMARY KEY,
     sohieu nvarchar(30) NULL,
     ngay datetime NOT NULL,
     pID_nv decimal(18,0) NULL,
@@ -267,6 +268,37 @@ CREATE TABLE garrolio_nhatkychi (
     tienhang decimal(18,2) NOT NULL DEFAULT 0,
     mua_id bigint NULL
 )
+GO
+
+-- Prints (frmPrintPhieu): 1 the receipt and 2 the invoice of a goods receipt or a purchase (by key),
+-- 3 the payment voucher of a purchase.
+CREATE PROCEDURE pro_garrolio_inphieunhap @id bigint, @tieude nvarchar(50) AS
+BEGIN
+    SELECT @tieude AS TIEUDE, p.SOPHIEU, p.NGAY, n.TENNHACC AS DOITAC, p.MOTA AS DIENGIAI, p.THANHTIEN AS TONGTIEN
+    FROM GARROLIO_PhieuNhap p LEFT JOIN DMNHACC n ON n.ID = p.NHACC_ID WHERE p.ID = @id
+    UNION ALL
+    SELECT @tieude, m.sohieu, m.ngay, n.TENNHACC, m.ghichu, m.tongtien
+    FROM garrolio_muahang m LEFT JOIN DMNHACC n ON n.ID = m.pID_dt WHERE m.id = @id
+    SELECT s.TENSANPHAM AS TENHANG, l.TENDONVITINH AS DVT, l.SOLUONG, l.DONGIA, l.THANHTIEN
+    FROM GARROLIO_PhieuNhap_CT l LEFT JOIN GARROLIO_SANPHAM s ON s.ID = l.GARROLIO_SANPHAM_ID WHERE l.GARROLIO_PHIEUNHAP_ID = @id
+    UNION ALL
+    SELECT l.Tenhang, l.Donvitinh, l.sl, l.gianhap, l.thanhtien FROM garrolio_muahang_dm l WHERE l.mamua = @id
+END
+GO
+CREATE PROCEDURE pro_garrolio_inphieu_1 @id_phieu bigint, @id_thuchi bigint = NULL AS
+    EXEC pro_garrolio_inphieunhap @id_phieu, N'PHIẾU NHẬP KHO'
+GO
+CREATE PROCEDURE pro_garrolio_inphieu_2 @id_phieu bigint, @id_thuchi bigint = NULL AS
+    EXEC pro_garrolio_inphieunhap @id_phieu, N'HÓA ĐƠN MUA HÀNG'
+GO
+CREATE PROCEDURE pro_garrolio_inphieu_3 @id_phieu bigint = NULL, @id_thuchi bigint = NULL AS
+BEGIN
+    SELECT N'PHIẾU CHI' AS TIEUDE, c.sohieu AS SOPHIEU, c.ngay AS NGAY, ISNULL(c.nguoinhan, n.TENNHACC) AS DOITAC,
+        c.ghichu AS DIENGIAI, c.tienhang AS TONGTIEN
+    FROM garrolio_nhatkychi c LEFT JOIN DMNHACC n ON n.ID = c.pID_dt WHERE c.ID = @id_thuchi
+    SELECT ISNULL(c.ghichu, N'Chi trả mua hàng') AS TENHANG, N'' AS DVT, 1 AS SOLUONG, c.tienhang AS DONGIA, c.tienhang AS THANHTIEN
+    FROM garrolio_nhatkychi c WHERE c.ID = @id_thuchi
+END
 GO
 
 -- Barcode labels of a saved goods receipt (frmPrintBarcode, kind 1): one label per unit received.
