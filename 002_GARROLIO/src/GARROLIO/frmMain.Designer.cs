@@ -10,6 +10,9 @@ namespace GARROLIO
         private System.Windows.Forms.ToolStripMenuItem menuThoat;
         private System.Windows.Forms.ToolStripMenuItem menuBanHang;
         private System.Windows.Forms.ToolStripMenuItem menuBanHangNhanh;
+        private System.Windows.Forms.ToolStripMenuItem menuPhieuXuat;
+        private System.Windows.Forms.ToolStripMenuItem menuTraHangBan;
+        private System.Windows.Forms.ToolStripMenuItem menuTraHangMua;
         private System.Windows.Forms.ToolStripMenuItem menuKho;
         private System.Windows.Forms.ToolStripMenuItem menuHangTonKho;
         private System.Windows.Forms.ToolStripMenuItem menuTinhGiaVon;
@@ -38,6 +41,9 @@ namespace GARROLIO
             this.menuThoat = new System.Windows.Forms.ToolStripMenuItem();
             this.menuBanHang = new System.Windows.Forms.ToolStripMenuItem();
             this.menuBanHangNhanh = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuPhieuXuat = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuTraHangBan = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuTraHangMua = new System.Windows.Forms.ToolStripMenuItem();
             this.menuKho = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHangTonKho = new System.Windows.Forms.ToolStripMenuItem();
             this.menuTinhGiaVon = new System.Windows.Forms.ToolStripMenuItem();
@@ -90,7 +96,9 @@ namespace GARROLIO
             // menuBanHang
             // 
             this.menuBanHang.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuBanHangNhanh});
+            this.menuBanHangNhanh,
+            this.menuPhieuXuat,
+            this.menuTraHangBan});
             this.menuBanHang.Name = "menuBanHang";
             this.menuBanHang.Text = "Bán hàng";
             // 
@@ -100,12 +108,25 @@ namespace GARROLIO
             this.menuBanHangNhanh.Text = "Bán hàng nhanh";
             this.menuBanHangNhanh.Click += new System.EventHandler(this.menuBanHangNhanh_Click);
             // 
+            // menuPhieuXuat
+            // 
+            this.menuPhieuXuat.Name = "menuPhieuXuat";
+            this.menuPhieuXuat.Text = "Phiếu xuất kho";
+            this.menuPhieuXuat.Click += new System.EventHandler(this.menuPhieuXuat_Click);
+            // 
+            // menuTraHangBan
+            // 
+            this.menuTraHangBan.Name = "menuTraHangBan";
+            this.menuTraHangBan.Text = "Khách trả hàng";
+            this.menuTraHangBan.Click += new System.EventHandler(this.menuTraHangBan_Click);
+            // 
             // menuKho
             // 
             this.menuKho.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuPhieuNhap,
             this.menuNhapDauKy,
             this.menuMuaHang,
+            this.menuTraHangMua,
             this.menuHangTonKho,
             this.menuTinhGiaVon,
             this.menuXuatNhapTon});
@@ -129,6 +150,12 @@ namespace GARROLIO
             this.menuXuatNhapTon.Name = "menuXuatNhapTon";
             this.menuXuatNhapTon.Text = "Xuất nhập tồn";
             this.menuXuatNhapTon.Click += new System.EventHandler(this.menuXuatNhapTon_Click);
+            // 
+            // menuTraHangMua
+            // 
+            this.menuTraHangMua.Name = "menuTraHangMua";
+            this.menuTraHangMua.Text = "Trả hàng nhà cung cấp";
+            this.menuTraHangMua.Click += new System.EventHandler(this.menuTraHangMua_Click);
             // 
             // menuPhieuNhap
             // 

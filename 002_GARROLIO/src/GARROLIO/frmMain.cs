@@ -45,6 +45,21 @@ namespace GARROLIO
             mo(new frm_garrolio_MUAHANG());
         }
 
+        private void menuPhieuXuat_Click(object sender, EventArgs e)
+        {
+            mo(new frm_garrolio_PHIEUXUAT());
+        }
+
+        private void menuTraHangBan_Click(object sender, EventArgs e)
+        {
+            mo(new frm_garrolio_TRAHANGBAN());
+        }
+
+        private void menuTraHangMua_Click(object sender, EventArgs e)
+        {
+            mo(new frm_garrolio_TRAHANGMUA());
+        }
+
         private void menuHangTonKho_Click(object sender, EventArgs e)
         {
             mo(new frl_garrolio_HANGTONKHO());
