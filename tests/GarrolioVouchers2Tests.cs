@@ -148,7 +148,7 @@ namespace Tests
                 Assert.Equal(2, Lines(form).Rows.Count);
                 Assert.Equal(40000m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
 
-                Assert.NotEmpty(Ui.Answering(() => Assert.True(form.buttonPrint_Click())));
+                Assert.StartsWith("PHIẾU XUẤT KHO", Ui.Answering(() => Assert.True(form.buttonPrint_Click()))[0]);
 
                 // A closed voucher: an admin is asked to make it inactive, which deletes it.
                 db.executeNonQuery("UPDATE phieuxuat SET tinhtrang = 1 WHERE id = " + id, false);
@@ -225,8 +225,9 @@ namespace Tests
                 Assert.Equal(new[] { "Thông báo", "Thông báo" }, Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick(), DialogResult.Yes));
                 id = form.ID;
                 Assert.NotEqual("", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
-                Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null)));
-                Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
+                Assert.StartsWith("PHIẾU TRẢ HÀNG NHÀ CUNG CẤP", Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null))[0]);
+                Assert.StartsWith("PHIẾU XUẤT TRẢ HÀNG", Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null))[0]);
+                Assert.StartsWith("PHIẾU THU", Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null))[0]);
             });
             Assert.Equal(2L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM garrolio_PNK_ct WHERE master_id = " + id)));
             Assert.Equal(1L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM A_PHIEU_THU WHERE PHIEUTHU_NO_ID = " + id)));
@@ -297,7 +298,7 @@ namespace Tests
                 Ui.Call(form, "TinhThue");
                 Assert.Equal(24000m - 2400m + 2400m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
 
-                Assert.NotEmpty(Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null)));
+                Assert.StartsWith("PHIẾU TRẢ HÀNG TH2401_00001", Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null))[0]);
             }
         }
 

@@ -310,14 +310,22 @@ GO
 CREATE VIEW SYS_OPTION_ITEM AS
     SELECT ID, TENDONVITINH AS VALUE, ID AS DATA_VALUE, 1 AS _FLAG FROM DMDONVITINH
 GO
--- Prints (frmPrintPhieu): 6 the goods issue, 7 its invoice, 12 the sales return.
-CREATE PROCEDURE pro_garrolio_inphieu_6 @id_phieu bigint, @id_thuchi bigint = NULL AS
+-- Prints (frmPrintPhieu): 6 the goods issue (by its id) or the purchase return's goods slip (by its
+-- code), 7 the issue's invoice, 12 the sales return.
+CREATE PROCEDURE pro_garrolio_inphieu_6 @id_phieu nvarchar(40), @id_thuchi nvarchar(40) = NULL AS
 BEGIN
     SELECT N'PHIẾU XUẤT KHO' AS TIEUDE, p.stt AS SOPHIEU, p.ngay AS NGAY, k.ten AS DOITAC, p.noidung AS DIENGIAI, p.tienthanhtoan AS TONGTIEN
-    FROM phieuxuat p LEFT JOIN DM12 k ON k.id = p.iddoitacthanhtoan WHERE p.id = @id_phieu
+    FROM phieuxuat p LEFT JOIN DM12 k ON k.id = p.iddoitacthanhtoan WHERE CAST(p.id AS nvarchar(40)) = @id_phieu
+    UNION ALL
+    SELECT N'PHIẾU XUẤT TRẢ HÀNG', p.SOPHIEU_DAY_DU, p.NGAY, n.TEN, p.GHICHU, p.TIENTHANHTOAN
+    FROM A_PHIEU_XUAT p LEFT JOIN V_COMBO_NHA_CUNG_CAP n ON n.ID = p.DOITAC_ID WHERE p.SOPHIEU = @id_phieu
     SELECT s.TENSANPHAM AS TENHANG, d.TENDONVITINH AS DVT, l.soluong AS SOLUONG, l.dongia AS DONGIA, l.thanhtien AS THANHTIEN
     FROM phieuxuatdetails l LEFT JOIN GARROLIO_SANPHAM s ON s.ID = l.idhanghoa LEFT JOIN DMDONVITINH d ON d.ID = l.donvitinh
-    WHERE l.idphieuxuat = @id_phieu ORDER BY l.id
+    WHERE CAST(l.idphieuxuat AS nvarchar(40)) = @id_phieu
+    UNION ALL
+    SELECT s.TENSANPHAM, l.TEN_, l.SOLUONG, l.GIANHAP, l.THANHTIEN
+    FROM garrolio_PNK_ct l JOIN A_PHIEU_XUAT p ON p.id = l.master_id LEFT JOIN GARROLIO_SANPHAM s ON s.ID = l.SANPHAM_ID
+    WHERE p.SOPHIEU = @id_phieu
 END
 GO
 CREATE PROCEDURE pro_garrolio_inphieu_7 @id_phieu bigint, @id_thuchi bigint = NULL AS
