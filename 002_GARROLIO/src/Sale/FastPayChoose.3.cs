@@ -52,6 +52,9 @@ namespace Sale
         /// </summary>
         public void confirmBtn()
         {
+            // The field res is declared object (it is an out argument of DllInvoke); this piece
+            // reads it as the OutRes it holds.
+            OutRes res = (OutRes)this.res;
             // Confirms a quick payment. It orders the payment methods, settles member pay, spreads
             // rounding and promotion amounts over the items, and then stores the sale, delivery,
             // stock movements and payments in one call. Display, drawer, lottery and printing

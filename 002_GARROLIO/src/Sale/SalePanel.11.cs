@@ -19,7 +19,8 @@ using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Newtonsoft.Json.Linq;
 using PosCommons.Model.Print;
-using Sale.sale;
+// merberStorageWin lives in namespace sale, not Sale.sale.
+using sale;
 using PosCommons.Database;
 
 namespace Sale

@@ -16,7 +16,7 @@ using PosCommons.Moudule;
 using PosCommons.Print;
 using PosCommons.Service;
 using PosCommons.Utils;
-using Sale.Common;
+// No namespace Sale.Common: with one, "new Common()" inside namespace Sale would bind to it.
 namespace Sale
 {
     public partial class SalePanel : BaseForm
