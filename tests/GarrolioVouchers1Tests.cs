@@ -26,7 +26,7 @@ namespace Tests
         private static common Database(string prefix)
         {
             string name = Db.Fresh(prefix);
-            Db.Load(name, Folder + "garrolio.sql", Folder + "garrolio.vouchers1.sql");
+            Db.Load(name, Folder + "garrolio.sql");
             Db.Connect(name);
             common db = new common();
             foreach (string sql in new[]
@@ -218,6 +218,17 @@ namespace Tests
             }
             Assert.Equal(6480m, db.getObject("SELECT THANHTIEN FROM GARROLIO_PhieuNhap WHERE ID = " + id));
             Assert.Equal(1L, Count(db, "SELECT COUNT(*) FROM GARROLIO_PhieuNhap_CT WHERE GARROLIO_PHIEUNHAP_ID = " + id));
+
+            // A second receipt gets a number of its own.
+            FromMenu<frm_garrolio_PHIEUNHAP>("menuPhieuNhap", form =>
+            {
+                Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").EditValue = 2m;
+                Key(form, Keys.F3);
+                GridView view = Ui.Field<GridView>(form, "gridView_dm");
+                view.SetRowCellValue(view.FocusedRowHandle, "GARROLIO_SANPHAM_ID", 2L);
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
+            });
+            Assert.Equal(2L, Count(db, "SELECT COUNT(DISTINCT SOPHIEU) FROM GARROLIO_PhieuNhap"));
         }
 
         [Fact]
@@ -296,11 +307,6 @@ namespace Tests
                 Assert.Equal(new[] { "HÓA ĐƠN MUA HÀNG X2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null)));
                 Assert.Equal(new[] { "PHIẾU CHI MS2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
             }
-        }
-
-        [Fact(Skip = "frm_garrolio_MUAHANG.2.cs keeps the SQL and column names of its save in the obfuscated string table, which decodes nothing")]
-        public void NewPurchaseSaved()
-        {
         }
 
         [Fact]

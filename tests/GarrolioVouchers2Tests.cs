@@ -24,7 +24,7 @@ namespace Tests
         private static common Database(string prefix, params string[] settings)
         {
             string name = Db.Fresh(prefix);
-            Db.Load(name, Folder + "garrolio.sql", Folder + "garrolio.vouchers1.sql", Folder + "garrolio.vouchers2.sql");
+            Db.Load(name, Folder + "garrolio.sql");
             Db.Connect(name);
             common db = new common();
             foreach (string sql in new[]
@@ -240,6 +240,10 @@ namespace Tests
             db.executeNonQuery("INSERT INTO garrolio_hoaDonKhachTra (sophieu, ngayphieu, nhanvien_id, khachhang_id, kho_id, hinhthucthanhtoan, tienhang, tienthanhtoan) VALUES ('TH2401_00001', GETDATE(), 1, 3, 1, 282, 10000, 10000)", false);
             object id = db.getObject("SELECT MAX(ID) FROM garrolio_hoaDonKhachTra");
             db.executeNonQuery("INSERT INTO garrolio_hoaDonKhach_CT (parent_id, sanpham_id, soluong, dvt, dongia, thanhtien, vat, chietkhau) VALUES (" + id + ", 2, 1, 1, 10000, 10000, 0, 0)", false);
+            // Its refund, and a goods receipt and a purchase payment voucher that print as the same types.
+            db.executeNonQuery("INSERT INTO phieuthu (hoadon_id, sophieu, ngayphieu, khachhang_id, sotien) VALUES (" + id + ", 'MS2401_00001', GETDATE(), 3, 10000)", false);
+            db.executeNonQuery("INSERT INTO GARROLIO_PhieuNhap (SOPHIEU, NGAY) VALUES ('DH2401_00001', GETDATE())", false);
+            db.executeNonQuery("INSERT INTO garrolio_nhatkychi (sohieu, ngay, tienhang) VALUES ('MS2401_00002', GETDATE(), 5000)", false);
             string file = Workbook(new[] { "Mã hàng", "Số lượng", "Đơn giá" }, new[] { "SP01", "2", "4000" }, new[] { "SP02", "1", "9000" });
             using (frm_garrolio_TRAHANGBAN form = new frm_garrolio_TRAHANGBAN())
             {
@@ -299,6 +303,8 @@ namespace Tests
                 Assert.Equal(24000m - 2400m + 2400m, Convert.ToDecimal(Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").EditValue));
 
                 Assert.StartsWith("PHIẾU TRẢ HÀNG TH2401_00001", Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null))[0]);
+                Assert.Equal(new[] { "PHIẾU NHẬP KHO TH2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null)));
+                Assert.Equal(new[] { "PHIẾU CHI MS2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
             }
         }
 
