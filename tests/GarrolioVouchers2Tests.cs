@@ -123,6 +123,9 @@ namespace Tests
         public void GoodsIssueToACustomerWithTwoLinesWarnsSavesReopensPrintsAndDeletes()
         {
             common db = Database("px", "146=Cảnh báo");
+            // A goods receipt put 5 Vở into the warehouse, so only the Bút line is short of stock.
+            Assert.NotEqual(-1, db.executeNonQuery("INSERT INTO GARROLIO_PhieuNhap (SOPHIEU, NGAY, KHO_ID) VALUES ('DH2501_00001', '2025-01-02', 1)", false));
+            Assert.NotEqual(-1, db.executeNonQuery("INSERT INTO GARROLIO_PhieuNhap_CT (GARROLIO_PHIEUNHAP_ID, GARROLIO_SANPHAM_ID, DONVITINH, SOLUONG, HESO) VALUES (1, 2, 1, 5, 1)", false));
             object id = null;
             FromMenu<frm_garrolio_PHIEUXUAT>("menuPhieuXuat", form =>
             {
@@ -133,7 +136,7 @@ namespace Tests
                 Assert.Equal(40000m, Ui.Field<SpinEdit>(form, "spinEdit_tienhang").Value);
 
                 List<string> captions = Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick(), DialogResult.Yes);
-                Assert.Equal(new[] { clsMain.SQLString, clsMain.SQLString }, captions);
+                Assert.Equal(new[] { clsMain.SQLString }, captions);
                 id = form.ID;
                 Assert.Equal(form.ID + "", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
             });

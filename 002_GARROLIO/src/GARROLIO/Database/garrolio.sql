@@ -549,9 +549,11 @@ GO
 CREATE VIEW dvt AS
     SELECT ID AS id_dvt, TENDONVITINH AS dvt, 0 AS del FROM DMDONVITINH
 GO
+-- idSANPHAM: the product key by which clsSanPham.getSLhientai reads a warehouse's stock.
 CREATE VIEW sanpham AS
     SELECT s.ID AS masp, s.TENSANPHAM AS tensp, s.DONVITINH AS id_dvt, d.TENDONVITINH AS dvt, s.GIANHAP AS gianhap,
-        s.HESO AS heso, s.DONVITINH2 AS id_dvt_xuat, s.MAVACH AS upc, s.MAVACH AS maupc, s.INACTIVE AS del, 0 AS xoa
+        s.HESO AS heso, s.DONVITINH2 AS id_dvt_xuat, s.MAVACH AS upc, s.MAVACH AS maupc, s.INACTIVE AS del, 0 AS xoa,
+        s.ID AS idSANPHAM
     FROM GARROLIO_SANPHAM s LEFT JOIN DMDONVITINH d ON d.ID = s.DONVITINH
 GO
 CREATE TABLE phieunhapkho (
@@ -1103,9 +1105,13 @@ END
 GO
 
 -- Voucher numbering and stock (clsSanPham) read every goods voucher and every cash voucher through these
--- views, each table under the type that its screen numbers with (createPhieuHang / createPhieuThuChi). Only the
--- quick sale has lines here, under its own keys; the other tables' keys are moved past them (type * 10^10 + key)
--- so that no two vouchers share a key (the two tables of type 231 number their keys apart).
+-- views, each table under the type that its screen numbers with (createPhieuHang / createPhieuThuChi). The quick
+-- sale keeps its own keys; the other tables' keys (of vouchers and of lines) are moved past them (type * 10^10 +
+-- key) so that no two share a key (the two tables of type 231 number their keys apart). Lines count in the
+-- product's own unit: a line in another unit holds quantity / factor of it, as the screens' stock checks count.
+-- getSLhientai adds four sums per warehouse (its lines in, its lines out, types 218 in and 231 out), and a sum over
+-- no lines is NULL, which makes the stock 0; so each warehouse has an empty voucher of types 218 and 231, in and
+-- out of it, with a line of 0 for every product.
 CREATE VIEW PHIEUHANG AS
     SELECT CAST(garrolioSOCAIId AS bigint) AS idPHIEUHANG, sale_code AS MA, YEAR(ngaytao) AS nam, MONTH(ngaytao) AS thang,
         211 AS idLOAICHUNGTU, CAST(NULL AS decimal(18,0)) AS idKHONHAP, CAST(khoID AS decimal(18,0)) AS idKHOXUAT,
@@ -1124,12 +1130,40 @@ CREATE VIEW PHIEUHANG AS
     FROM garrolio_hoaDonKhachTra
     UNION ALL
     SELECT 2130000000000 + id, SOPHIEU_DAY_DU, YEAR(NGAY), MONTH(NGAY), 213, NULL, KHO_ID, NGAY, TIENTHANHTOAN FROM A_PHIEU_XUAT
+    UNION ALL
+    SELECT 2180000000000 + Makho, NULL, NULL, NULL, 218, Makho, Makho, NULL, 0 FROM garrolio_kho
+    UNION ALL
+    SELECT 2310000000000 + Makho, NULL, NULL, NULL, 231, Makho, Makho, NULL, 0 FROM garrolio_kho
 GO
 CREATE VIEW PHIEUHANG_CHITIET AS
     SELECT garrolioSOCAI_CTId AS idPHIEUHANGCHITIET, garrolioSOCAIId AS idPHIEUHANG, sanphamID AS idSANPHAM,
         CAST(NULL AS int) AS idNHACUNGCAP, donvitinhID AS idDONVITINH, dongia AS giaVON,
         CAST(0 AS decimal(18,4)) AS SOLUONGNHAP, soluong * ISNULL(heSoQuyDoi, 1) AS SOLUONGXUAT
     FROM garrolioSOCAI_CT
+    UNION ALL
+    SELECT 2160000000000 + ID, 2160000000000 + GARROLIO_PHIEUNHAP_ID, GARROLIO_SANPHAM_ID, NULL, DONVITINH, DONGIA,
+        SOLUONG / ISNULL(NULLIF(HESO, 0), 1), 0
+    FROM GARROLIO_PhieuNhap_CT
+    UNION ALL
+    SELECT 2220000000000 + id, 2220000000000 + id_phieunhap, masp, NULL, id_dvt, dongia, soluong / ISNULL(NULLIF(heso, 0), 1), 0
+    FROM phieunhapkhodetail
+    UNION ALL
+    SELECT 2100000000000 + id, 2100000000000 + mamua, Mahang, NULL, NULL, gianhap, sl / ISNULL(NULLIF(soluongquydoi, 0), 1), 0
+    FROM garrolio_muahang_dm
+    UNION ALL
+    SELECT 2120000000000 + ID, 2120000000000 + parent_id, sanpham_id, NULL, dvt, dongia, soluong / ISNULL(NULLIF(heso, 0), 1), 0
+    FROM garrolio_hoaDonKhach_CT
+    UNION ALL
+    SELECT 2170000000000 + id, 2170000000000 + idphieuxuat, idhanghoa, NULL, donvitinh, dongiavon, 0, soluong / ISNULL(NULLIF(heso, 0), 1)
+    FROM phieuxuatdetails
+    UNION ALL
+    SELECT 2130000000000 + id, 2130000000000 + master_id, SANPHAM_ID, NULL, DONVITINH_ID, GIANHAP, 0,
+        SOLUONG / ISNULL(NULLIF(SOLUONGQUYDOI, 0), 1)
+    FROM garrolio_PNK_ct
+    UNION ALL
+    SELECT NULL, 2180000000000 + k.Makho, s.ID, NULL, NULL, NULL, 0, 0 FROM garrolio_kho k CROSS JOIN GARROLIO_SANPHAM s
+    UNION ALL
+    SELECT NULL, 2310000000000 + k.Makho, s.ID, NULL, NULL, NULL, 0, 0 FROM garrolio_kho k CROSS JOIN GARROLIO_SANPHAM s
 GO
 CREATE VIEW PHIEUTHUCHI AS
     SELECT CAST(PHIEUTHUCHIID AS bigint) AS idPHIEUTHUCHI, sophieu AS MA, YEAR(ngaytao) AS nam, MONTH(ngaytao) AS thang,
