@@ -182,12 +182,11 @@ namespace GARROLIO
                 if (idKho + "" != "")
                 {
                     String khoId = sqlId(idKho);
-                    // In SQL, NULL plus any value is NULL. If any of the four subqueries has no
-                    // matching lines, the whole expression is NULL and the method returns 0.
-                    sql = @"select (select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idKHONHAP=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM)+
-                                      (select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idKHOXUAT=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM)+
-                                     (select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idLOAICHUNGTU=218 and idKHONHAP=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM)+
-                                     (select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idLOAICHUNGTU=231 and idKHOXUAT=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM)
+                    // A subquery with no matching lines counts as 0.
+                    sql = @"select isnull((select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idKHONHAP=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM),0)+
+                                      isnull((select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idKHOXUAT=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM),0)+
+                                     isnull((select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idLOAICHUNGTU=218 and idKHONHAP=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM),0)+
+                                     isnull((select sum(isnull(SOLUONGNHAP,0)) - sum(isnull(SOLUONGXUAT,0)) from PHIEUHANG_CHITIET inner join PHIEUHANG on PHIEUHANG_CHITIET.idPHIEUHANG=PHIEUHANG.idPHIEUHANG where idLOAICHUNGTU=231 and idKHOXUAT=" + khoId + @" and PHIEUHANG_CHITIET.idSANPHAM=SANPHAM.idSANPHAM),0)
                                      from SANPHAM where SANPHAM.idSANPHAM=" + spId;
                 }
                 object slht = db.getObject(sql);

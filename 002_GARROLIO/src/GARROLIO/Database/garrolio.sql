@@ -1109,9 +1109,6 @@ GO
 -- sale keeps its own keys; the other tables' keys (of vouchers and of lines) are moved past them (type * 10^10 +
 -- key) so that no two share a key (the two tables of type 231 number their keys apart). Lines count in the
 -- product's own unit: a line in another unit holds quantity / factor of it, as the screens' stock checks count.
--- getSLhientai adds four sums per warehouse (its lines in, its lines out, types 218 in and 231 out), and a sum over
--- no lines is NULL, which makes the stock 0; so each warehouse has an empty voucher of types 218 and 231, in and
--- out of it, with a line of 0 for every product.
 CREATE VIEW PHIEUHANG AS
     SELECT CAST(garrolioSOCAIId AS bigint) AS idPHIEUHANG, sale_code AS MA, YEAR(ngaytao) AS nam, MONTH(ngaytao) AS thang,
         211 AS idLOAICHUNGTU, CAST(NULL AS decimal(18,0)) AS idKHONHAP, CAST(khoID AS decimal(18,0)) AS idKHOXUAT,
@@ -1130,10 +1127,7 @@ CREATE VIEW PHIEUHANG AS
     FROM garrolio_hoaDonKhachTra
     UNION ALL
     SELECT 2130000000000 + id, SOPHIEU_DAY_DU, YEAR(NGAY), MONTH(NGAY), 213, NULL, KHO_ID, NGAY, TIENTHANHTOAN FROM A_PHIEU_XUAT
-    UNION ALL
-    SELECT 2180000000000 + Makho, NULL, NULL, NULL, 218, Makho, Makho, NULL, 0 FROM garrolio_kho
-    UNION ALL
-    SELECT 2310000000000 + Makho, NULL, NULL, NULL, 231, Makho, Makho, NULL, 0 FROM garrolio_kho
+
 GO
 CREATE VIEW PHIEUHANG_CHITIET AS
     SELECT garrolioSOCAI_CTId AS idPHIEUHANGCHITIET, garrolioSOCAIId AS idPHIEUHANG, sanphamID AS idSANPHAM,
@@ -1160,10 +1154,7 @@ CREATE VIEW PHIEUHANG_CHITIET AS
     SELECT 2130000000000 + id, 2130000000000 + master_id, SANPHAM_ID, NULL, DONVITINH_ID, GIANHAP, 0,
         SOLUONG / ISNULL(NULLIF(SOLUONGQUYDOI, 0), 1)
     FROM garrolio_PNK_ct
-    UNION ALL
-    SELECT NULL, 2180000000000 + k.Makho, s.ID, NULL, NULL, NULL, 0, 0 FROM garrolio_kho k CROSS JOIN GARROLIO_SANPHAM s
-    UNION ALL
-    SELECT NULL, 2310000000000 + k.Makho, s.ID, NULL, NULL, NULL, 0, 0 FROM garrolio_kho k CROSS JOIN GARROLIO_SANPHAM s
+
 GO
 CREATE VIEW PHIEUTHUCHI AS
     SELECT CAST(PHIEUTHUCHIID AS bigint) AS idPHIEUTHUCHI, sophieu AS MA, YEAR(ngaytao) AS nam, MONTH(ngaytao) AS thang,
