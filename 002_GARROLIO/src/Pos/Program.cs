@@ -21,7 +21,8 @@ namespace Pos
             Application.SetCompatibleTextRenderingDefault(false);
             BaseMainForm main = new BaseMainForm();
             main.Text = PosCommons.Model.UserModel.UserLoginModel.STORE_NAME;
-            main.WindowState = FormWindowState.Maximized;
+            main.StartPosition = FormStartPosition.Manual;
+            main.Bounds = Screen.PrimaryScreen.Bounds;
             new Sale.Run().showSale(main);
             if (Screen.AllScreens.Length > 1)
             {

@@ -590,10 +590,11 @@ namespace Sale
                 }
 
                 refreshCusSrc(saleItems);
-                // The count window is disposed before closing; the grid then moves to the new last
-                // row.
-                getNumWin.Dispose();
+                // The count window is closed before it is disposed: a modal window disposed first
+                // never raises FormClosed under Mono, which leaves the sale screen disabled. The grid
+                // then moves to the new last row.
                 getNumWin.Close();
+                getNumWin.Dispose();
                 updateRowIndex(saleItems);
                 gridView1.MoveLast();
                 //获取是否是加赠或者特价
