@@ -135,6 +135,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private BaseEdit editor;
         private GridColumn editorColumn;
         private int editorRow;
+        private BindingSource countedSource;
+        private int countedRows;
 
         public GridView()
         {
@@ -152,6 +154,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
         public event EventHandler EndSorting;
+
+        /// <summary>Raised when the number of rows in the view changes.</summary>
+        public event EventHandler RowCountChanged;
 
         public GridColumnCollection Columns { get { return this.columns; } }
 
@@ -422,6 +427,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            if (this.countedSource != this.GridControl.Source)
+            {
+                this.countedSource = this.GridControl.Source;
+                this.countedSource.ListChanged += delegate { this.OnRowCountChanged(); };
+            }
+            this.OnRowCountChanged();
             if (this.columns.Count == 0)
             {
                 foreach (PropertyDescriptor property in this.GridControl.Source.GetItemProperties(null))
@@ -582,6 +593,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (this.EndSorting != null)
             {
                 this.EndSorting(this, EventArgs.Empty);
+            }
+        }
+
+        private void OnRowCountChanged()
+        {
+            int count = this.RowCount;
+            if (count != this.countedRows)
+            {
+                this.countedRows = count;
+                if (this.RowCountChanged != null)
+                {
+                    this.RowCountChanged(this, EventArgs.Empty);
+                }
             }
         }
 
