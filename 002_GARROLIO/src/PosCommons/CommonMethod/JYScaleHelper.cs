@@ -11,13 +11,15 @@ namespace PosCommons.CommonMethod
     {
         private SerialPort port;
 
+        private string openError = "no scale port in pos.ini";
+
         public void InitSerialPort()
         {
             string portName = PosCommons.OperateIniFile.OperateIniFile.ReadIniData("Config", "PortName", "", ".\\pos.ini");
             port = portName == "" ? null : new SerialPort(portName, 9600, Parity.None, 8, StopBits.One);
         }
 
-        public bool Open()
+        public void Open()
         {
             try
             {
@@ -26,11 +28,10 @@ namespace PosCommons.CommonMethod
                     port.Open();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return false;
+                openError = ex.Message;
             }
-            return port != null && port.IsOpen;
         }
 
         /// <summary>
@@ -40,7 +41,7 @@ namespace PosCommons.CommonMethod
         {
             if (port == null || !port.IsOpen)
             {
-                error = "scale port not open";
+                error = openError;
                 return false;
             }
             try
