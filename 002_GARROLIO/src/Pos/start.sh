@@ -1,15 +1,16 @@
 #!/usr/bin/env bash
-# Starts the POS: PostgreSQL and the SQL Server stand-in, the database "pos" (loaded from
-# Sale/Database/pos.sql the first time), then Pos.exe under Mono. Build first (dotnet build Pos.csproj).
-# Without a display set, it runs in a virtual one (xvfb-run).
+# Starts PostgreSQL and the SQL Server stand-in, loads the POS schema and sample store (Sale/Database/pos.sql) into
+# the database "pos" when it does not exist yet, builds Pos and runs it under Mono: the sale screen of store S001
+# (pos.ini beside Pos.exe).
+# Without a display: xvfb-run -a bash start.sh
 set -euo pipefail
-HERE="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
-ROOT="$(cd "$HERE/../../.." && pwd)"
-EXE="$HERE/bin/Debug/Pos.exe"
-[ -f "$EXE" ] || dotnet build "$HERE/Pos.csproj" -nologo -v q
-bash "$ROOT/stubs/SqlServer/services.sh" start
-PGPASSWORD="${PGPASSWORD:-postgres}" psql -h 127.0.0.1 -p "${PGPORT:-5432}" -U postgres -d postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'pos'" | grep -q 1 \
-    || dotnet "$ROOT/stubs/SqlServer/bin/Release/net10.0/SqlServer.dll" --load pos "$ROOT/002_GARROLIO/src/Sale/Database/pos.sql"
-cd "$(dirname "$EXE")"
-export MONO_IOMAP=all
-if [ -n "${DISPLAY:-}" ]; then exec mono Pos.exe; else exec xvfb-run -a mono Pos.exe; fi
+here="$(cd "$(dirname "$0")" && pwd)"
+root="$(cd "$here/../../.." && pwd)"
+bash "$root/stubs/SqlServer/services.sh" start
+export PGPASSWORD="${PGPASSWORD:-postgres}"
+if ! psql -h 127.0.0.1 -p "${PGPORT:-5432}" -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'pos'" | grep -q 1; then
+    dotnet "$root/stubs/SqlServer/bin/Release/net10.0/SqlServer.dll" --load pos "$root/002_GARROLIO/src/Sale/Database/pos.sql"
+fi
+dotnet build "$here/Pos.csproj" -v q -nologo
+cd "$here/bin/Debug"
+MONO_IOMAP=all exec mono Pos.exe
