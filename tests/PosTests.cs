@@ -1,5 +1,6 @@
 namespace Tests
 {
+    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
@@ -41,26 +42,39 @@ namespace Tests
             main.Dispose();
         }
 
-        /// <summary>Taps the product's button and confirms the count window with the quantity, as a cashier does.</summary>
+        /// <summary>Taps the product's button and confirms the count window with the quantity, as a cashier does; any other
+        /// dialog that opens is answered and fails the test.</summary>
         private static void Tap(SalePanel panel, string productId, string quantity)
         {
             ProductBtn button = Ui.Field<ProBtnPan>(panel, "proBtnPan1").btnList.First(b => b.proId == productId);
+            List<string> dialogs = new List<string>();
+            bool confirmed = false;
             using (Timer timer = new Timer())
             {
                 timer.Interval = 50;
                 timer.Tick += delegate
                 {
-                    SaleNumWin window = Application.OpenForms.OfType<SaleNumWin>().FirstOrDefault(w => w.Visible);
-                    if (window != null)
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
-                        timer.Stop();
-                        window.NumText.Text = quantity;
-                        window.Ensure.PerformClick();
+                        SaleNumWin window = form as SaleNumWin;
+                        if (window == null)
+                        {
+                            dialogs.Add(form.Text);
+                            form.DialogResult = DialogResult.OK;
+                        }
+                        else if (!confirmed)
+                        {
+                            confirmed = true;
+                            window.NumText.Text = quantity;
+                            window.Ensure.PerformClick();
+                        }
                     }
                 };
                 timer.Start();
                 button.PerformClick();
             }
+            Assert.True(confirmed);
+            Assert.Empty(dialogs);
             Assert.Null(Tip());
         }
 
