@@ -1813,8 +1813,8 @@ namespace Sale
 
                         // The form closes only after a successful save. Every earlier return or
                         // failure leaves it open.
-                        this.Dispose();
                         this.Close();
+                        this.Dispose();
 
                     }
                     else

@@ -557,8 +557,8 @@ namespace Sale
             {
                 if (!dialog.IsDisposed)
                 {
-                    dialog.Dispose();
                     dialog.Close();
+                    dialog.Dispose();
                 }
             }
             string Url = SystemCommon.getStringSystemParam("QM_MEMBER_QUERY_URL");
@@ -632,8 +632,8 @@ namespace Sale
                 {
                     if (!dialog.IsDisposed)
                     {
-                        dialog.Dispose();
                         dialog.Close();
+                        dialog.Dispose();
                     }
                 }
 
@@ -750,8 +750,8 @@ namespace Sale
 
                 // This lookup window is disposed before the result window is shown modally, so
                 // nothing after ShowDialog may touch this form's controls.
-                this.Dispose();
                 this.Close();
+                this.Dispose();
                 partyInfoWinNew.TopLevel = true;
                 partyInfoWinNew.TopMost = false;
                 partyInfoWinNew.ShowDialog();
@@ -843,8 +843,8 @@ namespace Sale
                     {
                         if (!dialog.IsDisposed)
                         {
-                            dialog.Dispose();
                             dialog.Close();
+                            dialog.Dispose();
                         }
                     }
 
@@ -894,8 +894,8 @@ namespace Sale
                         partyInfoWinNew.lblnickname.Visible = true;
                     }
 
-                    this.Dispose();
                     this.Close();
+                    this.Dispose();
                     partyInfoWinNew.TopLevel = true;
                     partyInfoWinNew.TopMost = false;
                     partyInfoWinNew.ShowDialog();

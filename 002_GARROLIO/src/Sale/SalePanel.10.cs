@@ -376,8 +376,8 @@ namespace Sale
                     dwnorderPromoId = "CX202199990000000001";
                     dwnorderPromoName = "自定义整单折扣";
                     dwnpayAmount = Convert.ToDecimal(discountWinNum.digitalKeyboard1.NumberDisplay.Text);
-                    discountWinNum.Dispose();
                     discountWinNum.Close();
+                    discountWinNum.Dispose();
                 }
             }
             catch (Exception ex)
