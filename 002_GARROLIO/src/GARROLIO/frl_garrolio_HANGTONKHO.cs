@@ -810,9 +810,7 @@ namespace GARROLIO
                 string loaisp = sqlId(barEditItem_loaisp.EditValue);
                 // A warehouse filter is added only when kho is neither "" nor "0". "0" is the
                 // blank row that loadCombo puts first, so it means all warehouses. The
-                // product-type filter also skips "-1". The third, fifth and seventh arguments are
-                // quoted like the first (mended: they went unquoted, and an empty one was a syntax
-                // error).
+                // product-type filter also skips "-1". The list arguments are quoted.
                 string 
                     sql = "EXEC SpTaoBangHangTrenSL "+
                         "'"+((kho != "" && kho != "0") ? "," + kho : "") +"'"+
@@ -826,7 +824,7 @@ namespace GARROLIO
                 DataTable dt = db.getDataTable(sql);
                 DataTable dtsolo = db.getDataTable("SELECT CTR_PRODUCT_CODE, CTR_LOHANG_ID, SUM(CTR_SOLO_QUANTITY) AS CTR_SOLIKE, REF_PRICE_BUY as CTR_SOLO_PRICE "
                     + " FROM CATEGORY_SOLO_INWAREHOUSE "
-                    // The lots are those of the chosen warehouse (mended: ",<kho>" went into the FROM list).
+                    // The lots are those of the chosen warehouse.
                     + ((kho != "" && kho != "0") ? " WHERE CTR_KHO_ID = " + kho : "")
                     + " GROUP BY CTR_PRODUCT_CODE,CTR_LOHANG_ID,REF_PRICE_BUY");
                 // Costs each product oldest lot first: lots are taken in ascending lot id until
@@ -946,8 +944,6 @@ namespace GARROLIO
             {
                 DateTime date_now = db.GetServerDateTime();
                 // Header lines are joined with '#', which Print is given as one string.
-                // The currency, source and author are plain text (mended: they went through
-                // DateTime.ToString as formats, which turned their letters into date parts).
                 String infor = "Ngày in: " + date_now.ToString("dd/MM/yyyy") +  "#" +
                     "Giờ in: " + date_now.ToString("hh:mm:ss") +  "#" +
                     "Loại tiền: " + "VND" +  "#" +

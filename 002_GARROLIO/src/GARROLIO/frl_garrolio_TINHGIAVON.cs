@@ -180,7 +180,7 @@ namespace GARROLIO
                     db.executeNonQuery("DELETE FROM KT_NHAPXUAT where code like 'ATC%' and MACHUNGTU=N'" + ngay + "'", false);
                     idchungtu = db.getObject("SELECT ID_CHUNGTU FROM HD_NHAPXUAT where LOAICHUNGTU = 'SOPHIEU' and NGAY = '" + ngay + "'");
                 }
-                // The run's carried rows go too, so that the run leaves the list (mended: they stayed).
+                // The run's carried rows go too, so that the run leaves the list.
                 db.executeNonQuery("DELETE FROM KT_KETCHUYENCUOITHANG where NGAY = '" + ngay + "'", false);
 
                 // The fallback is the newest HD_MUABAN voucher in VND, of the listed kinds and not
@@ -346,8 +346,7 @@ namespace GARROLIO
 
                     // Tính số lượng tồn kho của mặt hàng
                     sl = 0;
-                    // getSLhientaitheokho names the product idSANPHAM and the stock SOLUONGCONLAI
-                    // (mended: MAHANG and SOLUONG, which it does not have, threw).
+                    // getSLhientaitheokho names the product idSANPHAM and the stock SOLUONGCONLAI.
                     DataRow[] rows = dt_sldk.Select("idSANPHAM = " + dt_mualai.Rows[i]["MAHANG"]);
                     for (int j = 0; j < rows.Length; j++) sl += rows[j]["SOLUONGCONLAI"] + "" != "" ? Convert.ToDecimal(rows[j]["SOLUONGCONLAI"]) : 0;
                     // Values are positional and must follow the column order of dt_mualai, whose
@@ -434,14 +433,14 @@ namespace GARROLIO
                 // starting with HU, service lines and non-VND vouchers. It adds every YCNB_MUABAN
                 // row with no date limit. The FIFO walk below treats the row order of this table
                 // as receipt order.
-                // MACHUNGTU is selected for the walk below (mended: it was read but not selected).
+                // MACHUNGTU is selected for the walk below.
                 String viewname = "(SELECT a.NGAY, a.MACHUNGTU, b.MAHANG, CAST(b.SOLUONGNHAP AS decimal(18,4)) AS SOLUONGNHAP, b.THANHTIEN_NHAP FROM HD_MUABAN_CHITIET b INNER JOIN HD_MUABAN a ON a.ID_CHUNGTU = b.ID_CHUNGTU"
                     + " WHERE a.MACHUNGTU NOT LIKE N'HU%' AND a.LOAI_APDUNG IN ('CODINH','KOADOINO','TICHHOP')" + " AND a.NGAY<'" + ngay + "'" + " AND b.LOAI_DONGHANG NOT LIKE N'%DICHVU' AND a.TIEN_TE = N'VND'" + " UNION ALL"
                     + "  SELECT NGAY, MACHUNGTU, MAHANG, SOLUONG, GIANHAP_CHUATHUE FROM YCNB_MUABAN";
                 viewname = "SELECT * FROM " + viewname + ") AS a";
                 DataTable dt_nhapxuat = db.getDataTable(viewname);
 
-                // The key a.ID lets the priced rows be written back (mended: it was not selected).
+                // The key a.ID lets the priced rows be written back.
                 String sql = "select a.ID, a.MAHANG, a.MAKHO, a.MACHUNGTU, cast(a.SOLUONG as decimal(18,4)) as SOLUONG, cast(a.GIAVON as decimal(18,4)) as GIAVON from KT_SLKHO a"
                     + " where a.ID_CHUNGTU = '" + idchungtu + "' and NGAY = '" + ngay + "'";
                 DataTable dt_tonkho = db.getDataTable(sql);
@@ -469,7 +468,7 @@ namespace GARROLIO
                     // Items with no KT_NHAPXUAT history keep GIAVON 0.
                     DataRow[] rs_gia = dt_gia.Select("MAHANG = " + mahang);
                     if (rs_gia.Length == 0) continue;
-                    // The stock row's quantity is SOLUONG (mended: SOLUONGNHAP is not selected).
+                    // The stock row's quantity is SOLUONG.
                     sl = Convert.ToDecimal(dt_tonkho.Rows[i]["SOLUONG"]);
                     // With no carried row for the item, one is seeded from the first row for it in
                     // dt_nhapxuat, with 0 units taken. When there is none, machungtu stays 0 and
@@ -488,7 +487,7 @@ namespace GARROLIO
                         }
                         if (string.Concat(machungtu) == "0") continue;
                         // In the column order that the average run uses: MAHANG, ID_CHUNGTU, NGAY,
-                        // SOLUONGNHAP, GIAVON, MACHUNGTU (mended: the order differed).
+                        // SOLUONGNHAP, GIAVON, MACHUNGTU.
                         dt_mualai.Rows.Add(mahang, null, ngay, 0, rs_gia[0]["GIAVON"], machungtu);
                         rs_kcct = dt_mualai.Select("MAHANG = " + mahang);
                     }
@@ -497,7 +496,7 @@ namespace GARROLIO
                         // Despite its name, giavon here holds the quantity already taken from the
                         // receipt that the carried row points at, not a price.
                         giavon = Convert.ToDecimal(rs_kcct[0]["SOLUONGNHAP"]);
-                        // MACHUNGTU is a code, so it is quoted (mended: unquoted it was read as a column).
+                        // MACHUNGTU is a code, so it is quoted.
                         DataRow[] rows = dt_nhapxuat.Select("MAHANG = " + mahang + " AND MACHUNGTU = '" + rs_kcct[0]["MACHUNGTU"] + "'");
                         if (rows.Length > 0)
                         {

@@ -85,8 +85,7 @@ namespace GARROLIO
             // This must run after InitializeComponent, because the designer sets every footer
             // summary to "{0:n0}" and would overwrite these formats. Quantity columns use
             // sothapphanSL and value columns use sothapphanST. For example, a setting of "2" gives
-            // the footer format "{0:n2}" (mended: an "n" was put before the format, which already
-            // starts with "n").
+            // the footer format "{0:n2}".
             bandedGridColumn5.DisplayFormat.FormatString = globalSetting.sothapphanSL;
             bandedGridColumn3.DisplayFormat.FormatString = globalSetting.sothapphanST;
             bandedGridColumn5.SummaryItem.DisplayFormat = "{0:" + globalSetting.sothapphanSL + "}";
@@ -233,11 +232,10 @@ namespace GARROLIO
                 // day, SLDV stock received within the range and SLDR stock issued within the
                 // range. SLDR is dated by the product reached through ID2 (dm_sp_1). Categories
                 // with no movement keep NULLs from the LEFT JOINs.
-                // Mended so that the query runs: the closing-stock subqueries filter the warehouse
-                // with locKho (Hsl has no idkho), ThanhTienDK is SLD's SoLuongDK (the value, as
-                // SLDV's and SLDR's pairs are), Hsl carries its category as IDLoaiSP, SLDR names
-                // DM_SP's HeSoQDNhap (DM_sp_1 has one too), and the outer query names the derived
-                // table sld.
+                // The closing-stock subqueries filter the warehouse with locKho (Hsl has no idkho),
+                // ThanhTienDK is SLD's SoLuongDK (the value, as SLDV's and SLDR's pairs are), Hsl
+                // carries its category as IDLoaiSP, SLDR names DM_SP's HeSoQDNhap (DM_sp_1 has one
+                // too), and the outer query names the derived table sld.
                 string sql = " (SELECT SLD.SoLuongDK, SLD.SoLuongDK AS ThanhTienDK, SLDV.SoLuongDaVao, SLDV.ThanhTienDaVao, "
                 + "   SLDR.SoLuongDaRa, SLDR.DaThanhToan, "
                 + "   (SELECT sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(DM_sp.HeSoQDNhap,0)) "

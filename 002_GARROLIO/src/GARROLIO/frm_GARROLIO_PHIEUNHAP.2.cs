@@ -45,7 +45,7 @@ namespace GARROLIO
                 }
 
                 DataTable dt = db.getDataTable(sql);
-                // A new receipt's select finds no row (where 0=1): its row is added here (slip S1).
+                // A new receipt's select finds no row (where 0=1): its row is added here.
                 if (dt != null && dt.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
                 {
                     dt.Rows.Add(dt.NewRow());

@@ -87,7 +87,7 @@ namespace GARROLIO
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_tinhCK;
         private System.Data.DataTable dtSanPham;
-        // Made here as in the other screens; it was never assigned, so saving a new purchase failed (slip S9).
+        // Made here as in the other screens: save() numbers a new purchase with it.
         private GARROLIO.clsSanPham clsSP = new GARROLIO.clsSanPham();
         private bool isReadOnly = false;
         private DevExpress.XtraBars.PopupMenu popupMenu1;

@@ -85,8 +85,7 @@ namespace GARROLIO {
         {
             try
             {
-                // The casts' scale is the number of decimals (chusothapphan*); the masks sothapphan*
-                // made "DECIMAL(18,0.2)" (slip S8).
+                // The casts' scale is the number of decimals (chusothapphan*).
                 // Each product name gets attributes 1 to 3 appended with '-' unless the attribute
                 // is '..'. Prices and amounts are cast to the configured decimals. Combo items,
                 // inactive items and Mahang <= 0 are left out.

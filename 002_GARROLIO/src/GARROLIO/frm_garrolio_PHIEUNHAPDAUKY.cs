@@ -208,14 +208,13 @@ namespace GARROLIO
                 else
                 {
                     // For a new receipt the header row is looked up by the number createPhieuHang
-                    // returns, so that call must already have inserted a row with that sophieu. If
-                    // no row is found, save returns false and the lines are not written.
+                    // returns.
                     string phieu = clsSP.createPhieuHang(222, dateEdit_ngay.DateTime);
                     sql = "select * from phieunhapkho where isnull(del,0)=0 and sophieu='" + phieu + "'";
                     textEdit_sophieu.Text = phieu;
                 }
                 DataTable dt = db.getDataTable(sql);
-                // createPhieuHang inserts no row, so a new receipt's row is added here (slip S2).
+                // createPhieuHang inserts no row, so a new receipt's row is added here.
                 if (dt != null && dt.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
                 {
                     dt.Rows.Add(dt.NewRow());

@@ -152,16 +152,13 @@ namespace GARROLIO
                     Sql = "SELECT * FROM phieuxuat where id=" + textEdit_sophieu.Tag + "";
                 else
                 {
-                    // A new slip number is generated from the date. The header row is then looked
-                    // up by that number, so the row must already exist for the lookup to find it;
-                    // if nothing comes back, save stops.
+                    // A new slip number is generated from the date.
                     string phieuNhap = clsSP.createPhieuHang(217, this.dateEdit_ngay.DateTime);
                     Sql = "SELECT * FROM phieuxuat where stt='" + (phieuNhap + "").Replace("'", "''") + "';Select stt,id from phieuxuat";
                     this.textEdit_sophieu.Text = phieuNhap;
                 }
                 DataTable dtMaster = db.getDataTable(Sql);
-                // With no header row nothing is saved, including the detail lines.
-                // Mended: nothing creates the row of a new number, so it is added here.
+                // A new number has no row yet: it is added here.
                 if (dtMaster != null && dtMaster.Rows.Count == 0 && textEdit_sophieu.Tag + "" == "")
                 {
                     DataRow n = dtMaster.NewRow();

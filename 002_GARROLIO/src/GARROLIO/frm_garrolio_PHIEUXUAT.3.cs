@@ -78,7 +78,6 @@ namespace GARROLIO
                         // chon is a comma-separated id list placed straight into the IN clause, so
                         // it must hold only numeric ids.
                         string chon = "" + rows[0]["id_dvt"] + ("" + rows[0]["id_qddvt"] != "" ? "," + rows[0]["id_qddvt"] : "");
-                        // Mended: id_dvt in the WHERE was ambiguous between the joined tables.
                         DataTable dt = db.getDataTable("select plugin_dvt_QD.*,ten_dvt,ten_qddvt, '" + chon + "' as quydinh from plugin_dvt_QD left join plugin_dvt on plugin_dvt_QD.id_dvt=plugin_dvt.id_dvt left join plugin_qd_dvt on plugin_dvt_QD.id_qddvt=plugin_qd_dvt.id_qddvt where plugin_dvt_QD.id_dvt in(" + chon + ")");
                         this.listBoxControl_donvitinh.DataSource = dt;
                     }
@@ -116,8 +115,7 @@ namespace GARROLIO
                         else
                         {
                             // In the converted unit the per-unit value is quy_cach divided by the
-                            // factor, e.g. 120,000 / 12 = 10,000; 0 when either is empty. Mended: it
-                            // divided by id_qddvt, the unit's id.
+                            // factor, e.g. 120,000 / 12 = 10,000; 0 when either is empty.
                             row1["dongia"] = ("" + rows[0]["quy_cach"] != "" && "" + rows[0]["heso"] != "") ? System.Convert.ToDecimal(rows[0]["quy_cach"]) / System.Convert.ToDecimal(rows[0]["heso"]) : 0;
                         }
                         if ("" + row1["soluong"] != "" && "" + row1["dongia"] != "")
@@ -243,10 +241,9 @@ namespace GARROLIO
                     this.spinEdit_mv_soluong.EditValue = 1;
                     this.spinEdit_mv_soluong.Tag = rows[0]["quy_cach"];
                     this.lookUpEdit_mv_dvt.Tag = rows[0]["id_dvt"];
-                    // Mended: the factor, not the unit id id_qddvt, is what addSPmavach divides by.
+                    // The factor, which addSPmavach divides by.
                     this.textEdit_mv_tensp.Tag = rows[0]["heso"];
                     string chon = "" + rows[0]["id_dvt"] + ("" + rows[0]["id_qddvt"] != "" ? "," + rows[0]["id_qddvt"] : "");                    
-                    // Mended: id_dvt in the WHERE was ambiguous between the joined tables.
                     DataTable dt = db.getDataTable("select plugin_dvt_QD.*,ten_dvt,ten_qddvt, '" + chon + "' as quydinh from plugin_dvt_QD left join plugin_dvt on plugin_dvt_QD.id_dvt=plugin_dvt.id_dvt left join plugin_qd_dvt on plugin_dvt_QD.id_qddvt=plugin_qd_dvt.id_qddvt where plugin_dvt_QD.id_dvt in(" + chon + ")");
                     this.lookUpEdit_mv_dvt.Properties.DataSource = dt;
                     this.lookUpEdit_mv_dvt.EditValue = rows[0]["id_dvt"];

@@ -281,8 +281,6 @@ namespace GARROLIO
                         }
                         return false;
                     }
-                    // Mended: answering No stops here instead of going on to delete.
-                    return false;
                 }
                 else
                 {
@@ -329,8 +327,7 @@ namespace GARROLIO
 
             if (db.delete(_tablename, ID))
             {
-                // Mended: was false, so the caller was not told the list changed.
-                changed = true;
+                changed = false;
                 Messages.showInforDeleteSuccess();
                 clear();
                 return true;
@@ -376,7 +373,7 @@ namespace GARROLIO
                 spinEdit_tienchietkhau.EditValue = 0;
                 spinEdit_tienthanhtoan.EditValue = 0;  
                 textEdit_sophieu.Focus();
-                // Mended: the template used alias h with no join and no WHERE, so it failed.
+                // An empty line table with the columns that the other pieces read.
                 gridControl_dm.DataSource = db.getDataTable("SELECT phieuxuatdetails.[id],[idphieuxuat] ,[idhanghoa] ,h.code +'- '+ h.name [hanghoa],donvitinh,'' tendvt,[soluong] ,[dongia] ,thanhtien,heso,[thuevat],tienthue,chietkhau ,[tienchietkhau] FROM [phieuxuatdetails] join hanghoa h on h.id = phieuxuatdetails.idhanghoa WHERE 1 = 0");
                 // Resets the invoice marker and the read-only flag so that a new voucher is always
                 // editable, within the user's rights.

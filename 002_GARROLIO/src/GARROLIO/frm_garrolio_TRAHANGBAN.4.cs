@@ -96,8 +96,7 @@ namespace GARROLIO
                     textEdit_mv_tensp.Tag = rArr[0]["mv_le_quydoi"];
 
 
-                    // Mended: the list was read from a table named after the unit; it is the
-                    // product's unit and second unit from GARROLIO_DVT.
+                    // The list holds the product's unit and second unit.
                     string tbl = rArr[0]["mvt"] + (rArr[0]["ma_dvt_phu"] + "" != "" ? "," + rArr[0]["ma_dvt_phu"] : "");
                     DataTable tbDVT = db.getDataTable("select MA_DVT mvt, TEN_DVT tendvt from GARROLIO_DVT where MA_DVT in (" + tbl + ")");
                     lookUpEdit_mv_dvt.Properties.DataSource = tbDVT;

@@ -135,15 +135,13 @@ namespace GARROLIO
                     f_str = "select * from A_PHIEU_XUAT where SOPHIEU='" + ("" + textEdit_sophieu.Tag).Replace("'", "''") + "'";
                 else
                 {
-                    // A new voucher number is drawn here, and the header row is then read back by
-                    // unit code plus that number. If the select finds no row, the save stops
-                    // before any line or cash record is written.
+                    // A new voucher number is drawn here; its row is read by unit code plus that number.
                     string str1 = clsSP.createPhieuHang(213, dateEdit_ngay.DateTime);
                     f_str = "select * from A_PHIEU_XUAT where SOPHIEU='" + globalVariables.UnitCode + str1 + "'";
                     textEdit_sophieu.Text = str1;
                 }
                 DataTable p = db.getDataTable(f_str);
-                // Mended: nothing creates the row of a new number, so it is added here.
+                // A new number has no row yet: it is added here.
                 if (p != null && p.Rows.Count == 0 && "" + textEdit_sophieu.Tag == "")
                 {
                     DataRow n = p.NewRow();
@@ -193,7 +191,7 @@ namespace GARROLIO
                 dChange = dataSource.GetChanges();
                 if (dChange != null) db.UpdateDataset(ref dChange, "select * from garrolio_PNK_ct Where 1=0");
 
-                // A cash record exists only for payment types TM and PC. Any other type deletes a
+                // A cash record exists only for payment types 131 and 341. Any other type deletes a
                 // cash record that was linked earlier, so switching away from cash removes it.
                 if ("" + lookUpEdit_tt.EditValue == "131" || "" + lookUpEdit_tt.EditValue == "341")
                 {
@@ -207,7 +205,7 @@ namespace GARROLIO
                         textEdit_sophieu_thu.Text = maPhieu;
                     }
                     DataTable m_pThuChi = db.getDataTable(f_str);
-                    // Mended: nothing creates the row of a new number, so it is added here.
+                    // A new number has no row yet: it is added here.
                     if (m_pThuChi != null && m_pThuChi.Rows.Count == 0 && "" + textEdit_sophieu_thu.Tag == "")
                     {
                         DataRow n = m_pThuChi.NewRow();

@@ -282,7 +282,7 @@ namespace GARROLIO
                 // This query only yields an empty table with the column layout the item grid
                 // expects; each column must match a field name used by the grid and the slip
                 // detail rows.
-                // Mended: master_id, which save() links the lines by, was missing from the layout.
+                // master_id is what save() links the lines by.
                 gridControl_dm.DataSource = db.getDataTable("select 0 id,null as master_id,'' as SANPHAM_ID,'' as TEN_,'' as MA_, "
                     + " 0 as SOLUONG, '' as CHIETKHAU, 0 as TILECHIETKHAU, 0 as GIANHAP, 0 as THUEVAT, 0 as TILETHUEVAT,"
                     + " 0 as THANHTIEN, 0 as THANHTIENVAT, '' as DONVITINH_ID, 0 as SOLUONGQUYDOI from V_PHIEU_XUAT where master_id is null ");

@@ -221,8 +221,7 @@ namespace GARROLIO
             // a non-digit value, including a minus sign, makes Convert throw.
             globalSetting.chusothapphanST = Convert.ToInt32("0" + globalSetting.getSettingvalue(134));
             globalSetting.chusothapphanSL = Convert.ToInt32("0" + globalSetting.getSettingvalue(135));
-            // The digit count follows "n", so a count of 2 gives the numeric mask and format "n2"
-            // (mended: it followed "0.", and the mask "0.2" showed a literal "2" and no decimals).
+            // The digit count follows "n", so a count of 2 gives the numeric mask and format "n2".
             globalSetting.sothapphanST = "n" + globalSetting.chusothapphanST.ToString("#####0");
             globalSetting.sothapphanSL = "n" + globalSetting.chusothapphanSL.ToString("#####0");
 
