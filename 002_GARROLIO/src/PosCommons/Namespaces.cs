@@ -1,13 +1,6 @@
 // The sale module imports these namespaces of the common library, but uses no type of them;
 // each is kept in being by an internal placeholder, as in stubs/DevExpress.
 
-namespace PosCommons
-{
-    internal class Placeholder
-    {
-    }
-}
-
 namespace PosCommons.ABCPInf
 {
     internal class Placeholder
@@ -23,13 +16,6 @@ namespace PosCommons.ActivityTalk
 }
 
 namespace PosCommons.BLL
-{
-    internal class Placeholder
-    {
-    }
-}
-
-namespace PosCommons.Card
 {
     internal class Placeholder
     {
@@ -58,13 +44,6 @@ namespace PosCommons.Config
 }
 
 namespace PosCommons.Configer
-{
-    internal class Placeholder
-    {
-    }
-}
-
-namespace PosCommons.Controller
 {
     internal class Placeholder
     {
@@ -100,13 +79,6 @@ namespace PosCommons.DB
 }
 
 namespace PosCommons.Dao
-{
-    internal class Placeholder
-    {
-    }
-}
-
-namespace PosCommons.Database.DAO
 {
     internal class Placeholder
     {
@@ -569,13 +541,6 @@ namespace PosCommons.UI.UIView
 }
 
 namespace PosCommons.User.BLL
-{
-    internal class Placeholder
-    {
-    }
-}
-
-namespace PosCommons.Util
 {
     internal class Placeholder
     {

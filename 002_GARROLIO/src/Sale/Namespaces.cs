@@ -6,9 +6,7 @@ namespace Sale.ServerNet { }
 namespace Sale.Util { }
 namespace Sale.resLogic { }
 namespace Sale.Model { }
-namespace Sale.module { }
 namespace Sale.module.Model { }
-namespace Sale.UI { }
 namespace Sale.UI.resUI { }
 namespace Sale.UI.TouchKeyboardForce { }
 namespace Sale.workNation { }

@@ -1,9 +1,9 @@
 namespace PosCommons.Model
 {
+    /// <summary>
+    /// A receipt-lottery campaign row; the sale only counts them.
+    /// </summary>
     public class SweepstakesAwardsNameDto
     {
-        public string sweepstakesId { get; set; }
-
-        public string sweepstakesName { get; set; }
     }
 }

@@ -61,8 +61,8 @@ namespace PosCommons.UI
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Label labelMessage;
-        private PosCommons.UI.SoundButton okButton;
-        private PosCommons.UI.SoundButton cancelButton;
+        internal System.Windows.Forms.Label labelMessage;
+        internal PosCommons.UI.SoundButton okButton;
+        internal PosCommons.UI.SoundButton cancelButton;
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace PosCommons.Model.QrcodeModel
 {
     public class QrcodeInfo
@@ -10,12 +8,8 @@ namespace PosCommons.Model.QrcodeModel
 
         public string status { get; set; }
 
-        public string isSync { get; set; }
-
         public decimal productWeight { get; set; }
 
         public decimal productTotalPrice { get; set; }
-
-        public DateTime? saleStamp { get; set; }
     }
 }
