@@ -11,14 +11,12 @@ namespace DevExpress.Utils
     public enum DefaultBoolean
     {
         True,
-        False,
-        Default
+        False
     }
 
     public enum HorzAlignment
     {
         Default,
-        Near,
         Center,
         Far
     }
@@ -42,22 +40,18 @@ namespace DevExpress.Utils
     {
         None,
         Numeric,
-        DateTime,
-        Custom
+        DateTime
     }
 
     public enum EditorShowMode
     {
         Default,
-        MouseDown,
-        MouseUp,
         Click
     }
 
     public enum GroupElementLocation
     {
         Default,
-        BeforeText,
         AfterText
     }
 
@@ -296,7 +290,6 @@ namespace DevExpress.Data
         Max,
         Count,
         Average,
-        Custom,
         None
     }
 }

@@ -15,16 +15,12 @@ namespace DevExpress.XtraBars
     public enum BarDockStyle
     {
         None,
-        Left,
-        Top,
-        Right,
-        Bottom
+        Top
     }
 
     public enum BarItemPaintStyle
     {
         Standard,
-        Caption,
         CaptionGlyph
     }
 

@@ -464,9 +464,7 @@ namespace DevExpress.XtraEditors.Controls
         Default,
         NoBorder,
         Simple,
-        Flat,
         HotFlat,
-        UltraFlat,
         Style3D
     }
 
@@ -489,8 +487,7 @@ namespace DevExpress.XtraEditors.Controls
     public enum TextEditStyles
     {
         Standard,
-        DisableTextEditor,
-        HideTextEditor
+        DisableTextEditor
     }
 
     public class EditorButton
@@ -663,8 +660,6 @@ namespace DevExpress.XtraEditors.Mask
     public enum MaskType
     {
         None,
-        Numeric,
-        DateTime,
         RegEx
     }
 

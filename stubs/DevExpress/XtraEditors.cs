@@ -26,8 +26,7 @@ namespace DevExpress.XtraEditors
     public enum PopupFilterMode
     {
         Default,
-        StartsWith,
-        Contains
+        StartsWith
     }
 
     public class XtraForm : Form
@@ -268,19 +267,6 @@ namespace DevExpress.XtraEditors
                 if (changed)
                 {
                     this.OnEditValueChanged();
-                }
-            }
-        }
-
-        /// <summary>The hosted control is the tab stop, so that Tab and Shift+Tab pass through the editor.</summary>
-        public new bool TabStop
-        {
-            get { return this.Controls.Count == 0 || this.Controls[0].TabStop; }
-            set
-            {
-                if (this.Controls.Count > 0)
-                {
-                    this.Controls[0].TabStop = value;
                 }
             }
         }

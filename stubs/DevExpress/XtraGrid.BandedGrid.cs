@@ -65,13 +65,6 @@ namespace DevExpress.XtraGrid.Views.Card.ViewInfo
     }
 }
 
-namespace DevExpress.XtraGrid.Views.Layout
-{
-    internal class Placeholder
-    {
-    }
-}
-
 namespace DevExpress.XtraGrid.Views.Layout.Handler
 {
     internal class Placeholder

@@ -61,7 +61,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public enum ScrollVisibility
     {
         Auto,
-        Always,
         Never
     }
 
@@ -972,22 +971,18 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum DrawFocusRectStyle
     {
         None,
-        CellFocus,
         RowFocus
     }
 
     public enum NewItemRowPosition
     {
         None,
-        Top,
         Bottom
     }
 
     public enum ScrollStyleFlags
     {
-        None,
-        LiveHorzScroll,
-        LiveVertScroll
+        None
     }
 
     public class RowCellClickEventArgs : EventArgs

@@ -321,13 +321,6 @@ namespace DevExpress.XtraGrid.Drawing
     }
 }
 
-namespace DevExpress.XtraGrid.Views
-{
-    internal class Placeholder
-    {
-    }
-}
-
 namespace DevExpress.XtraGrid.Blending
 {
     internal class Placeholder

@@ -14,7 +14,6 @@ namespace DevExpress.XtraLayout
     public enum SizeConstraintsType
     {
         Default,
-        SupportHorzAlignment,
         Custom
     }
 

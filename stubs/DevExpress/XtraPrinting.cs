@@ -13,12 +13,7 @@ namespace DevExpress.XtraPrinting
 
     public enum BorderSide
     {
-        None = 0,
-        Left = 1,
-        Top = 2,
-        Right = 4,
-        Bottom = 8,
-        All = 15
+        None = 0
     }
 
     public enum BrickAlignment

@@ -19,8 +19,7 @@ namespace DevExpress.XtraTab
     public enum TabOrientation
     {
         Default,
-        Horizontal,
-        Vertical
+        Horizontal
     }
 
     public class PageAppearance

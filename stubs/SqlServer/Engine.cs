@@ -18,8 +18,6 @@ namespace SqlServerStandIn
         public readonly Dictionary<string, Var> Vars = new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase);
         public int ReturnStatus;
         public bool Returned, Break, Continue;
-        public string ErrorMessage;
-        public int ErrorNumber;
     }
 
     abstract class Stmt { }
@@ -27,7 +25,6 @@ namespace SqlServerStandIn
     sealed class BlockStmt : Stmt { public List<Stmt> Body = new List<Stmt>(); }
     sealed class IfStmt : Stmt { public List<Tok> Cond; public Stmt Then, Else; }
     sealed class WhileStmt : Stmt { public List<Tok> Cond; public Stmt Body; }
-    sealed class TryStmt : Stmt { public BlockStmt Body, Catch; }
 
     sealed class Engine
     {
@@ -128,18 +125,9 @@ namespace SqlServerStandIn
         {
             var seg = segs[k++];
             var f = seg[0];
-            if (f.Is("begin") && (seg.Count == 1 || seg[1].Is("try")))
+            if (f.Is("begin") && seg.Count == 1)
             {
-                bool isTry = seg.Count > 1;
-                var body = ParseBlock(segs, ref k, isTry ? "try" : null);
-                if (!isTry) return body;
-                var tr = new TryStmt { Body = body, Catch = new BlockStmt() };
-                if (k < segs.Count && segs[k][0].Is("begin") && segs[k].Count > 1 && segs[k][1].Is("catch"))
-                {
-                    k++;
-                    tr.Catch = ParseBlock(segs, ref k, "catch");
-                }
-                return tr;
+                return ParseBlock(segs, ref k);
             }
             if (f.Is("if") || f.Is("while"))
             {
@@ -160,13 +148,13 @@ namespace SqlServerStandIn
             return new SqlStmt { T = seg };
         }
 
-        static BlockStmt ParseBlock(List<List<Tok>> segs, ref int k, string kind)
+        static BlockStmt ParseBlock(List<List<Tok>> segs, ref int k)
         {
             var b = new BlockStmt();
             while (k < segs.Count)
             {
                 var s = segs[k];
-                if (s[0].Is("end") && (kind == null || (s.Count > 1 && s[1].Is(kind))))
+                if (s[0].Is("end"))
                 {
                     k++;
                     return b;
@@ -230,18 +218,6 @@ namespace SqlServerStandIn
                     }
                     sc.Break = false;
                     break;
-                case TryStmt tr:
-                    try
-                    {
-                        Run(tr.Body, sc);
-                    }
-                    catch (Exception ex) when (ex is SqlError || ex is PostgresException)
-                    {
-                        sc.ErrorMessage = ex is PostgresException pe ? pe.MessageText : ex.Message;
-                        sc.ErrorNumber = ex is SqlError se ? se.Number : Session.ErrorNumber(ex);
-                        Run(tr.Catch, sc);
-                    }
-                    break;
                 case SqlStmt q:
                     Statement(q.T, sc);
                     break;
@@ -272,30 +248,6 @@ namespace SqlServerStandIn
                     var v = Eval(t.Skip(1).ToList(), sc, "text");
                     Out.Message(false, 0, 0, v?.ToString() ?? "", "", 1);
                     return;
-                }
-                case "raiserror":
-                {
-                    int rp = Rewriter.Match(t, 1);
-                    var args = Rewriter.SplitCommas(t, 2, rp);
-                    var msg = Eval(t.Skip(args[0].Item1).Take(args[0].Item2 - args[0].Item1).ToList(), sc, "text")?.ToString() ?? "";
-                    for (int a = 3; a < args.Count; a++)
-                    {
-                        var v = Eval(t.Skip(args[a].Item1).Take(args[a].Item2 - args[a].Item1).ToList(), sc, "text")?.ToString() ?? "";
-                        int p = msg.IndexOf('%');
-                        if (p >= 0 && p + 1 < msg.Length) msg = msg.Substring(0, p) + v + msg.Substring(p + 2);
-                    }
-                    int sev = Convert.ToInt32(Eval(t.Skip(args[1].Item1).Take(args[1].Item2 - args[1].Item1).ToList(), sc, "int"));
-                    if (sev > 10) throw new SqlError(50000, msg);
-                    Out.Message(false, 50000, sev, msg, "", 1);
-                    return;
-                }
-                case "throw":
-                {
-                    if (t.Count == 1) throw new SqlError(sc.ErrorNumber == 0 ? 50000 : sc.ErrorNumber, sc.ErrorMessage ?? "");
-                    var args = Rewriter.SplitCommas(t, 1, t.Count);
-                    var num = Convert.ToInt32(Eval(t.Skip(args[0].Item1).Take(args[0].Item2 - args[0].Item1).ToList(), sc, "int"));
-                    var msg = Eval(t.Skip(args[1].Item1).Take(args[1].Item2 - args[1].Item1).ToList(), sc, "text")?.ToString();
-                    throw new SqlError(num, msg ?? "");
                 }
                 case "return":
                     if (t.Count > 1) sc.ReturnStatus = Convert.ToInt32(Eval(t.Skip(1).ToList(), sc, "int") ?? 0);
@@ -331,25 +283,9 @@ namespace SqlServerStandIn
                 return;
             }
             if ((f == "create" || f == "alter") && (s1 == "database" || s1 == "login" || s1 == "user" || s1 == "role")) return;
-            if ((f == "create" || f == "alter") && s1 == "function")
-            {
-                CreateFunction(t);
-                return;
-            }
-            if ((f == "create" || f == "alter") && s1 == "trigger") throw new SqlError(102, "CREATE TRIGGER is not carried by the stand-in.");
-            if (f == "drop" && (s1 == "proc" || s1 == "procedure"))
-            {
-                DropProc(t);
-                return;
-            }
             if (f == "select" && IsAssignSelect(t))
             {
                 SelectAssign(t, sc);
-                return;
-            }
-            if (f == "insert" && Rewriter.FindWord(t, 0, t.Count, "exec") > 0 || f == "insert" && Rewriter.FindWord(t, 0, t.Count, "execute") > 0)
-            {
-                InsertExec(t, sc);
                 return;
             }
             if (FmtOnly && f != "select") return;
@@ -420,9 +356,6 @@ namespace SqlServerStandIn
             Var var;
             if (name.Equals("@@rowcount", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = (int)RowCount, Type = "int" };
             else if (name.Equals("@@trancount", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = InTx ? 1 : 0, Type = "int" };
-            else if (name.Equals("@@fetch_status", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = -1, Type = "int" };
-            else if (name.Equals("@@error_message", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = sc.ErrorMessage, Type = "text" };
-            else if (name.Equals("@@error_number", StringComparison.OrdinalIgnoreCase)) var = new Var { Value = sc.ErrorNumber, Type = "int" };
             else if (!sc.Vars.TryGetValue(name, out var)) throw new SqlError(137, "Must declare the scalar variable \"" + name + "\".");
             if (var.Type == "table") return "\"#" + name.ToLowerInvariant() + "\"";
             var p = ToParam(var);
@@ -528,11 +461,6 @@ namespace SqlServerStandIn
             }
             RowCount = rows.Count;
             if (!send) return rows;
-            if (capture != null)
-            {
-                capture.AddRange(rows);
-                return rows;
-            }
             for (int i = 0; i < cols.Count; i++)
             {
                 if (cols[i].Kind != Kind.Decimal) continue;
@@ -714,34 +642,6 @@ namespace SqlServerStandIn
             }
         }
 
-        // INSERT INTO t [(cols)] EXEC proc ..: the procedure's rows are inserted.
-        void InsertExec(List<Tok> t, Scope sc)
-        {
-            int ex = Rewriter.FindWord(t, 0, t.Count, "exec");
-            if (ex < 0) ex = Rewriter.FindWord(t, 0, t.Count, "execute");
-            var saved = Out;
-            Out = new TokenWriter();
-            var rows = new List<object[]>();
-            capture = rows;
-            try
-            {
-                ExecStatement(t, ex + 1, sc);
-            }
-            finally
-            {
-                Out = saved;
-                capture = null;
-            }
-            var head = new Rewriter(v => Bind(v, sc, new List<NpgsqlParameter>())).Statement(t.Take(ex).ToList());
-            foreach (var r in rows)
-            {
-                var ps = r.Select(v => ToParam(new Var { Value = Normalize(v) })).ToList();
-                Execute(head + " VALUES (" + string.Join(", ", ps.Select((p, i) => "$" + (i + 1))) + ")", ps, 0xC3, true);
-            }
-        }
-
-        List<object[]> capture;
-
         // ---- procedures ----
 
         void EnsureProcTable()
@@ -772,20 +672,6 @@ namespace SqlServerStandIn
             };
             if (create && LoadProc(name) != null) throw new SqlError(2714, "There is already an object named '" + name + "' in the database.");
             Execute("INSERT INTO tsql_procs (name, source) VALUES ($1, $2) ON CONFLICT (name) DO UPDATE SET source = EXCLUDED.source", ps, 0, false);
-        }
-
-        void DropProc(List<Tok> t)
-        {
-            int i = 2;
-            bool ifExists = t.Count > 3 && t[2].Is("if") && t[3].Is("exists");
-            if (ifExists) i = 4;
-            var name = ProcName(t, ref i);
-            if (LoadProc(name) == null)
-            {
-                if (ifExists) return;
-                throw new SqlError(3701, "Cannot drop the procedure '" + name + "', because it does not exist or you do not have permission.");
-            }
-            Execute("DELETE FROM tsql_procs WHERE name = $1", new List<NpgsqlParameter> { new NpgsqlParameter { Value = name } }, 0, false);
         }
 
         string LoadProc(string name)
@@ -999,38 +885,6 @@ namespace SqlServerStandIn
                 }
             }
             return decls;
-        }
-
-        // CREATE FUNCTION name (@p type, ..) RETURNS type AS [BEGIN] RETURN expr [END]: a PostgreSQL SQL function.
-        void CreateFunction(List<Tok> t)
-        {
-            int i = 2;
-            var name = ProcName(t, ref i);
-            int rp = Rewriter.Match(t, i);
-            var decls = Params(t, i + 1, rp);
-            int ret = rp + 1;
-            int asAt = Rewriter.FindWord(t, ret, t.Count, "as");
-            if (!t[ret].Is("returns") || asAt < 0 || t[ret + 1].Is("table") || t[ret + 1].K == TK.Var)
-            {
-                throw new SqlError(102, "CREATE FUNCTION: the stand-in carries scalar functions whose body is one RETURN.");
-            }
-            var type = Rewriter.MapType(t, ret + 1, asAt, false);
-            var body = t.Skip(asAt + 1).ToList();
-            if (body.Count > 2 && body[0].Is("begin") && body[body.Count - 1].Is("end")) body = body.Skip(1).Take(body.Count - 2).ToList();
-            if (body.Count < 2 || !body[0].Is("return") || body.Skip(1).Any(x => x.K == TK.Word && Starts.Contains(x.T) && !x.Is("select")))
-            {
-                throw new SqlError(102, "CREATE FUNCTION: the stand-in carries scalar functions whose body is one RETURN.");
-            }
-            var rw = new Rewriter(v =>
-            {
-                int k = decls.FindIndex(d => string.Equals(d.name, v.T, StringComparison.OrdinalIgnoreCase));
-                if (k < 0) throw new SqlError(137, "Must declare the scalar variable \"" + v.T + "\".");
-                return "$" + (k + 1);
-            });
-            var expr = Lexer.Emit(rw.Seq(body, 1, body.Count));
-            var sql = "CREATE OR REPLACE FUNCTION \"" + name + "\"(" + string.Join(", ", decls.Select(d => d.type)) + ") RETURNS " + type
-                + " LANGUAGE sql STABLE AS $tsqlfn$ SELECT CAST((" + expr + ") AS " + type + ") $tsqlfn$";
-            Execute(sql, new List<NpgsqlParameter>(), 0, false);
         }
 
         // ---- transactions ----

@@ -453,10 +453,6 @@ namespace SqlServerStandIn
                     o.Add(Raw("cast(" + v + " as " + type + ")"));
                     return rp;
                 }
-                case "error_message":
-                case "error_number":
-                    o.Add(Raw(bind(new Tok(TK.Var, "@@" + name))));
-                    return rp;
                 case "error_severity":
                 case "error_state":
                 case "error_line":

@@ -15,7 +15,6 @@ namespace SqlServerStandIn
         TdsStream io;
         readonly Engine eng = new Engine();
         string database;
-        readonly Dictionary<int, (string decl, string stmt)> prepared = new Dictionary<int, (string, string)>();
 
         public Session(TcpClient c)
         {
@@ -228,23 +227,6 @@ namespace SqlServerStandIn
             {
                 outputs = ExecuteSql(args[0].Value as string, args.Count > 1 ? args[1].Value as string : null, args.Skip(2).ToList());
             }
-            else if (procId == 13 || name == "sp_prepexec")
-            {
-                int handle = prepared.Count + 1;
-                prepared[handle] = (args[1].Value as string, args[2].Value as string);
-                args[0].Value = handle;
-                outputs.Add((args[0], "int"));
-                outputs.AddRange(ExecuteSql(args[2].Value as string, args[1].Value as string, args.Skip(3).ToList()));
-            }
-            else if (procId == 12 || name == "sp_execute")
-            {
-                var p = prepared[Convert.ToInt32(args[0].Value)];
-                outputs = ExecuteSql(p.stmt, p.decl, args.Skip(1).ToList());
-            }
-            else if (procId == 15 || name == "sp_unprepare")
-            {
-                prepared.Remove(Convert.ToInt32(args[0].Value));
-            }
             else
             {
                 status = eng.CallProc(name, args, out outputs);
@@ -361,8 +343,6 @@ namespace SqlServerStandIn
                     if ((flags & 1) != 0) eng.BeginTx();
                     break;
                 }
-                case 9:
-                    break;
                 default:
                     throw new SqlError(8509, "Distributed transactions are not supported by the stand-in.");
             }
