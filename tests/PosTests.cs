@@ -18,7 +18,7 @@ namespace Tests
 
         /// <summary>Writes pos.ini beside the tests (PosCommons reads it there, the sale module as .\pos.ini), pointing
         /// at a database loaded with pos.sql, then opens the sale screen in a main window as Pos.exe does.</summary>
-        private static SalePanel Open()
+        internal static SalePanel Open()
         {
             if (database == null)
             {
@@ -35,7 +35,7 @@ namespace Tests
             return SalePanel.getInstance();
         }
 
-        private static void Close(SalePanel panel)
+        internal static void Close(SalePanel panel)
         {
             Form main = panel.ParentForm;
             panel.Dispose();
@@ -44,7 +44,7 @@ namespace Tests
 
         /// <summary>Taps the product's button and confirms the count window with the quantity, as a cashier does; any other
         /// dialog that opens is answered and fails the test.</summary>
-        private static void Tap(SalePanel panel, string productId, string quantity)
+        internal static void Tap(SalePanel panel, string productId, string quantity)
         {
             ProductBtn button = Ui.Field<ProBtnPan>(panel, "proBtnPan1").btnList.First(b => b.proId == productId);
             List<string> dialogs = new List<string>();
@@ -79,7 +79,7 @@ namespace Tests
         }
 
         /// <summary>The text of the self-closing tip that the screen shows when a job fails, or null.</summary>
-        private static string Tip()
+        internal static string Tip()
         {
             return TipsDialog.dialog != null && !TipsDialog.dialog.IsDisposed && TipsDialog.dialog.Visible ? Ui.Field<Label>(TipsDialog.dialog, "labelMessage").Text : null;
         }

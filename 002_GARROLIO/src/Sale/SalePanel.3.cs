@@ -284,8 +284,8 @@ namespace Sale
                 //有一条数据的话全部取消
                 if (gridView1.DataRowCount == 1)
                 {
-                    getSaleSatusWin();
                     delePause(pauseOrderId);
+                    getSaleSatusWin();
                 }
                 else
                 {

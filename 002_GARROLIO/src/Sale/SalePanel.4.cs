@@ -176,11 +176,11 @@ namespace Sale
                 {
                     return;
                 }
-                getSaleSatusWin();
                 getSalePosLog(pauseStatus, "", "");
                 // The save runs through the confirm handler directly. That handler ignores its
                 // sender and args, so nulls are fine.
                 confirmBtn_Click(null, null);
+                getSaleSatusWin();
             }
             catch (Exception ex)
             {

@@ -395,19 +395,11 @@ namespace Sale
                 //门店销售
                 string storeSql = string.Format(@"SELECT * FROM PAUSE_ORDER  WHERE SALE_TYPE='1' ORDER BY CREATED_STAMP DESC;");
                 List<Dictionary<string, object>> storeSaleList = db.getDictionaryList(storeSql);
-                // The label changes only when orders are on hold. With none, the button keeps its
-                // current text, including an older count.
-                if (storeSaleList.Count > 0)
-                {
-                    storeSale.Text = "门店销售【" + storeSaleList.Count.ToString() + "】";
-                }
+                storeSale.Text = storeSaleList.Count > 0 ? "门店销售【" + storeSaleList.Count.ToString() + "】" : "门店销售";
                 //外卖销售
                 string takeOutSql = string.Format(@"SELECT * FROM PAUSE_ORDER  WHERE SALE_TYPE='2' ORDER BY CREATED_STAMP DESC;");
                 List<Dictionary<string, object>> takeOutSaleList = db.getDictionaryList(takeOutSql);
-                if (takeOutSaleList.Count > 0)
-                {
-                    wakeSale.Text = "外卖销售【" + takeOutSaleList.Count.ToString() + "】";
-                }
+                wakeSale.Text = takeOutSaleList.Count > 0 ? "外卖销售【" + takeOutSaleList.Count.ToString() + "】" : "外卖销售";
             }
             catch (Exception ex)
             {

@@ -84,6 +84,7 @@ namespace Sale
                     salePanel.saleItems.Add(item);
                 }
                 salePanel.pauseOrderId = id;
+                salePanel.saleOrderIdJK = id;
                 salePanel.partyId = head["PARTY_ID"].ToString();
                 salePanel.partyIntegral = head["PARTY_INTEGRAL"].ToString();
                 salePanel.lblmemberLeftMoney = head["MEMBER_BALANCE"].ToString();
