@@ -1765,8 +1765,9 @@ namespace Sale
                         DllInvoke.Invoke(dlls, classes, methodName, obj, out object userQueue);
                         // Only store orders (ATTR_NAME1 "0") set pingJiaStatua to "0". Those scan
                         // the Plug and Play devices through WMI, and any name containing "(COM" is
-                        // treated as a serial port.
-                        if (pingJiaStatua == "0")
+                        // treated as a serial port. Mono has no WMI (its searcher throws
+                        // NotImplementedException), so there no device is found.
+                        if (pingJiaStatua == "0" && Type.GetType("Mono.Runtime") == null)
                         {
                             ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_PnPEntity");
                             ManagementObjectCollection managementObjectCollection = searcher.Get();

@@ -11,7 +11,12 @@ namespace PosCommons.UI
     {
         protected override void OnClick(EventArgs e)
         {
-            SystemSounds.Beep.Play();
+            // Left out under Mono, whose player never returns on a machine without a sound device and keeps a
+            // pool thread spinning.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                SystemSounds.Beep.Play();
+            }
             base.OnClick(e);
         }
     }

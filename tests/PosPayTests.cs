@@ -1,0 +1,106 @@
+namespace Tests
+{
+    using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
+    using System.Linq;
+    using System.Windows.Forms;
+    using DevExpress.XtraEditors;
+    using PosCommons.Database;
+    using Sale;
+    using Xunit;
+
+    /// <summary>Quick pay (快捷支付) of the basket on the sale screen as Pos.exe opens it.</summary>
+    [Collection("ui")]
+    public class PosPayTests
+    {
+        [Fact]
+        public void QuickPayWithCashSavesTheOrderShowsTheChangePrintsTheReceiptAndEmptiesTheBasket()
+        {
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                PosTests.Tap(panel, "20002", "2");
+                PosTests.Tap(panel, "10002", "1");
+                DataBase db = new DataBase();
+                List<string> before = db.GetDataTable("SELECT ORDER_ID FROM ORDER_HEADER").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+                string print = PosPrintTemplate.Run.PrintFolder;
+                int receipts = Directory.Exists(print) ? Directory.GetFiles(print, "*-receipt.txt").Length : 0;
+
+                Assert.Empty(PayCash(panel, "20.00"));
+
+                Assert.Null(PosTests.Tip());
+                DataRow order = Assert.Single(db.GetDataTable("SELECT * FROM ORDER_HEADER").Rows.Cast<DataRow>().Where(r => !before.Contains(r["ORDER_ID"].ToString())));
+                Dictionary<string, object> orderId = new Dictionary<string, object> { { "orderId", order["ORDER_ID"] } };
+                Assert.Equal(16.00m, (decimal)order["GRAND_TOTAL"]);
+                DataTable items = db.GetDataTable("SELECT PRODUCT_ID, QUANTITY FROM ORDER_ITEM WHERE ORDER_ID = @orderId ORDER BY ORDER_ITEM_SEQ_ID", orderId);
+                Assert.Equal(new[] { "20002:2", "10002:1" }, items.Rows.Cast<DataRow>().Select(r => r[0] + ":" + decimal.Parse(r[1].ToString()).ToString("0")));
+                DataRow payment = Assert.Single(db.GetDataTable("SELECT * FROM PAYMENT WHERE ORDER_ID = @orderId", orderId).Rows.Cast<DataRow>());
+                Assert.Equal("CASH", payment["PAYMENT_METHOD_TYPE_ID"]);
+                Assert.Equal(20.00m, (decimal)payment["MAX_AMOUNT"]);
+                Assert.Equal(4.00m, (decimal)payment["CHANGE_AMOUNT"]);
+                Assert.Equal("找零:4.00", ChangeDialog.dialog.message.Text);
+                // The receipt is printed on a pool thread.
+                for (int i = 0; i < 100 && (!Directory.Exists(print) || Directory.GetFiles(print, "*-receipt.txt").Length == receipts); i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.Equal(receipts + 1, Directory.GetFiles(print, "*-receipt.txt").Length);
+                Assert.Empty(panel.saleItems);
+            }
+            finally
+            {
+                if (ChangeDialog.dialog != null)
+                {
+                    ChangeDialog.dialog.Dispose();
+                }
+                PosTests.Close(panel);
+            }
+        }
+
+        /// <summary>Taps 快捷支付, takes the cash tab, types the cash handed over and confirms it, as a cashier does;
+        /// returns the captions of the other dialogs that opened (each answered OK).</summary>
+        private static List<string> PayCash(SalePanel panel, string cash)
+        {
+            List<string> dialogs = new List<string>();
+            bool paid = false;
+            int waited = 0;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        FastPayChoose window = form as FastPayChoose;
+                        if (window == null)
+                        {
+                            dialogs.Add(form.Text);
+                            form.DialogResult = DialogResult.OK;
+                        }
+                        else if (paid)
+                        {
+                            // Still open a while after the confirm: the sale did not finish.
+                            if (++waited == 200)
+                            {
+                                window.DialogResult = DialogResult.Cancel;
+                            }
+                        }
+                        else
+                        {
+                            paid = true;
+                            Ui.Field<TabControl>(window, "tabControl1").SelectedIndex = 1;
+                            Ui.Field<TextEdit>(window, "textEdit1").Text = cash;
+                            Ui.Field<SimpleButton>(window, "simpleButton11").PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                Ui.Field<SimpleButton>(panel, "FastPayment").PerformClick();
+            }
+            Assert.True(paid);
+            Assert.True(waited < 200);
+            return dialogs;
+        }
+    }
+}
