@@ -60,7 +60,7 @@ namespace Tests
 
         /// <summary>Taps 快捷支付, takes the cash tab, types the cash handed over and confirms it, as a cashier does;
         /// returns the captions of the other dialogs that opened (each answered OK).</summary>
-        private static List<string> PayCash(SalePanel panel, string cash)
+        internal static List<string> PayCash(SalePanel panel, string cash)
         {
             List<string> dialogs = new List<string>();
             bool paid = false;

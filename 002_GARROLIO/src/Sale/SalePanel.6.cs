@@ -290,8 +290,9 @@ namespace Sale
                     // for example "2" becomes "3". An empty or non-numeric value throws here, so
                     // no print is queued.
                     printNum = (Convert.ToInt16(printNum) + 1).ToString();
-                    string sqlord = "UPDATE ORDER_HEADER SET PRINT_NUM = '" + printNum + "'";
-                    db.update(sqlord);
+                    // Only the reprinted order is counted.
+                    string sqlord = "UPDATE ORDER_HEADER SET PRINT_NUM = '" + printNum + "' WHERE ORDER_ID = @orderId";
+                    db.update(new List<string> { sqlord }, new List<Dictionary<string, object>> { para });
                     storeCode="no";
                     storeName ="";
                     // itemListExternal and orderStr are kept in fields because DoPrint runs later
