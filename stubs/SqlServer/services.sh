@@ -42,13 +42,15 @@ start_pg() {
     if command -v pg_ctlcluster >/dev/null && [ -d /etc/postgresql ] && pg_lsclusters -h 2>/dev/null | grep -q "^[0-9]* *main *$PGPORT "; then
         local ver
         ver="$(pg_lsclusters -h | awk -v p="$PGPORT" '$2 == "main" && $3 == p { print $1; exit }')"
+        # Every test database keeps its own pooled connections: more than the default 100.
+        pg_conftool "$ver" main set max_connections 300
         pg_ctlcluster "$ver" main start || return 1
     else
         if [ ! -f "$PGDATA_OWN/PG_VERSION" ]; then
             mkdir -p "$PGDATA_OWN" && chown -R postgres "$RUN" 2>/dev/null
             as_postgres "'$PGBIN/initdb' -D '$PGDATA_OWN' -U postgres -E UTF8 --locale=C.UTF-8 -A trust" >"$RUN/initdb.log" 2>&1 || { cat "$RUN/initdb.log" >&2; return 1; }
         fi
-        as_postgres "'$PGBIN/pg_ctl' -D '$PGDATA_OWN' -l '$RUN/postgres.log' -o \"-p $PGPORT -k /tmp -c listen_addresses=127.0.0.1\" -w start" >/dev/null || return 1
+        as_postgres "'$PGBIN/pg_ctl' -D '$PGDATA_OWN' -l '$RUN/postgres.log' -o \"-p $PGPORT -k /tmp -c listen_addresses=127.0.0.1 -c max_connections=300\" -w start" >/dev/null || return 1
     fi
     wait_port "$PGPORT" || { echo "PostgreSQL did not start" >&2; return 1; }
     as_postgres "psql -w -q -h 127.0.0.1 -p $PGPORT -U postgres -d postgres -c \"ALTER USER postgres PASSWORD '$PGPASS'\"" >/dev/null 2>&1 \
