@@ -31,6 +31,7 @@ namespace DevExpress.XtraGrid
         private BaseView mainView;
         private object dataSource;
         private bool useEmbeddedNavigator;
+        private int focusedPosition = -1;
 
         public GridControl()
         {
@@ -84,7 +85,12 @@ namespace DevExpress.XtraGrid
             this.Source.PositionChanged += delegate
             {
                 this.DataChanged();
-                this.View(v => v.OnFocusedRowChanged());
+                // Rebinding (RefreshData) raises PositionChanged without a move; only a move of the focus is a change.
+                if (this.Source.Position != this.focusedPosition)
+                {
+                    this.focusedPosition = this.Source.Position;
+                    this.View(v => v.OnFocusedRowChanged());
+                }
             };
         }
 
