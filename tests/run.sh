@@ -6,7 +6,14 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build Enterprise.sln -v q -nologo || exit 1
 bash stubs/SqlServer/services.sh start || exit 1
-trap 'bash stubs/SqlServer/services.sh stop >/dev/null 2>&1' EXIT
+# The scale and dispenser stand-ins on the ports of the tests' pos.ini (the POS's own).
+ini=002_GARROLIO/src/Pos/pos.ini
+dotnet build stubs/Scale/Scale.csproj -v q -nologo >/dev/null && dotnet build stubs/Dispenser/Dispenser.csproj -v q -nologo >/dev/null || exit 1
+mono stubs/Scale/bin/Debug/Scale.exe --port "$(grep -m1 -E '^PortName=.+:' $ini | cut -d: -f2 | tr -d '\r')" >/tmp/Scale-tests.log 2>&1 &
+stubs="$!"
+mono stubs/Dispenser/bin/Debug/Dispenser.exe --port "$(grep -m1 '^blankingPort=' $ini | cut -d= -f2 | tr -d '\r')" >/tmp/Dispenser-tests.log 2>&1 &
+stubs="$stubs $!"
+trap 'kill $stubs 2>/dev/null; bash stubs/SqlServer/services.sh stop >/dev/null 2>&1' EXIT
 out=$(mktemp)
 (cd tests/bin/Debug && xvfb-run -a mono xunit.console.exe Tests.dll -noshadow) 2>&1 | tee "$out"
 line=$(grep -a 'Total:' "$out" | tail -1)

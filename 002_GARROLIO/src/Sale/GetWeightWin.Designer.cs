@@ -14,6 +14,7 @@ namespace Sale
         public System.Windows.Forms.Label label8;
         public System.Windows.Forms.Label label20;
         public StatusLight stableStatus;
+        public TasteControl tasteControl;
         public PosCommons.UI.SoundButton confirmBtn;
         private PosCommons.UI.SoundButton cancelBtn;
 
@@ -40,6 +41,7 @@ namespace Sale
             this.label8 = new System.Windows.Forms.Label();
             this.label20 = new System.Windows.Forms.Label();
             this.stableStatus = new StatusLight();
+            this.tasteControl = new TasteControl();
             this.confirmBtn = new PosCommons.UI.SoundButton();
             this.cancelBtn = new PosCommons.UI.SoundButton();
             this.SuspendLayout();
@@ -124,10 +126,20 @@ namespace Sale
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(190, 30);
             // 
+            // tasteControl
+            // 
+            this.tasteControl.label1.Text = "口味：";
+            this.tasteControl.comboBox1.Items.AddRange(new object[] { "不辣", "微辣", "中辣", "重辣" });
+            this.tasteControl.comboBox1.Width = 300;
+            this.tasteControl.comboBox1.SelectedIndexChanged += new System.EventHandler(this.tasteControl_SelectedIndexChanged);
+            this.tasteControl.Location = new System.Drawing.Point(-50, 200);
+            this.tasteControl.Name = "tasteControl";
+            this.tasteControl.Size = new System.Drawing.Size(480, 45);
+            // 
             // confirmBtn
             // 
             this.confirmBtn.Font = new System.Drawing.Font("微软雅黑", 14F);
-            this.confirmBtn.Location = new System.Drawing.Point(20, 205);
+            this.confirmBtn.Location = new System.Drawing.Point(20, 255);
             this.confirmBtn.Name = "confirmBtn";
             this.confirmBtn.Size = new System.Drawing.Size(200, 55);
             this.confirmBtn.Text = "确定";
@@ -135,7 +147,7 @@ namespace Sale
             // cancelBtn
             // 
             this.cancelBtn.Font = new System.Drawing.Font("微软雅黑", 14F);
-            this.cancelBtn.Location = new System.Drawing.Point(230, 205);
+            this.cancelBtn.Location = new System.Drawing.Point(230, 255);
             this.cancelBtn.Name = "cancelBtn";
             this.cancelBtn.Size = new System.Drawing.Size(200, 55);
             this.cancelBtn.Text = "取消";
@@ -143,7 +155,7 @@ namespace Sale
             // 
             // GetWeightWin
             // 
-            this.ClientSize = new System.Drawing.Size(450, 280);
+            this.ClientSize = new System.Drawing.Size(450, 330);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label3);
@@ -154,6 +166,7 @@ namespace Sale
             this.Controls.Add(this.label7);
             this.Controls.Add(this.label8);
             this.Controls.Add(this.label20);
+            this.Controls.Add(this.tasteControl);
             this.Controls.Add(this.confirmBtn);
             this.Controls.Add(this.cancelBtn);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO.Ports;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NLog;
@@ -13,10 +15,11 @@ namespace Sale
 {
     /// <summary>
     /// 称重: weighs a product sold by the kilogram. timer1 polls the scale on the serial port of
-    /// pos.ini [Config] PortName (9600 8N1, the weight in kg as text in each line it sends); the
-    /// reading less the product's fixed tare is the net weight in label4 ("欠载"/"过载" outside the
-    /// scale's range), and a reading repeated on three polls lights stableStatus red (stable).
-    /// The sale screen wires confirmBtn to its own handler.
+    /// pos.ini [Config] PortName (9600 8N1, the weight in kg as text in each line it sends), or at
+    /// PortName on the network when it is host:port (the same lines); the reading less the
+    /// product's fixed tare is the net weight in label4 ("欠载"/"过载" outside the scale's range), and a reading repeated on three polls lights stableStatus red (stable).
+    /// The taste chosen in tasteControl is Taste. The sale screen wires confirmBtn to its own
+    /// handler.
     /// </summary>
     public partial class GetWeightWin : Form
     {
@@ -24,6 +27,7 @@ namespace Sale
         private static GetWeightWin instance;
         private Logger logger = LogManager.GetCurrentClassLogger();
         private SerialPort port;
+        private TcpClient scale;
         private string buffer = "";
         private decimal? lastGross;
         private int sameCount;
@@ -144,13 +148,19 @@ namespace Sale
             }
             try
             {
-                if (port == null)
+                if (portName.Contains(":"))
+                {
+                    scale = scale ?? new TcpClient(portName.Split(':')[0], int.Parse(portName.Split(':')[1]));
+                    byte[] data = new byte[scale.Available];
+                    buffer += Encoding.ASCII.GetString(data, 0, data.Length > 0 ? scale.GetStream().Read(data, 0, data.Length) : 0);
+                }
+                else if (port == null)
                 {
                     port = new SerialPort(portName, 9600, Parity.None, 8, StopBits.One);
                     port.ReadTimeout = 100;
                     port.Open();
                 }
-                buffer += port.ReadExisting();
+                buffer += port == null ? "" : port.ReadExisting();
                 string[] lines = buffer.Split('\n');
                 buffer = lines[lines.Length - 1];
                 for (int i = lines.Length - 2; i >= 0; i--)
@@ -178,6 +188,16 @@ namespace Sale
                 port.Dispose();
                 port = null;
             }
+            if (scale != null)
+            {
+                scale.Close();
+                scale = null;
+            }
+        }
+
+        private void tasteControl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Taste = tasteControl.comboBox1.Text;
         }
 
         private void cancelBtn_Click(object sender, EventArgs e)
