@@ -15,11 +15,11 @@ namespace Sale
 {
     /// <summary>
     /// 称重: weighs a product sold by the kilogram. timer1 polls the scale on the serial port of
-    /// pos.ini [Config] PortName (9600 8N1, the weight in kg as text in each line it sends), or at
-    /// PortName on the network when it is host:port (the same lines); the reading less the
-    /// product's fixed tare is the net weight in label4 ("欠载"/"过载" outside the scale's range), and a reading repeated on three polls lights stableStatus red (stable).
-    /// The taste chosen in tasteControl is Taste. The sale screen wires confirmBtn to its own
-    /// handler.
+    /// pos.ini [Config] PortName (9600 8N1, the weight in kg as text in each line it sends), or on
+    /// the network when PortName is host:port (the same lines); the
+    /// reading less the product's fixed tare is the net weight in label4 ("欠载"/"过载" outside the
+    /// scale's range), and a reading repeated on three polls lights stableStatus red (stable).
+    /// The taste chosen in tasteControl is Taste. The sale screen wires confirmBtn to its own handler.
     /// </summary>
     public partial class GetWeightWin : Form
     {
