@@ -151,13 +151,57 @@ namespace Tests
             Assert.Equal("111111", globalFunction.getRoleForm("frl_garrolio_TINHGIAVON"));
         }
 
-        [Fact]
-        public void QuickSaleScansChangesSavesWithItsReceiptAndPrints()
+        /// <summary>What the user adds and no screen writes (a unit, two warehouses, an employee, a supplier) and two
+        /// products as the product editor saves them: buying prices 2 and 10, sale prices 10000 and 25000.</summary>
+        private const string Master = "INSERT INTO DMDONVITINH (ID, TENDONVITINH, HESO) VALUES (1, N'Chai', 1); "
+            + "INSERT INTO garrolio_kho (Makho, Tenkho) VALUES (1, N'Kho 1'), (2, N'Kho 2'); "
+            + "INSERT INTO garrolio_nhanvien (ID, Manv, Tennv) VALUES (1, 'NV01', N'An'); "
+            + "INSERT INTO GARROLIO_NHACUNGCAP (MANHACC, TENNHACC) VALUES ('NCC01', N'Hoa Sen'); "
+            + "INSERT INTO GARROLIO_SANPHAM (MASANPHAM, TENSANPHAM, MAVACH, DONVITINH, GIANHAP, GIABAN) "
+            + "VALUES ('P1', N'Nước suối', '8930001', 1, 2, 10000), ('P2', N'Sữa tươi', '8930002', 1, 10, 25000)";
+
+        /// <summary>Saves a goods receipt into warehouse kho on day through the receipt screen; each line is a
+        /// product id, a quantity and a price.</summary>
+        private static void Receive(decimal kho, DateTime day, params decimal[][] lines)
         {
-            common db = Start("garrolio_sale",
-                "INSERT INTO garrolioKHO (khoID, tenkho) VALUES (1, N'Kho chính'); "
-                + "INSERT INTO garrolioDONVITINH (donvitinhID, tendonvitinh) VALUES (1, N'Chai'); "
-                + "INSERT INTO garrolioHANGHOA (masanpham, tensanpham, donvitinhID, giavon, mavach) VALUES ('N01', N'Nước suối', 1, 10000, '8930001'), ('S01', N'Sữa tươi', 1, 25000, '8930002')");
+            FromMenu<frm_garrolio_PHIEUNHAP>("menuPhieuNhap", form =>
+            {
+                Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").EditValue = 1m;
+                Ui.Field<LookUpEdit>(form, "lookUpEdit_kho").EditValue = kho;
+                Ui.Field<DateEdit>(form, "dateEdit_ngay").EditValue = day;
+                GridView view = Ui.Field<GridView>(form, "gridView_dm");
+                foreach (decimal[] line in lines)
+                {
+                    Ui.Call(form, "frm_hr_DANTOC_KeyDown", form, new KeyEventArgs(Keys.F3));
+                    view.SetRowCellValue(view.FocusedRowHandle, "GARROLIO_SANPHAM_ID", (long)line[0]);
+                    view.SetRowCellValue(view.FocusedRowHandle, "DONGIA", line[2]);
+                    view.SetRowCellValue(view.FocusedRowHandle, "SOLUONG", line[1]);
+                }
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
+            });
+        }
+
+        /// <summary>Sells one of each scanned product through the quick sale.</summary>
+        private static void Sell(params string[] barcodes)
+        {
+            FromMenu<frm_garrolio_BANHANG_fast>("menuBanHangNhanh", form =>
+            {
+                ButtonEdit scanned = Ui.Field<ButtonEdit>(form, "buttonEdit_barcode");
+                foreach (string barcode in barcodes)
+                {
+                    scanned.Text = "";
+                    scanned.Text = barcode;
+                }
+                // The sale is saved as its slip prints; the save button is hidden.
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnPrint").PerformClick());
+            });
+        }
+
+        [Fact]
+        public void QuickSaleSellsTheProductsOfTheProductListWithItsReceiptLowersTheStockAndPrints()
+        {
+            common db = Start("garrolio_sale", Master);
+            Receive(1m, DateTime.Now, new[] { 1m, 10m, 2m }, new[] { 2m, 10m, 10m });
             FromMenu<frm_garrolio_BANHANG_fast>("menuBanHangNhanh", form =>
             {
                 ButtonEdit barcode = Ui.Field<ButtonEdit>(form, "buttonEdit_barcode");
@@ -168,6 +212,7 @@ namespace Tests
                 Assert.Equal(2, view.RowCount);
                 view.FocusedRowHandle = view.LocateByValue("sanphamID", 2);
                 view.SetFocusedRowCellValue("soluong", 3m);
+                // At the sale prices: 2 x 10000 + 3 x 25000.
                 Assert.Equal(95000m, Ui.Field<SpinEdit>(form, "spinEdit_tienthanhtoan").Value);
                 var captions = Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnPrint").PerformClick());
                 Assert.Single(captions);
@@ -176,36 +221,47 @@ namespace Tests
             DataTable sale = db.getDataTable("SELECT sale_code, tongtien, khoID FROM garrolioSOCAI");
             Assert.Equal(1, sale.Rows.Count);
             Assert.Equal(95000m, Convert.ToDecimal(sale.Rows[0]["tongtien"]));
-            Assert.Equal(2, Convert.ToInt32(db.getObject("SELECT COUNT(*) FROM garrolioSOCAI_CT")));
+            Assert.Equal(1, Convert.ToInt32(sale.Rows[0]["khoID"]));
             Assert.Equal(3m, Convert.ToDecimal(db.getObject("SELECT soluong FROM garrolioSOCAI_CT WHERE sanphamID = 2")));
+            Assert.Equal(8m, new clsSanPham().getSLhientai(1, 1));
+            Assert.Equal(7m, new clsSanPham().getSLhientai(2, 1));
             DataTable receipt = db.getDataTable("SELECT sophieu, tienhang FROM kttienmat_phieuthuchi");
             Assert.Equal(1, receipt.Rows.Count);
             Assert.StartsWith("BS", receipt.Rows[0]["sophieu"] + "");
             Assert.Equal(95000m, Convert.ToDecimal(receipt.Rows[0]["tienhang"]));
-            Assert.Equal("create: " + sale.Rows[0]["sale_code"], db.getObject("SELECT noidung FROM sys_log"));
+            Assert.Equal("create: " + sale.Rows[0]["sale_code"], db.getObject("SELECT noidung FROM sys_log WHERE noidung LIKE 'create: BG%'"));
         }
 
         [Fact]
-        public void StockOnHandValuesTheLotsOldestFirstPrintsAndExports()
+        public void StockOnHandAfterReceiptsOpeningStockAndASaleValuesTheLotsOldestFirstPrintsAndExports()
         {
-            Start("garrolio_stock",
-                "INSERT INTO CATEGORY_KHO VALUES (1, 'K1', N'Kho 1'), (2, 'K2', N'Kho 2'); "
-                + "INSERT INTO CATEGORY_LOAISANPHAM VALUES (1, 'L1', N'Đồ uống'); "
-                + "INSERT INTO CATEGORY_PRODUCT VALUES ('P1', N'Nước suối', 1), ('P2', N'Sữa tươi', 1); "
-                + "INSERT INTO CATEGORY_SOLO_INWAREHOUSE (CTR_PRODUCT_CODE, CTR_LOHANG_ID, CTR_KHO_ID, CTR_SOLO_QUANTITY, REF_PRICE_BUY) "
-                + "VALUES ('P1', 1, 1, 10, 2), ('P1', 2, 1, 8, 3), ('P2', 3, 2, 5, 10)");
+            Start("garrolio_stock", Master);
+            Receive(1m, DateTime.Today.AddDays(-1), new[] { 1m, 10m, 2m });
+            Receive(1m, DateTime.Now, new[] { 1m, 8m, 3m });
+            FromMenu<frm_garrolio_PHIEUNHAPDAUKY>("menuNhapDauKy", form =>
+            {
+                Ui.Field<LookUpEdit>(form, "lookUpEdit_kho").EditValue = 2m;
+                GridView view = Ui.Field<GridView>(form, "gridView_dm");
+                Ui.Call(form, "frm_hr_DANTOC_KeyDown", form, new KeyEventArgs(Keys.F3));
+                view.SetRowCellValue(view.FocusedRowHandle, "masp", 2L);
+                view.SetRowCellValue(view.FocusedRowHandle, "soluong", 5m);
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
+            });
+            Sell("8930001", "8930001", "8930001");
             string xlsx = Path.Combine(Path.GetTempPath(), Db.Fresh("tonkho") + ".xlsx");
             FromMenu<frl_garrolio_HANGTONKHO>("menuHangTonKho", form =>
             {
                 Click(form, "barButtonItem_ref_ItemClick");
                 DataTable rows = (DataTable)Ui.Field<GridControl>(form, "gridControl_dm").DataSource;
                 Assert.Equal(new[] { "P1", "P2" }, rows.Rows.Cast<DataRow>().Select(r => r["CTR_PRODUCT_CODE"] + ""));
-                Assert.Equal(44m, Convert.ToDecimal(rows.Rows[0]["TDTT"]));
+                // 15 on hand of P1: the 10 received first at 2, then 5 of the 8 at 3.
+                Assert.Equal(15m, Convert.ToDecimal(rows.Rows[0]["CTR_SOLIKE"]));
+                Assert.Equal(35m, Convert.ToDecimal(rows.Rows[0]["TDTT"]));
                 Assert.Equal(50m, Convert.ToDecimal(rows.Rows[1]["TDTT"]));
                 Assert.Equal(10m, Convert.ToDecimal(rows.Rows[1]["TDNC"]));
                 Assert.Equal(new[] { "Print Preview" }, Ui.Answering(() => Click(form, "barButtonItem_prt_ItemClick")));
                 SavingAs(xlsx, () => Click(form, "barButtonItem_exc_ItemClick"));
-                Assert.Contains("<v>44.", SheetOf(xlsx));
+                Assert.Contains("<v>35", SheetOf(xlsx));
                 Ui.Field<DevExpress.XtraBars.BarEditItem>(form, "barEditItem_kho").EditValue = 2;
                 Click(form, "barButtonItem_ref_ItemClick");
                 rows = (DataTable)Ui.Field<GridControl>(form, "gridControl_dm").DataSource;
@@ -216,21 +272,20 @@ namespace Tests
         [Fact]
         public void CostPriceRunsByAverageDeletesTheRunAndRunsByFifo()
         {
-            common db = Start("garrolio_cost",
-                "INSERT INTO HD_MUABAN VALUES (1, 'MH0001', 'CODINH', 'VND', '2024-03-10'); "
-                + "INSERT INTO HD_MUABAN_CHITIET (ID_CHUNGTU, NGAY, STT, MAHANG, LOAI_DONGHANG, SOLUONG, SOLUONGNHAP, THANHTIEN_NHAP) "
-                + "VALUES (1, '2024-03-10', 1, 101, 'HANGHOA', 10, 10, 1000), (1, '2024-03-10', 2, 101, 'HANGHOA', 30, 30, 3600); "
-                + "INSERT INTO KT_SLKHO (code, MACHUNGTU, ID_CHUNGTU, NGAY, MAHANG, MAKHO, SOLUONG) VALUES ('TK1', 'TK', 1, '2024-03-31 23:59:59', 101, 1, 25); "
-                + "INSERT INTO KT_NHAPXUAT (code, MACHUNGTU, MAHANG, GIAVON) VALUES ('NX1', 'MH0001', 101, 100)");
+            common db = Start("garrolio_cost", Master);
+            Receive(1m, DateTime.Now, new[] { 1m, 10m, 100m }, new[] { 1m, 30m, 120m });
+            // The stock counted at the closing, which no screen makes, against the newest purchase.
+            db.executeNonQuery("INSERT INTO KT_SLKHO (code, MACHUNGTU, ID_CHUNGTU, NGAY, MAHANG, MAKHO, SOLUONG) SELECT 'TK1', 'TK', MAX(ID_CHUNGTU), '"
+                + DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59', 1, 1, 25 FROM HD_MUABAN", true);
             FromMenu<frl_garrolio_TINHGIAVON>("menuTinhGiaVon", form =>
             {
                 GridView view = Ui.Field<GridView>(form, "gridView_dm");
                 Ui.Field<RadioGroup>(form, "radioGroup_pp").SelectedIndex = 0;
-                Ui.Field<DateEdit>(form, "dateEdit_ngay").EditValue = new DateTime(2024, 3, 31);
+                Ui.Field<DateEdit>(form, "dateEdit_ngay").EditValue = DateTime.Today;
                 var captions = Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnTinh").PerformClick(), DialogResult.Yes);
                 Assert.Equal(new[] { "Thông báo", "Thông báo" }, captions);
                 // The weighted average of 10 at 100 and 30 at 120.
-                Assert.Equal(115m, Convert.ToDecimal(db.getObject("SELECT GIAVON FROM KT_KETCHUYENCUOITHANG WHERE MAHANG = 101")));
+                Assert.Equal(115m, Convert.ToDecimal(db.getObject("SELECT GIAVON FROM KT_KETCHUYENCUOITHANG WHERE MAHANG = 1")));
                 Assert.Equal(1, view.RowCount);
 
                 view.FocusedRowHandle = 0;
@@ -241,28 +296,30 @@ namespace Tests
                 Ui.Field<RadioGroup>(form, "radioGroup_pp").SelectedIndex = 1;
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnTinh").PerformClick(), DialogResult.Yes);
                 Assert.Equal(1, view.RowCount);
-                Assert.Equal("MH0001", db.getObject("SELECT MACHUNGTU FROM KT_KETCHUYENCUOITHANG WHERE MAHANG = 101"));
-                Assert.NotEqual(DBNull.Value, db.getObject("SELECT GIAVON FROM KT_SLKHO WHERE MAHANG = 101"));
+                Assert.Equal(db.getObject("SELECT SOPHIEU FROM GARROLIO_PhieuNhap"), db.getObject("SELECT MACHUNGTU FROM KT_KETCHUYENCUOITHANG WHERE MAHANG = 1"));
+                Assert.NotEqual(DBNull.Value, db.getObject("SELECT GIAVON FROM KT_SLKHO WHERE MAHANG = 1"));
             });
         }
 
         [Fact]
-        public void StockMovementShowsOpeningAndReceivedPerCategoryPrintsAndExports()
+        public void StockMovementShowsOpeningReceivedAndIssuedAtTheLotsCostPrintsAndExports()
         {
-            Start("garrolio_movement",
-                "INSERT INTO DM_KHO VALUES (1, N'Kho 1'); INSERT INTO HPT.DM_LOAISP VALUES (1, N'Đồ uống'); INSERT INTO dm_khohang VALUES (1, 1); "
-                + "INSERT INTO DM_SP VALUES ('SP001', N'Nước suối', 1000, 1, 1, 1, '2024-02-15'), ('SP002', N'Sữa tươi', 2000, 1, 1, 1, '2024-03-10'); "
-                + "INSERT INTO H_SOLOTON VALUES ('SP001', NULL, 5, 1, 1, 1), ('SP002', NULL, 3, 1, 1, 2)");
+            Start("garrolio_movement", Master);
+            Receive(1m, DateTime.Today.AddDays(-40), new[] { 1m, 5m, 1000m });
+            Receive(1m, DateTime.Now, new[] { 2m, 3m, 2000m });
+            Sell("8930001", "8930001");
             string xlsx = Path.Combine(Path.GetTempPath(), Db.Fresh("xuatnhapton") + ".xlsx");
             FromMenu<frl_garrolio_XUATNHAPTON>("menuXuatNhapTon", form =>
             {
-                Ui.Field<DevExpress.XtraBars.BarEditItem>(form, "barEditItem_tungay").EditValue = new DateTime(2024, 3, 1);
-                Ui.Field<DevExpress.XtraBars.BarEditItem>(form, "barEditItem_denngay").EditValue = new DateTime(2024, 3, 31);
+                Ui.Field<DevExpress.XtraBars.BarEditItem>(form, "barEditItem_tungay").EditValue = DateTime.Today.AddDays(-1);
+                Ui.Field<DevExpress.XtraBars.BarEditItem>(form, "barEditItem_denngay").EditValue = DateTime.Today;
                 Click(form, "barButtonItem_ref_ItemClick");
                 DataTable rows = (DataTable)Ui.Field<GridControl>(form, "gridControl_dm").DataSource;
-                DataRow row = rows.Rows.Cast<DataRow>().Single(r => r["TenLoaiSP"] + "" == "Đồ uống");
+                DataRow row = rows.Rows.Cast<DataRow>().Single(r => r["TenLoaiSP"] + "" == "Hàng hóa");
                 Assert.Equal(5000m, Convert.ToDecimal(row["SoLuongDK"]));
                 Assert.Equal(6000m, Convert.ToDecimal(row["ThanhTienDaVao"]));
+                // The two sold, at the cost of the lot they came from.
+                Assert.Equal(2000m, Convert.ToDecimal(row["SoLuongDaRa"]));
                 Assert.Equal(new[] { "Print Preview" }, Ui.Answering(() => Click(form, "barButtonItem_prt_ItemClick")));
                 SavingAs(xlsx, () => Click(form, "barButtonItem_exc_ItemClick"));
                 Assert.Contains("6000", SheetOf(xlsx));

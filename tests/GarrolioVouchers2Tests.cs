@@ -31,8 +31,8 @@ namespace Tests
             {
                 "INSERT INTO DMDONVITINH (ID, TENDONVITINH, HESO) VALUES (1, N'Hộp', 1)",
                 "INSERT INTO DMDONVITINH (ID, TENDONVITINH, HESO) VALUES (2, N'Cái', 1)",
-                "INSERT INTO GARROLIO_SANPHAM (MASANPHAM, TENSANPHAM, MAVACH, DONVITINH, DONVITINH2, HESO, GIANHAP, GIABAN, GIABANBUON, GIABANLE) VALUES ('SP01', N'Bút', '8930001', 1, 2, 10, 3000, 5000, 4500, 6000)",
-                "INSERT INTO GARROLIO_SANPHAM (MASANPHAM, TENSANPHAM, MAVACH, DONVITINH, HESO, GIANHAP, GIABAN, GIABANBUON, GIABANLE) VALUES ('SP02', N'Vở', '8930002', 1, 1, 6000, 10000, 9000, 12000)",
+                "INSERT INTO GARROLIO_SANPHAM (MASANPHAM, TENSANPHAM, MAVACH, DONVITINH, DONVITINH2, HESO, GIANHAP, GIABAN) VALUES ('SP01', N'Bút', '8930001', 1, 2, 10, 3000, 5000)",
+                "INSERT INTO GARROLIO_SANPHAM (MASANPHAM, TENSANPHAM, MAVACH, DONVITINH, HESO, GIANHAP, GIABAN) VALUES ('SP02', N'Vở', '8930002', 1, 1, 6000, 10000)",
                 "INSERT INTO garrolio_nhanvien (ID, Manv, Tennv) VALUES (1, 'NV01', N'An')",
                 "INSERT INTO garrolio_kho (Makho, Tenkho) VALUES (1, N'Kho chính')",
                 "INSERT INTO garrolio_tienmat (ID, Tentaikhoan) VALUES (280, N'Tiền mặt')",
@@ -272,10 +272,10 @@ namespace Tests
                 Assert.Equal(20000m, Convert.ToDecimal(lines.Rows[0]["thanhtien"]));
                 Assert.Equal(8000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
 
-                // A scanned SP01 adds to its line, at the retail price.
+                // A scanned SP01 adds to its line, at the product's sale price.
                 Scan(form, "8930001", 2);
                 Assert.Equal(2, lines.Rows.Count);
-                Assert.Equal(24000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
+                Assert.Equal(20000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
 
                 // The price tool: every line at the base price.
                 Answering(() => Ui.Field<SimpleButton>(form, "btnChonGia").PerformClick(), open =>

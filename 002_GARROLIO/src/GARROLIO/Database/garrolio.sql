@@ -108,33 +108,8 @@ INSERT INTO DMKhac (Ma, SoChiTiet1) VALUES
     ('IPPRNT_NNN', N'Người nhận'), ('IPPRNT_TNN', N'')
 GO
 
--- Quick sale (frm_garrolio_BANHANG_fast): every sale goes out of the first garrolioKHO row, to customer 2.
-CREATE TABLE garrolioKHO (
-    khoID int PRIMARY KEY,
-    tenkho nvarchar(100) NOT NULL
-)
-GO
-CREATE TABLE garrolioDONVITINH (
-    donvitinhID int PRIMARY KEY,
-    tendonvitinh nvarchar(50) NOT NULL
-)
-GO
-CREATE TABLE garrolioHANGHOA (
-    sanphamID int IDENTITY(1,1) PRIMARY KEY,
-    masanpham nvarchar(50) NOT NULL,
-    tensanpham nvarchar(200) NOT NULL,
-    donvitinhID int NULL,
-    giavon money NOT NULL DEFAULT 0,
-    mavach nvarchar(50) NULL,
-    LOAIDANHMUCID int NOT NULL DEFAULT 1,
-    LOAISANPHAMID int NOT NULL DEFAULT 1
-)
-GO
-CREATE VIEW v_sanpham AS
-    SELECT sanphamID, masanpham, tensanpham, masanpham + N' - ' + tensanpham AS tendayu, donvitinhID, giavon, mavach,
-        LOAIDANHMUCID, LOAISANPHAMID
-    FROM garrolioHANGHOA
-GO
+-- Quick sale (frm_garrolio_BANHANG_fast): every sale goes out of the first warehouse, to customer 2; its
+-- warehouses, units and products are views (at the end).
 CREATE TABLE garrolioSOCAI (
     garrolioSOCAIId int IDENTITY(1,1) PRIMARY KEY,
     sale_code nvarchar(50) NOT NULL,
@@ -166,13 +141,6 @@ CREATE TABLE garrolioSOCAI_CT (
     thuevats money NULL,
     chietkhau decimal(18,2) NULL
 )
-GO
-CREATE VIEW v_garrolioSOCAI_CT AS
-    SELECT ct.*, h.tensanpham FROM garrolioSOCAI_CT ct LEFT JOIN garrolioHANGHOA h ON h.sanphamID = ct.sanphamID
-GO
--- The empty line table of a new sale has the same columns.
-CREATE VIEW v_garrolioSOCAI_CTTEMP AS
-    SELECT * FROM v_garrolioSOCAI_CT
 GO
 -- The cash receipt of a sale.
 CREATE TABLE kttienmat_phieuthuchi (
@@ -221,189 +189,6 @@ BEGIN
     FROM garrolioSOCAI_CT l LEFT JOIN garrolioHANGHOA h ON h.sanphamID = l.sanphamID LEFT JOIN garrolioDONVITINH d ON d.donvitinhID = l.donvitinhID
     WHERE l.garrolioSOCAIId = @id_phieu ORDER BY l.garrolioSOCAI_CTId
 END
-GO
-
--- Stock on hand (frl_garrolio_HANGTONKHO): products, and the lots of each in each warehouse at their buying price.
-CREATE TABLE CATEGORY_KHO (
-    CTR_KHO_ID int PRIMARY KEY,
-    CTR_KHO_CODE nvarchar(50) NOT NULL,
-    CTR_KHO_NAME nvarchar(200) NOT NULL
-)
-GO
-CREATE TABLE CATEGORY_LOAISANPHAM (
-    CTR_LOAISP_ID int PRIMARY KEY,
-    CTR_LOAISP_CODE nvarchar(50) NOT NULL,
-    CTR_LOAISP_NAME nvarchar(200) NOT NULL
-)
-GO
-CREATE TABLE CATEGORY_PRODUCT (
-    CTR_PRODUCT_CODE nvarchar(50) PRIMARY KEY,
-    CTR_PRODUCT_NAME nvarchar(200) NOT NULL,
-    CTR_LOAISP_ID int NULL
-)
-GO
-CREATE TABLE CATEGORY_SOLO_INWAREHOUSE (
-    CTR_SOLO_ID int IDENTITY(1,1) PRIMARY KEY,
-    CTR_PRODUCT_CODE nvarchar(50) NOT NULL,
-    CTR_LOHANG_ID int NOT NULL,
-    CTR_KHO_ID int NOT NULL,
-    CTR_SOLO_QUANTITY decimal(18,4) NOT NULL,
-    REF_PRICE_BUY money NOT NULL
-)
-GO
--- The quantity on hand per product. @kho and @loaisp are lists ",5,7" of warehouses and product types
--- (empty: all); the other arguments are not used here.
-CREATE PROCEDURE SpTaoBangHangTrenSL @kho nvarchar(200), @p2 nvarchar(200), @kho2 nvarchar(200), @p4 nvarchar(10),
-    @kho3 nvarchar(200), @p6 nvarchar(10), @loaisp nvarchar(200), @p8 int AS
-    SELECT 0 AS CTR_RECORD_STT, p.CTR_PRODUCT_CODE, p.CTR_PRODUCT_NAME, SUM(s.CTR_SOLO_QUANTITY) AS CTR_SOLIKE,
-        CAST(0 AS decimal(18,4)) AS TDTT, CAST(0 AS decimal(18,4)) AS TDNC
-    FROM CATEGORY_PRODUCT p INNER JOIN CATEGORY_SOLO_INWAREHOUSE s ON s.CTR_PRODUCT_CODE = p.CTR_PRODUCT_CODE
-    WHERE (@kho = '' OR N',' + @kho + N',' LIKE N'%,' + CAST(s.CTR_KHO_ID AS nvarchar(10)) + N',%')
-        AND (@loaisp = '' OR N',' + @loaisp + N',' LIKE N'%,' + CAST(p.CTR_LOAISP_ID AS nvarchar(10)) + N',%')
-    GROUP BY p.CTR_PRODUCT_CODE, p.CTR_PRODUCT_NAME
-    ORDER BY p.CTR_PRODUCT_CODE
-GO
-
--- Cost price (frl_garrolio_TINHGIAVON). HD_MUABAN(_CHITIET): purchases; KT_SLKHO: the stock counted at a closing
--- (ID_CHUNGTU, NGAY); KT_NHAPXUAT: the known costs; KT_KETCHUYENCUOITHANG: what a run carries to the next closing.
-CREATE TABLE HD_MUABAN (
-    ID_CHUNGTU int PRIMARY KEY,
-    MACHUNGTU nvarchar(50) NOT NULL,
-    LOAI_APDUNG nvarchar(20) NOT NULL,
-    TIEN_TE nvarchar(10) NOT NULL,
-    NGAY datetime NOT NULL
-)
-GO
-CREATE TABLE HD_MUABAN_CHITIET (
-    ID int IDENTITY(1,1) PRIMARY KEY,
-    ID_CHUNGTU int NOT NULL,
-    NGAY datetime NOT NULL,
-    STT int NOT NULL,
-    MAHANG int NOT NULL,
-    LOAI_DONGHANG nvarchar(20) NOT NULL,
-    SOLUONG decimal(18,4) NOT NULL,
-    SOLUONGNHAP decimal(18,4) NOT NULL,
-    THANHTIEN_NHAP money NOT NULL,
-    GIAVON decimal(18,4) NULL
-)
-GO
-CREATE TABLE YCNB_MUABAN (
-    ID int IDENTITY(1,1) PRIMARY KEY,
-    NGAY datetime NOT NULL,
-    MACHUNGTU nvarchar(50) NULL,
-    MAHANG int NOT NULL,
-    SOLUONG decimal(18,4) NOT NULL,
-    GIANHAP_CHUATHUE money NOT NULL
-)
-GO
-CREATE TABLE HD_SDKHO (
-    ID_CHUNGTU int NOT NULL,
-    LOAISUDUNG nvarchar(20) NOT NULL,
-    NGAY datetime NOT NULL
-)
-GO
-CREATE TABLE HD_NHAPXUAT (
-    ID_CHUNGTU int NOT NULL,
-    LOAICHUNGTU nvarchar(20) NOT NULL,
-    NGAY datetime NOT NULL
-)
-GO
-CREATE TABLE KT_SLKHO (
-    ID int IDENTITY(1,1) PRIMARY KEY,
-    code nvarchar(50) NULL,
-    MACHUNGTU nvarchar(50) NULL,
-    ID_CHUNGTU int NULL,
-    NGAY datetime NOT NULL,
-    MAHANG int NOT NULL,
-    MAKHO int NULL,
-    SOLUONG decimal(18,4) NOT NULL,
-    GIAVON decimal(18,4) NULL
-)
-GO
-CREATE TABLE KT_NHAPXUAT (
-    ID int IDENTITY(1,1) PRIMARY KEY,
-    code nvarchar(50) NULL,
-    MACHUNGTU nvarchar(50) NULL,
-    MAHANG int NOT NULL,
-    GIAVON decimal(18,4) NULL
-)
-GO
--- The screen adds rows by position: MAHANG, ID_CHUNGTU, NGAY, SOLUONGNHAP, GIAVON, MACHUNGTU. An average run leaves
--- MACHUNGTU empty; a FIFO run holds the receipt it has reached.
-CREATE TABLE KT_KETCHUYENCUOITHANG (
-    MAHANG int NOT NULL,
-    ID_CHUNGTU int NULL,
-    NGAY datetime NOT NULL,
-    SOLUONGNHAP decimal(18,4) NULL,
-    GIAVON decimal(18,4) NULL,
-    MACHUNGTU nvarchar(50) NULL,
-    PRIMARY KEY (NGAY, MAHANG)
-)
-GO
--- The runs of each method.
-CREATE VIEW KT_GIAVON AS
-    SELECT MIN(MAHANG) AS id, NGAY FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NULL GROUP BY NGAY
-GO
-CREATE VIEW KT_GIAVON_FIFO AS
-    SELECT MIN(MAHANG) AS id, NGAY FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NOT NULL GROUP BY NGAY
-GO
-CREATE VIEW VIEW_KT_GIAVON AS
-    SELECT NGAY, '0' AS LOAISUDUNG, COUNT(*) AS SOMATHANG FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NULL GROUP BY NGAY
-GO
-CREATE VIEW VIEW_KT_GIAVON_FIFO AS
-    SELECT NGAY, 'NHAPXUAT' AS LOAISUDUNG, COUNT(*) AS SOMATHANG FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NOT NULL GROUP BY NGAY
-GO
--- The stock counted at a closing with its weighted average buying price up to then; MAKHO 0 marks a row that the
--- average run has not merged yet.
-CREATE VIEW VIEW_KETCHUYENCUOITHANG AS
-    SELECT s.ID_CHUNGTU, s.NGAY, s.MAHANG, 0 AS MAKHO, SUM(s.SOLUONG) AS SOLUONG,
-        (SELECT SUM(b.THANHTIEN_NHAP) / NULLIF(SUM(b.SOLUONGNHAP), 0) FROM HD_MUABAN_CHITIET b
-         WHERE b.MAHANG = s.MAHANG AND b.NGAY <= s.NGAY AND b.LOAI_DONGHANG = N'HANGHOA') AS GIAVON
-    FROM KT_SLKHO s
-    GROUP BY s.ID_CHUNGTU, s.NGAY, s.MAHANG
-GO
-
--- Stock movement (frl_garrolio_XUATNHAPTON): H_SOLOTON holds the lots of each product (DM_SP) in each warehouse; a lot
--- taken out names in ID2 the product record of the issue, whose dateend dates it.
-CREATE TABLE DM_KHO (
-    IDKho int PRIMARY KEY,
-    TenKho nvarchar(200) NOT NULL
-)
-GO
-CREATE SCHEMA HPT
-GO
-CREATE TABLE HPT.DM_LOAISP (
-    IDLoaiSP int PRIMARY KEY,
-    TenLoaiSP nvarchar(200) NOT NULL
-)
-GO
-CREATE VIEW DM_LOAISP AS
-    SELECT IDLoaiSP, TenLoaiSP FROM HPT.DM_LOAISP
-GO
-CREATE TABLE dm_khohang (
-    idkho int NOT NULL,
-    idloaisp int NOT NULL,
-    PRIMARY KEY (idkho, idloaisp)
-)
-GO
-CREATE TABLE DM_SP (
-    ID nvarchar(50) PRIMARY KEY,
-    TenSP nvarchar(200) NULL,
-    Dongia money NULL,
-    HeSoQDNhap decimal(18,4) NULL,
-    IDLoaiSP int NULL,
-    IDDVT int NULL,
-    dateend datetime NULL
-)
-GO
-CREATE TABLE H_SOLOTON (
-    ID nvarchar(50) NOT NULL,
-    ID2 nvarchar(50) NULL,
-    SoLuong decimal(18,4) NULL,
-    idkho int NULL,
-    idnhasx int NULL,
-    Idphieunhap int NULL
-)
 GO
 
 -- Voucher screens 1: goods receipt (frm_garrolio_PHIEUNHAP), opening stock (frm_garrolio_PHIEUNHAPDAUKY),
@@ -458,8 +243,6 @@ CREATE TABLE GARROLIO_SANPHAM (
     DINHMUC nvarchar(20) NULL,
     GIANHAP decimal(18,2) NOT NULL DEFAULT 0,
     GIABAN decimal(18,2) NOT NULL DEFAULT 0,
-    GIABANBUON decimal(18,2) NOT NULL DEFAULT 0,
-    GIABANLE decimal(18,2) NOT NULL DEFAULT 0,
     VAT decimal(18,2) NOT NULL DEFAULT 0,
     CHIETKHAU decimal(18,2) NOT NULL DEFAULT 0,
     INACTIVE bit NOT NULL DEFAULT 0
@@ -620,7 +403,7 @@ GO
 CREATE VIEW garrolio_Vanphong_Hang AS
     SELECT CAST(NULL AS int) AS Mavitri, s.ID AS Mahang, s.MASANPHAM AS Masp, CAST(NULL AS int) AS Mahangmuc, s.TENSANPHAM AS Tenhang,
         N'..' AS Thuoctinh1, N'..' AS Thuoctinh2, N'..' AS Thuoctinh3, d1.TENDONVITINH AS Donvitinh, d2.TENDONVITINH AS Dvt2,
-        CAST(NULL AS nvarchar(50)) AS Dvt3, s.GIANHAP AS Gianhap, s.GIABANBUON AS Gianhap2, s.GIABANLE AS Gianhap3, s.VAT,
+        CAST(NULL AS nvarchar(50)) AS Dvt3, s.GIANHAP AS Gianhap, s.GIANHAP AS Gianhap2, s.GIANHAP AS Gianhap3, s.VAT,
         s.CHIETKHAU AS Chietkhau, CAST(NULL AS nvarchar(50)) AS Vitri, CAST(NULL AS nvarchar(200)) AS Ghichu, s.INACTIVE AS inactive
     FROM GARROLIO_SANPHAM s LEFT JOIN DMDONVITINH d1 ON d1.ID = s.DONVITINH LEFT JOIN DMDONVITINH d2 ON d2.ID = s.DONVITINH2
 GO
@@ -941,14 +724,14 @@ BEGIN
     SELECT ID, TEN FROM phuongthucthanhtoan WHERE manhinh = N'TRAHANGBAN' ORDER BY ID
 END
 GO
--- Products under the names that each piece of the form reads.
+-- Products under the names that each piece of the form reads; every sale price is the product's sale price.
 CREATE PROCEDURE pro_garrolio_cbo_sanphamdichvu AS
     SELECT s.ID AS sanpham_id, s.ID AS masp, s.TENSANPHAM AS tensp, s.MAVACH AS mavach,
         s.DONVITINH AS ma_dvt, d.TENDONVITINH AS ten_dvt, s.DONVITINH2 AS ma_dvt_phu, s.HESO AS he_so_chuyen_doi,
         s.GIABAN AS gia_vipn, s.GIABAN AS gia_chuavat,
-        s.DONVITINH AS mvt, s.GIABANLE AS mvt_le, s.HESO AS mv_le_quydoi,
+        s.DONVITINH AS mvt, s.GIABAN AS mvt_le, s.HESO AS mv_le_quydoi,
         s.MASANPHAM AS MaHang, s.ID AS iIDMaHang, s.DONVITINH AS iIDMaDonViTinh, s.TENSANPHAM AS cTenHang,
-        s.GIANHAP AS fGiaVon, s.GIABANBUON AS fGiaBan1, s.GIABANLE AS fGiaBan2
+        s.GIANHAP AS fGiaVon, s.GIABAN AS fGiaBan1, s.GIABAN AS fGiaBan2
     FROM GARROLIO_SANPHAM s LEFT JOIN DMDONVITINH d ON d.ID = s.DONVITINH
     WHERE s.INACTIVE = 0
     ORDER BY s.MASANPHAM
@@ -1034,14 +817,15 @@ GO
 CREATE VIEW V_LST_PHUONG_THANH_TOAN AS
     SELECT ID, TEN FROM phuongthucthanhtoan WHERE manhinh = N'TRAHANGMUA'
 GO
--- Products at the purchase price under the names that each piece of the form reads.
+-- Products at the purchase price (every purchase price of the price tool) under the names that each piece of the
+-- form reads.
 CREATE VIEW V_LST_SANPHAM AS
     SELECT s.ID, s.MASANPHAM AS MA_SP, s.TENSANPHAM AS TEN_SP, s.MAVACH AS MA_VACH, CAST(0 AS bit) AS IS_DICHVU,
         1 AS tonkho_donvigoc,
         s.DONVITINH AS DON_VI_TINH, d.TENDONVITINH AS DVT, s.GIANHAP AS CHI_TIET, s.HESO AS HE_SO, s.DONVITINH2 AS DVT_KHAC_ID,
         s.ID AS ID_SANPHAM, s.GIANHAP AS SOLUONG, s.DONVITINH AS ID_DVT, d.TENDONVITINH AS TEN_DVT, s.HESO AS THEOHOP,
         s.DONVITINH2 AS ID_DVT_QUYDOI,
-        s.ID AS PK_SanPham, s.GIANHAP AS GiaMua1, s.GIABANBUON AS GiaMua2, s.GIABANLE AS GiaMua3
+        s.ID AS PK_SanPham, s.GIANHAP AS GiaMua1, s.GIANHAP AS GiaMua2, s.GIANHAP AS GiaMua3
     FROM GARROLIO_SANPHAM s LEFT JOIN DMDONVITINH d ON d.ID = s.DONVITINH
     WHERE s.INACTIVE = 0
 GO
@@ -1166,4 +950,205 @@ CREATE VIEW PHIEUTHUCHI AS
     SELECT 2310000000000 + ID, sophieu, YEAR(ngayphieu), MONTH(ngayphieu), 231 FROM phieuthu
     UNION ALL
     SELECT 2300000000000 + id, SOPHIEU_DAY_DU, YEAR(NGAY), MONTH(NGAY), 230 FROM A_PHIEU_THU
+GO
+
+-- The quick sale and the Kho reports read the warehouses, units and products above and the stock ledger
+-- (PHIEUHANG, PHIEUHANG_CHITIET) under their own names. Products carry no type: all are goods, type 1.
+
+-- Quick sale (frm_garrolio_BANHANG_fast): a line is priced at giavon, the product's sale price.
+CREATE VIEW garrolioKHO AS
+    SELECT CAST(Makho AS int) AS khoID, Tenkho AS tenkho FROM garrolio_kho
+GO
+CREATE VIEW garrolioDONVITINH AS
+    SELECT ID AS donvitinhID, TENDONVITINH AS tendonvitinh FROM DMDONVITINH
+GO
+CREATE VIEW garrolioHANGHOA AS
+    SELECT CAST(ID AS int) AS sanphamID, MASANPHAM AS masanpham, TENSANPHAM AS tensanpham, DONVITINH AS donvitinhID,
+        GIABAN AS giavon, MAVACH AS mavach, 1 AS LOAIDANHMUCID, 1 AS LOAISANPHAMID
+    FROM GARROLIO_SANPHAM
+GO
+CREATE VIEW v_sanpham AS
+    SELECT sanphamID, masanpham, tensanpham, masanpham + N' - ' + tensanpham AS tendayu, donvitinhID, giavon, mavach,
+        LOAIDANHMUCID, LOAISANPHAMID
+    FROM garrolioHANGHOA
+GO
+CREATE VIEW v_garrolioSOCAI_CT AS
+    SELECT ct.*, h.tensanpham FROM garrolioSOCAI_CT ct LEFT JOIN garrolioHANGHOA h ON h.sanphamID = ct.sanphamID
+GO
+-- The empty line table of a new sale has the same columns.
+CREATE VIEW v_garrolioSOCAI_CTTEMP AS
+    SELECT * FROM v_garrolioSOCAI_CT
+GO
+
+-- The lots: the lines that bring stock in at a buying price (purchases 210, goods receipts 216, opening stock 222),
+-- numbered oldest first (thutu).
+CREATE VIEW LOHANG AS
+    SELECT c.idPHIEUHANGCHITIET AS id, c.idPHIEUHANG AS idphieu, h.NGAYLAP AS ngay, c.idSANPHAM AS idsanpham,
+        h.idKHONHAP AS idkho, c.SOLUONGNHAP AS soluong, c.giaVON AS gia,
+        ROW_NUMBER() OVER (ORDER BY h.NGAYLAP, c.idPHIEUHANGCHITIET) AS thutu
+    FROM PHIEUHANG_CHITIET c JOIN PHIEUHANG h ON h.idPHIEUHANG = c.idPHIEUHANG
+    WHERE h.idLOAICHUNGTU IN (210, 216, 222)
+GO
+
+-- Stock on hand (frl_garrolio_HANGTONKHO): the products, and the lots of each in each warehouse at their buying price.
+CREATE VIEW CATEGORY_KHO AS
+    SELECT CAST(Makho AS int) AS CTR_KHO_ID, CAST(Makho AS nvarchar(50)) AS CTR_KHO_CODE, Tenkho AS CTR_KHO_NAME FROM garrolio_kho
+GO
+CREATE VIEW CATEGORY_SOLO_INWAREHOUSE AS
+    SELECT l.id AS CTR_SOLO_ID, s.MASANPHAM AS CTR_PRODUCT_CODE, l.thutu AS CTR_LOHANG_ID, CAST(l.idkho AS int) AS CTR_KHO_ID,
+        l.soluong AS CTR_SOLO_QUANTITY, l.gia AS REF_PRICE_BUY
+    FROM LOHANG l JOIN GARROLIO_SANPHAM s ON s.ID = l.idsanpham
+GO
+-- The quantity on hand per product from the ledger. @kho and @loaisp are lists ",5,7" of warehouses and product
+-- types (empty: all); the other arguments are not used here.
+CREATE PROCEDURE SpTaoBangHangTrenSL @kho nvarchar(200), @p2 nvarchar(200), @kho2 nvarchar(200), @p4 nvarchar(10),
+    @kho3 nvarchar(200), @p6 nvarchar(10), @loaisp nvarchar(200), @p8 int AS
+    SELECT 0 AS CTR_RECORD_STT, s.MASANPHAM AS CTR_PRODUCT_CODE, s.TENSANPHAM AS CTR_PRODUCT_NAME,
+        SUM(c.SOLUONGNHAP - c.SOLUONGXUAT) AS CTR_SOLIKE, CAST(0 AS decimal(18,4)) AS TDTT, CAST(0 AS decimal(18,4)) AS TDNC
+    FROM PHIEUHANG_CHITIET c JOIN PHIEUHANG h ON h.idPHIEUHANG = c.idPHIEUHANG JOIN GARROLIO_SANPHAM s ON s.ID = c.idSANPHAM
+    WHERE (@kho = '' OR N',' + @kho + N',' LIKE N'%,' + CAST(CAST(ISNULL(h.idKHONHAP, h.idKHOXUAT) AS int) AS nvarchar(10)) + N',%')
+        AND (@loaisp = '' OR N',' + @loaisp + N',' LIKE N'%,1,%')
+    GROUP BY s.MASANPHAM, s.TENSANPHAM
+    ORDER BY s.MASANPHAM
+GO
+
+-- Cost price (frl_garrolio_TINHGIAVON). HD_MUABAN(_CHITIET): the vouchers of the lots and their lines; KT_SLKHO: the
+-- stock counted at a closing (ID_CHUNGTU, NGAY), which no screen makes; KT_NHAPXUAT: the known cost of each
+-- product, its purchase price; KT_KETCHUYENCUOITHANG: what a run carries to the next closing.
+CREATE VIEW HD_MUABAN AS
+    SELECT idPHIEUHANG AS ID_CHUNGTU, MA AS MACHUNGTU, N'CODINH' AS LOAI_APDUNG, N'VND' AS TIEN_TE, NGAYLAP AS NGAY
+    FROM PHIEUHANG WHERE idLOAICHUNGTU IN (210, 216, 222)
+GO
+CREATE VIEW HD_MUABAN_CHITIET AS
+    SELECT id AS ID, idphieu AS ID_CHUNGTU, ngay AS NGAY, CAST(ROW_NUMBER() OVER (PARTITION BY idphieu ORDER BY id) AS int) AS STT,
+        idsanpham AS MAHANG, N'HANGHOA' AS LOAI_DONGHANG, soluong AS SOLUONG, soluong AS SOLUONGNHAP,
+        soluong * gia AS THANHTIEN_NHAP, CAST(NULL AS decimal(18,4)) AS GIAVON
+    FROM LOHANG
+GO
+CREATE TABLE YCNB_MUABAN (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    NGAY datetime NOT NULL,
+    MACHUNGTU nvarchar(50) NULL,
+    MAHANG int NOT NULL,
+    SOLUONG decimal(18,4) NOT NULL,
+    GIANHAP_CHUATHUE money NOT NULL
+)
+GO
+CREATE TABLE HD_SDKHO (
+    ID_CHUNGTU bigint NOT NULL,
+    LOAISUDUNG nvarchar(20) NOT NULL,
+    NGAY datetime NOT NULL
+)
+GO
+CREATE TABLE HD_NHAPXUAT (
+    ID_CHUNGTU bigint NOT NULL,
+    LOAICHUNGTU nvarchar(20) NOT NULL,
+    NGAY datetime NOT NULL
+)
+GO
+CREATE TABLE KT_SLKHO (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    code nvarchar(50) NULL,
+    MACHUNGTU nvarchar(50) NULL,
+    ID_CHUNGTU bigint NULL,
+    NGAY datetime NOT NULL,
+    MAHANG int NOT NULL,
+    MAKHO int NULL,
+    SOLUONG decimal(18,4) NOT NULL,
+    GIAVON decimal(18,4) NULL
+)
+GO
+CREATE VIEW KT_NHAPXUAT AS
+    SELECT ID, CAST(NULL AS nvarchar(50)) AS code, CAST(NULL AS nvarchar(50)) AS MACHUNGTU, ID AS MAHANG,
+        CAST(GIANHAP AS decimal(18,4)) AS GIAVON
+    FROM GARROLIO_SANPHAM
+GO
+-- The screen adds rows by position: MAHANG, ID_CHUNGTU, NGAY, SOLUONGNHAP, GIAVON, MACHUNGTU. An average run leaves
+-- MACHUNGTU empty; a FIFO run holds the receipt it has reached.
+CREATE TABLE KT_KETCHUYENCUOITHANG (
+    MAHANG int NOT NULL,
+    ID_CHUNGTU bigint NULL,
+    NGAY datetime NOT NULL,
+    SOLUONGNHAP decimal(18,4) NULL,
+    GIAVON decimal(18,4) NULL,
+    MACHUNGTU nvarchar(50) NULL,
+    PRIMARY KEY (NGAY, MAHANG)
+)
+GO
+-- The runs of each method.
+CREATE VIEW KT_GIAVON AS
+    SELECT MIN(MAHANG) AS id, NGAY FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NULL GROUP BY NGAY
+GO
+CREATE VIEW KT_GIAVON_FIFO AS
+    SELECT MIN(MAHANG) AS id, NGAY FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NOT NULL GROUP BY NGAY
+GO
+CREATE VIEW VIEW_KT_GIAVON AS
+    SELECT NGAY, '0' AS LOAISUDUNG, COUNT(*) AS SOMATHANG FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NULL GROUP BY NGAY
+GO
+CREATE VIEW VIEW_KT_GIAVON_FIFO AS
+    SELECT NGAY, 'NHAPXUAT' AS LOAISUDUNG, COUNT(*) AS SOMATHANG FROM KT_KETCHUYENCUOITHANG WHERE MACHUNGTU IS NOT NULL GROUP BY NGAY
+GO
+-- The stock counted at a closing with its weighted average buying price up to then; MAKHO 0 marks a row that the
+-- average run has not merged yet.
+CREATE VIEW VIEW_KETCHUYENCUOITHANG AS
+    SELECT s.ID_CHUNGTU, s.NGAY, s.MAHANG, 0 AS MAKHO, SUM(s.SOLUONG) AS SOLUONG,
+        (SELECT SUM(b.THANHTIEN_NHAP) / NULLIF(SUM(b.SOLUONGNHAP), 0) FROM HD_MUABAN_CHITIET b
+         WHERE b.MAHANG = s.MAHANG AND b.NGAY <= s.NGAY AND b.LOAI_DONGHANG = N'HANGHOA') AS GIAVON
+    FROM KT_SLKHO s
+    GROUP BY s.ID_CHUNGTU, s.NGAY, s.MAHANG
+GO
+
+-- Stock movement (frl_garrolio_XUATNHAPTON): DM_SP holds a product record for each line of the ledger, dated by its
+-- voucher; H_SOLOTON holds the lots in each warehouse (Idphieunhap their voucher), cut into the parts that each
+-- outgoing line took, oldest lot first (ID2 names that line's record), and the part left. IDDVT is left empty, as
+-- the report lists a type once per unit.
+CREATE VIEW DM_KHO AS
+    SELECT CAST(Makho AS int) AS IDKho, Tenkho AS TenKho FROM garrolio_kho
+GO
+CREATE SCHEMA HPT
+GO
+CREATE VIEW HPT.DM_LOAISP AS
+    SELECT 1 AS IDLoaiSP, N'Hàng hóa' AS TenLoaiSP
+GO
+CREATE VIEW DM_LOAISP AS
+    SELECT IDLoaiSP, TenLoaiSP FROM HPT.DM_LOAISP
+GO
+CREATE VIEW CATEGORY_LOAISANPHAM AS
+    SELECT IDLoaiSP AS CTR_LOAISP_ID, CAST(IDLoaiSP AS nvarchar(50)) AS CTR_LOAISP_CODE, TenLoaiSP AS CTR_LOAISP_NAME FROM HPT.DM_LOAISP
+GO
+-- The types that a warehouse holds; the report reads it only for products of type -2.
+CREATE TABLE dm_khohang (
+    idkho int NOT NULL,
+    idloaisp int NOT NULL,
+    PRIMARY KEY (idkho, idloaisp)
+)
+GO
+CREATE VIEW DM_SP AS
+    SELECT CAST(c.idPHIEUHANGCHITIET AS nvarchar(50)) AS ID, s.TENSANPHAM AS TenSP, c.giaVON AS Dongia,
+        CAST(1 AS decimal(18,4)) AS HeSoQDNhap, 1 AS IDLoaiSP, CAST(NULL AS int) AS IDDVT, h.NGAYLAP AS dateend
+    FROM PHIEUHANG_CHITIET c JOIN PHIEUHANG h ON h.idPHIEUHANG = c.idPHIEUHANG LEFT JOIN GARROLIO_SANPHAM s ON s.ID = c.idSANPHAM
+GO
+CREATE VIEW H_SOLOTON AS
+    WITH lo AS (
+        SELECT id, idphieu, idsanpham, idkho, soluong, SUM(soluong) OVER (PARTITION BY idsanpham, idkho ORDER BY thutu) AS den
+        FROM LOHANG
+    ), ra AS (
+        SELECT c.idPHIEUHANGCHITIET AS id, c.idSANPHAM AS idsanpham, h.idKHOXUAT AS idkho, c.SOLUONGXUAT AS soluong,
+            SUM(c.SOLUONGXUAT) OVER (PARTITION BY c.idSANPHAM, h.idKHOXUAT ORDER BY h.NGAYLAP, c.idPHIEUHANGCHITIET) AS den
+        FROM PHIEUHANG_CHITIET c JOIN PHIEUHANG h ON h.idPHIEUHANG = c.idPHIEUHANG
+        WHERE c.SOLUONGXUAT > 0
+    ), phan AS (
+        SELECT lo.id, ra.id AS id2, lo.idphieu, lo.idkho,
+            CASE WHEN lo.den < ra.den THEN lo.den ELSE ra.den END
+            - CASE WHEN lo.den - lo.soluong > ra.den - ra.soluong THEN lo.den - lo.soluong ELSE ra.den - ra.soluong END AS soluong
+        FROM lo JOIN ra ON ra.idsanpham = lo.idsanpham AND ra.idkho = lo.idkho
+            AND ra.den - ra.soluong < lo.den AND lo.den - lo.soluong < ra.den
+    )
+    SELECT CAST(id AS nvarchar(50)) AS ID, CAST(id2 AS nvarchar(50)) AS ID2, soluong AS SoLuong, CAST(idkho AS int) AS idkho,
+        CAST(NULL AS int) AS idnhasx, idphieu AS Idphieunhap
+    FROM phan
+    UNION ALL
+    SELECT CAST(lo.id AS nvarchar(50)), NULL, lo.soluong - ISNULL((SELECT SUM(p.soluong) FROM phan p WHERE p.id = lo.id), 0),
+        CAST(lo.idkho AS int), NULL, lo.idphieu
+    FROM lo
 GO
