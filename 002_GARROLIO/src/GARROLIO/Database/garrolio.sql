@@ -1,5 +1,5 @@
--- GARROLIO schema: users and rights, settings, the quick sale, stock on hand, cost price, stock movement,
--- the voucher screens and, at the end, voucher numbering.
+-- GARROLIO schema: users and rights, settings, the quick sale, the voucher screens, voucher numbering and stock, and
+-- at the end what the quick sale and the stock-on-hand, cost price and stock movement reports read of them.
 
 -- Users (frmDangNhap): password is the SHA-256 of the password text, in hexadecimal.
 CREATE TABLE sys_user (
