@@ -289,6 +289,7 @@ namespace Sale
                         {
                             PosCommons.CustomerScreen.CustomerScreen.getInstance().tareCount.Text = "0.000";
                         }
+                        panel5.Visible = false;
                     }
                 }
                 // The input box and the shared parameter dictionary are cleared only on success.
