@@ -47,6 +47,13 @@ namespace Tests
         internal static void Tap(SalePanel panel, string productId, string quantity)
         {
             ProductBtn button = Ui.Field<ProBtnPan>(panel, "proBtnPan1").btnList.First(b => b.proId == productId);
+            Counting(button.PerformClick, quantity);
+        }
+
+        /// <summary>Runs action, which opens the count window, and confirms it with the quantity; any other dialog that
+        /// opens is answered and fails the test.</summary>
+        internal static void Counting(System.Action action, string quantity)
+        {
             List<string> dialogs = new List<string>();
             bool confirmed = false;
             using (Timer timer = new Timer())
@@ -71,7 +78,7 @@ namespace Tests
                     }
                 };
                 timer.Start();
-                button.PerformClick();
+                action();
             }
             Assert.True(confirmed);
             Assert.Empty(dialogs);

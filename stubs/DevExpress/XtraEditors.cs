@@ -403,6 +403,9 @@ namespace DevExpress.XtraEditors
             this.Box.SelectAll();
         }
 
+        /// <summary>The hosted text box.</summary>
+        public TextBox MaskBox { get { return this.Box; } }
+
         internal virtual object ParseText(string text)
         {
             return text;

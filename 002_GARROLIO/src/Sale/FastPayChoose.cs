@@ -374,16 +374,22 @@ namespace Sale
         #region 付款界面的键盘数字点击事件
         private void keyboardNumClick(object sender, EventArgs e)
         {
-            // Sends the button's caption ("0"–"9", "00", ".") as keystrokes to whichever control
-            // has focus.
-            SendKeys.Send(((SimpleButton)sender).Text);
+            // Types the button's caption ("0"–"9", "00", ".") at the caret of its keypad's box: the
+            // pay code on the mobile tab, the cash on the cash tab.
+            TextBox box = ((Control)sender).Parent == panel4 ? textBox_MemberPayCode : textEdit1.MaskBox;
+            box.SelectedText = ((SimpleButton)sender).Text;
         }
         #endregion
 
 
         private void simpleButtonBackSpace_Click(object sender, EventArgs e)
         {
-            SendKeys.Send("{BACKSPACE}");
+            TextBox box = ((Control)sender).Parent == panel4 ? textBox_MemberPayCode : textEdit1.MaskBox;
+            if (box.SelectionLength == 0 && box.SelectionStart > 0)
+            {
+                box.Select(box.SelectionStart - 1, 1);
+            }
+            box.SelectedText = "";
         }
 
         private void simpleButtonClear_Click(object sender, EventArgs e)

@@ -380,9 +380,8 @@ namespace Sale
                     NewMessageDialog.showDialog("提示", "商品编码不能超过20位!");
                     return;
                 }
-                // The digit goes to whichever control has focus. The code box must keep focus
-                // while the keypad is used.
-                SendKeys.Send(((DevExpress.XtraEditors.SimpleButton)sender).Text);
+                // The digit is typed into the code box at its caret.
+                this.goodsId.SelectedText = ((DevExpress.XtraEditors.SimpleButton)sender).Text;
             }
             catch (Exception ex)
             {
@@ -408,8 +407,12 @@ namespace Sale
         {
             try
             {
-                // Backspace also goes to the focused control, not directly to the code box.
-                SendKeys.Send("{BACKSPACE}");
+                // Backspace deletes in the code box: the selection, else the character before the caret.
+                if (this.goodsId.SelectionLength == 0 && this.goodsId.SelectionStart > 0)
+                {
+                    this.goodsId.Select(this.goodsId.SelectionStart - 1, 1);
+                }
+                this.goodsId.SelectedText = "";
             }
             catch (Exception ex)
             {
