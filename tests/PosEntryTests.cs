@@ -105,15 +105,15 @@ namespace Tests
             try
             {
                 Panel overlay = Ui.Field<Panel>(panel, "panel5");
-                PosTests.Counting(() => Scan(panel, "30001"), "1");
+                PosTests.Counting(() => Scan(panel, "20002"), "1");
 
                 Assert.False(overlay.Visible);
-                PosTests.Counting(() => Scan(panel, "6900000000042"), "2");
+                PosTests.Counting(() => Scan(panel, "6900000000059"), "2");
                 PosTests.Tap(panel, "20002", "1");
 
                 Assert.False(overlay.Visible);
-                Assert.Equal(new[] { "30001", "20001", "20002" }, panel.saleItems.Select(i => i.productId));
-                Assert.Equal("19.50", Ui.Field<Label>(panel, "realPay").Text);
+                Assert.Equal(new[] { "20002", "20002", "20002" }, panel.saleItems.Select(i => i.productId));
+                Assert.Equal("14.00", Ui.Field<Label>(panel, "realPay").Text);
             }
             finally
             {
