@@ -48,5 +48,41 @@ namespace Tests
                 PosTests.Close(panel);
             }
         }
+
+        /// <summary>矿泉水 (2.00) at 半价 from yesterday with no end date (THRU_DATE empty): it runs on, and the basket is paid.</summary>
+        [Fact]
+        public void PromotionWithoutEndDateRunsOnAndTheBasketIsPaid()
+        {
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                Dictionary<string, object> promo = new Dictionary<string, object> { { "id", "P-KQS-50" }, { "productId", "20001" }, { "from", DateTime.Now.AddDays(-1) } };
+                Assert.True(new DataBase().update(
+                    new List<string>
+                    {
+                        "INSERT INTO PRODUCT_PROMO (PRODUCT_PROMO_ID, PROMO_NAME, PROMO_TEXT, PROMO_TYPE, PRODUCT_PROMO_TEAM_TYPE, PROMO_SHARING, PARTY_PROMO_SHARE, OTHER_PROMO_SHARE, PROMO_INTEGRAL, FROM_DATE, THRU_DATE, UPDATED_STAMP) VALUES (@id, N'矿泉水半价', N'半价', N'S', N'01', N'Y', N'N', N'N', 1, @from, NULL, @from)",
+                        "INSERT INTO PRODUCT_PROMO_CONDITIONS (PRODUCT_PROMO_ID, START_VALUE, END_VALUE, PROMO_REBATE, PROMO_REDUCTION) VALUES (@id, 1, 100, 0.5, 0)",
+                        "INSERT INTO PRODUCT_PROMO_PRODUCT_DETAIL (PRODUCT_PROMO_ID, PRODUCT_ID) VALUES (@id, @productId)"
+                    },
+                    new List<Dictionary<string, object>> { promo, promo, promo }));
+
+                PosTests.Tap(panel, "20001", "3");
+
+                SaleItem item = Assert.Single(panel.saleItems);
+                Assert.Equal("P-KQS-50", item.promoPlanId);
+                Assert.Equal(3.00m, item.realPay);
+                Assert.Equal("3.00", Ui.Field<Label>(panel, "realPay").Text);
+                Assert.Empty(PosPayTests.PayCash(panel, "5.00"));
+                Assert.Empty(panel.saleItems);
+            }
+            finally
+            {
+                if (ChangeDialog.dialog != null)
+                {
+                    ChangeDialog.dialog.Dispose();
+                }
+                PosTests.Close(panel);
+            }
+        }
     }
 }

@@ -128,7 +128,7 @@ namespace Sale
                         //会员共享
                         string partyShare = dr["PARTY_PROMO_SHARE"].ToString();
                         DateTime birthdayStart = Convert.ToDateTime(dr["FROM_DATE"]);
-                        DateTime birthdayEnd = Convert.ToDateTime(dr["THRU_DATE"]);
+                        DateTime birthdayEnd = dr["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr["THRU_DATE"]);
                         object PROMO_COMBINATION_TYPE = dr["PROMO_COMBINATION_TYPE"];
                         isMemberPromo = string.Empty;
                         string otherPromoShare = dr["OTHER_PROMO_SHARE"].ToString();
@@ -315,7 +315,7 @@ namespace Sale
                         string productPromoRangeId = dr["PRODUCT_PROMO_RANGE_ID"].ToString();
                         string productPromoId = dr["PRODUCT_PROMO_ID"].ToString();
                         DateTime birthdayStart = Convert.ToDateTime(dr["FROM_DATE"]);
-                        DateTime birthdayEnd = Convert.ToDateTime(dr["THRU_DATE"]);
+                        DateTime birthdayEnd = dr["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr["THRU_DATE"]);
                         string isMemberPromo = string.Empty;
                         string otherPromoShare = dr["OTHER_PROMO_SHARE"].ToString();
                         isMember = CheckPromotionByMember(productPromoId, partyId, memberLevel, VipLevel, memberLeftMoney, otherPromoShare, ref isMemberPromo);
@@ -565,7 +565,7 @@ namespace Sale
                         string productPromoRangeId = dr["PRODUCT_PROMO_RANGE_ID"].ToString();
                         string productPromoId = dr["PRODUCT_PROMO_ID"].ToString();
                         DateTime birthdayStart = Convert.ToDateTime(dr["FROM_DATE"]);
-                        DateTime birthdayEnd = Convert.ToDateTime(dr["THRU_DATE"]);
+                        DateTime birthdayEnd = dr["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr["THRU_DATE"]);
                         string isMemberPromo = string.Empty;
                         string otherPromoShare = dr["OTHER_PROMO_SHARE"].ToString();
                         isMember = CheckPromotionByMember(productPromoId, partyId, memberLevel, VipLevel, memberLeftMoney, otherPromoShare, ref isMemberPromo);
@@ -1027,7 +1027,7 @@ namespace Sale
                     //会员共享
                     string partyShare = dr2["PARTY_PROMO_SHARE"].ToString();
                     DateTime birthdayStart = Convert.ToDateTime(dr2["FROM_DATE"]);
-                    DateTime birthdayEnd = Convert.ToDateTime(dr2["THRU_DATE"]);
+                    DateTime birthdayEnd = dr2["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr2["THRU_DATE"]);
                     object PROMO_COMBINATION_TYPE = (string)dr2["PROMO_COMBINATION_TYPE"];
                     string otherPromoShare = dr2["OTHER_PROMO_SHARE"].ToString();
                     string isMemberPromo = string.Empty;
@@ -1337,7 +1337,7 @@ namespace Sale
                             string productPromoRangeId = dr["PRODUCT_PROMO_RANGE_ID"].ToString();
                             string productPromoId = dr["PRODUCT_PROMO_ID"].ToString();
                             DateTime birthdayStart = Convert.ToDateTime(dr["FROM_DATE"]);
-                            DateTime birthdayEnd = Convert.ToDateTime(dr["THRU_DATE"]);
+                            DateTime birthdayEnd = dr["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr["THRU_DATE"]);
                             string isMemberPromo = string.Empty;
                             otherPromoShare = dr["OTHER_PROMO_SHARE"].ToString();
                             isMember = CheckPromotionByMember(productPromoId, partyId, memberLevel, VipLevel, memberLeftMoney, otherPromoShare, ref isMemberPromo);
@@ -1589,7 +1589,7 @@ namespace Sale
 
                         string productPromoId = dr["PRODUCT_PROMO_ID"].ToString();
                         DateTime birthdayStart = Convert.ToDateTime(dr["FROM_DATE"]);
-                        DateTime birthdayEnd = Convert.ToDateTime(dr["THRU_DATE"]);
+                        DateTime birthdayEnd = dr["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr["THRU_DATE"]);
                         isMemberPromo = string.Empty;
                         isMember = CheckPromotionByMember(productPromoId, partyId, memberLevel, VipLevel, memberLeftMoney, otherPromoShare, ref isMemberPromo);
                         isTime = CheckPromotionByTimePeriod(productPromoId, birthdayStart, birthdayEnd);
