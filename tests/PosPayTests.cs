@@ -1,5 +1,6 @@
 namespace Tests
 {
+    using System;
     using System.Collections.Generic;
     using System.Data;
     using System.IO;
@@ -7,6 +8,7 @@ namespace Tests
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
     using PosCommons.Database;
+    using PosCommons.UI;
     using Sale;
     using Xunit;
 
@@ -58,12 +60,53 @@ namespace Tests
             }
         }
 
-        /// <summary>Taps 快捷支付, takes the cash tab, types the cash handed over and confirms it, as a cashier does;
+        /// <summary>卤鸡腿 for 15.00 or more, with no end date, gives a 可乐 (3.50): the gift is taken into the order's
+        /// saving once.</summary>
+        [Fact]
+        public void OrderGiftIsCountedOnceInTheOrdersSaving()
+        {
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                Dictionary<string, object> promo = new Dictionary<string, object> { { "id", "P-LJT-GIFT" }, { "productId", "10002" }, { "giftId", "20002" }, { "from", DateTime.Now.AddDays(-1) } };
+                DataBase db = new DataBase();
+                Assert.True(db.update(
+                    new List<string>
+                    {
+                        "INSERT INTO PRODUCT_PROMO (PRODUCT_PROMO_ID, PROMO_NAME, PROMO_TEXT, PROMO_TYPE, PRODUCT_PROMO_TEAM_TYPE, PROMO_SHARING, PARTY_PROMO_SHARE, OTHER_PROMO_SHARE, ORDER_PROMO_SHARE, PROMO_INTEGRAL, GIFT_NUMBER, FROM_DATE, THRU_DATE, UPDATED_STAMP) VALUES (@id, N'鸡腿满15送可乐', N'满15送可乐', N'S', N'03', N'Y', N'N', N'N', N'N', 1, 1, @from, NULL, @from)",
+                        "INSERT INTO PRODUCT_PROMO_CONDITIONS (PRODUCT_PROMO_ID, START_VALUE, END_VALUE, PROMO_REBATE, PROMO_REDUCTION) VALUES (@id, 15, 1000, 1, 0)",
+                        "INSERT INTO PRODUCT_PROMO_PRODUCT_DETAIL (PRODUCT_PROMO_ID, PRODUCT_ID) VALUES (@id, @productId)",
+                        "INSERT INTO PRODUCT_PROMO_GIFT_DETAIL (PRODUCT_PROMO_ID, PRODUCT_ID) VALUES (@id, @giftId)"
+                    },
+                    new List<Dictionary<string, object>> { promo, promo, promo, promo }));
+                List<string> before = db.GetDataTable("SELECT ORDER_ID FROM ORDER_HEADER", null).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+                PosTests.Tap(panel, "10002", "2");
+
+                Assert.Empty(PayCash(panel, "20.00"));
+
+                DataRow order = Assert.Single(db.GetDataTable("SELECT * FROM ORDER_HEADER", null).Rows.Cast<DataRow>().Where(r => !before.Contains(r["ORDER_ID"].ToString())));
+                Assert.Equal(18.00m, (decimal)order["GRAND_TOTAL"]);
+                Assert.Equal(3.50m, (decimal)order["SALE_AMOUNT"]);
+                DataTable items = db.GetDataTable("SELECT PRODUCT_ID FROM ORDER_ITEM WHERE ORDER_ID = @orderId ORDER BY ORDER_ITEM_SEQ_ID", new Dictionary<string, object> { { "orderId", order["ORDER_ID"] } });
+                Assert.Equal(new[] { "10002", "20002" }, items.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            }
+            finally
+            {
+                if (ChangeDialog.dialog != null)
+                {
+                    ChangeDialog.dialog.Dispose();
+                }
+                PosTests.Close(panel);
+            }
+        }
+
+        /// <summary>Taps 快捷支付, takes the order promotion when one is offered (享受促销), takes the cash tab, types the cash handed over and confirms it, as a cashier does;
         /// returns the captions of the other dialogs that opened (each answered OK).</summary>
         internal static List<string> PayCash(SalePanel panel, string cash)
         {
             List<string> dialogs = new List<string>();
             bool paid = false;
+            bool enjoyed = false;
             int waited = 0;
             using (Timer timer = new Timer())
             {
@@ -73,7 +116,17 @@ namespace Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         FastPayChoose window = form as FastPayChoose;
-                        if (window == null)
+                        if (form is FastPayPromotionWin)
+                        {
+                            if (enjoyed)
+                            {
+                                continue;
+                            }
+                            enjoyed = true;
+                            // Clicked after this tick: the button opens the pay window as a dialog of its own.
+                            form.BeginInvoke(new System.Action(Ui.Field<SoundButton>(form, "enjoyBtn").PerformClick));
+                        }
+                        else if (window == null)
                         {
                             dialogs.Add(form.Text);
                             form.DialogResult = DialogResult.OK;

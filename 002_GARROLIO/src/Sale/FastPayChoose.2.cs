@@ -389,8 +389,6 @@ namespace Sale
                         }
                         promoListData.Add(data);
                     }
-                    // Only the gift amount is added to promoAmount here; discountAmount is not.
-                    promoAmount = Convert.ToDecimal(Convert.ToDecimal(promoAmount) + Convert.ToDecimal(giftAmout)).ToString("F2"); //优惠金额
                 }
                 if (promoListData.Count() > 0)
                 {
