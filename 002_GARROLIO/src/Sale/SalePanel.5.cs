@@ -589,6 +589,12 @@ namespace Sale
                 // restarted.
                 if (Convert.ToDecimal(qrcodeInfo.productWeight.ToString()) > 0)
                 {
+                    // A label that starts the sale opens a new order id, as the other first lines do.
+                    if (saleItems.Count == 0)
+                    {
+                        saleOrderIdJK = SetUpUUID.getSaleOrderJK();
+                        ThreadPool.QueueUserWorkItem(new WaitCallback(capture), saleOrderIdJK);
+                    }
 
                     PosCommons.Model.ProductModel.SaleItem saleAddItem = new PosCommons.Model.ProductModel.SaleItem();
 
@@ -718,6 +724,7 @@ namespace Sale
                     refreshCusSrc(saleItems);
                     gridView1.MoveLast();
                     showGiftInfo(saleAddItem.saleType, saleAddItem.productId);
+                    getQrcodeInfoWin.Close();
                 }
                 else
                 {

@@ -645,7 +645,12 @@ namespace Sale
 
         private void getQrcodeInfoView(List<Product> products, QrcodeInfo qrcodeInfo, string proSalePrice)
         {
-            getQrcodeInfo_Click(products, qrcodeInfo, proSalePrice);
+            // The label's window shows what was scanned; its confirm button sells the label.
+            getQrcodeInfoWin = new GetQrcodeInfoWin();
+            getQrcodeInfoWin.label1.Text = products[0].productName;
+            getQrcodeInfoWin.label2.Text = qrcodeInfo.productWeight.ToString("0.000") + "    " + qrcodeInfo.productTotalPrice.ToString("F2");
+            getQrcodeInfoWin.confirmBtn.Click += delegate { getQrcodeInfo_Click(products, qrcodeInfo, proSalePrice); };
+            getQrcodeInfoWin.ShowDialog();
         }
         #endregion
 
