@@ -642,7 +642,7 @@ namespace Sale
                 JObject data = (JObject)JsonConvert.DeserializeObject(jo["data"].ToString());
 
                 JObject jiObject = (JObject)JsonConvert.DeserializeObject(data["detailInfo"].ToString());
-                PartyInfoWinNew partyInfoWinNew = new PartyInfoWinNew();
+                partyInfoWinNew = new PartyInfoWinNew();
                 partyInfoWinNew.partyId = jiObject["mobilePhone"].ToString();
                 salePanel.partyId = jiObject["mobilePhone"].ToString();
                 salePanel.customerId = jiObject["customerId"].ToString();
@@ -748,13 +748,11 @@ namespace Sale
                     partyInfoWinNew.lblnickname.Visible = true;
                 }
 
-                // This lookup window is disposed before the result window is shown modally, so
-                // nothing after ShowDialog may touch this form's controls.
-                this.Close();
-                this.Dispose();
+                // This lookup window closes with the result window in partyInfoWinNew, which the
+                // caller shows once this window's ShowDialog has returned.
                 partyInfoWinNew.TopLevel = true;
                 partyInfoWinNew.TopMost = false;
-                partyInfoWinNew.ShowDialog();
+                this.Close();
             }
 
 
@@ -850,7 +848,7 @@ namespace Sale
 
                     JObject jObject = (JObject)JsonConvert.DeserializeObject(jo["httpmsg"].ToString());
                     JObject jiObject = (JObject)JsonConvert.DeserializeObject(jObject["member"].ToString());
-                    PartyInfoWinNew partyInfoWinNew = new PartyInfoWinNew();
+                    partyInfoWinNew = new PartyInfoWinNew();
                     partyInfoWinNew.partyId = jiObject["phone"].ToString();
                     salePanel.partyId = partyInfoWinNew.partyId;
                     salePanel.isHy = isHyStr;
@@ -894,11 +892,9 @@ namespace Sale
                         partyInfoWinNew.lblnickname.Visible = true;
                     }
 
-                    this.Close();
-                    this.Dispose();
                     partyInfoWinNew.TopLevel = true;
                     partyInfoWinNew.TopMost = false;
-                    partyInfoWinNew.ShowDialog();
+                    this.Close();
                 }
                 else
                 {

@@ -376,6 +376,10 @@ namespace Sale
                     PartyWindowNew partyForm = new PartyWindowNew(this, id);
                     partyForm.textBox1.Select();
                     partyForm.ShowDialog();
+                    if (partyForm.partyInfoWinNew != null)
+                    {
+                        partyForm.partyInfoWinNew.ShowDialog();
+                    }
                 }
             } catch (Exception ex) {
                 // Failures here are only logged, and the cashier sees no message.

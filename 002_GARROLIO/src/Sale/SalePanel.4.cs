@@ -156,6 +156,10 @@ namespace Sale
             // The text box is selected before the modal window opens, so input goes there at once.
             win.textBox1.Select();
             win.ShowDialog();
+            if (win.partyInfoWinNew != null)
+            {
+                win.partyInfoWinNew.ShowDialog();
+            }
 
         }
 
