@@ -1,0 +1,153 @@
+namespace Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+    using DevExpress.XtraGrid;
+    using PosCommons.Moudule;
+    using PosCommons.UI;
+    using Sale;
+    using sale;
+    using sale.BLL;
+    using Xunit;
+
+    /// <summary>Members (会员) and their top-up (会员储值) on the sale screen as Pos.exe opens it, against the member
+    /// service stand-in that tests/run.sh starts (stubs/MemberService, the URLs of pos.sql).</summary>
+    [Collection("ui")]
+    public class PosMemberTests
+    {
+        [Fact]
+        public void MemberFoundByPhoneIsShownWithCouponsAndAttachedToTheSale()
+        {
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                List<string> coupons = null;
+                string[] shown = Member(panel, "phoneNum", "13900000002", coupon => coupons = ((List<CouponInfo>)Ui.Field<GridControl>(coupon, "gridControl1").DataSource).Select(c => c.title + " " + c.reduceCost.ToString("0.##") + "/" + c.useThreshold).ToList());
+
+                Assert.Equal(new[] { "139*****002", "金卡会员", "58.50", "1200" }, shown);
+                Assert.Equal(new[] { "满40减8 8/40" }, coupons);
+                Assert.Equal("13900000002", panel.partyId);
+                Assert.Equal("100000000000000002", panel.customerId);
+                Assert.Equal("3", panel.memberLevel);
+                Assert.Null(PosTests.Tip());
+            }
+            finally
+            {
+                PosTests.Close(panel);
+            }
+        }
+
+        [Fact]
+        public void TopUpOnTheFaceDeviceRaisesTheMembersBalanceAndShowsTheMember()
+        {
+            PrintParameter print = UserModel.isPrintParameter;
+            string equipment = print.qtEquipment;
+            print.qtEquipment = "Y";
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                decimal before = decimal.Parse(Member(panel, "cardId", "100000000000000001", null)[2]);
+                string[] shown = null;
+                string waiting = null;
+                List<string> others = Driving(() => Press(Ui.Field<SoundButton>(panel, "memberStorage")), new Dictionary<Type, Action<Form>>
+                {
+                    { typeof(merberStorageWin), window => waiting = Ui.Field<Label>(window, "label1").Text },
+                    { typeof(PartyWindowNew), window => { } },
+                    { typeof(PartyInfoWinNew), window => shown = Shown((PartyInfoWinNew)window) }
+                });
+
+                Assert.Empty(others);
+                Assert.Equal("用户正在储值中，请稍等...", waiting);
+                // Top-up 9001 of the members file: 100 and 10 given.
+                Assert.Equal(new[] { "138*****001", "银卡会员", (before + 110).ToString("F2"), "350" }, shown);
+                Assert.Equal("13800000001", panel.partyId);
+                Assert.Equal("100000000000000001", panel.customerId);
+            }
+            finally
+            {
+                print.qtEquipment = equipment;
+                PosTests.Close(panel);
+            }
+        }
+
+        /// <summary>Taps 会员, takes the tab, types the code and presses Enter as a cashier does; in the member window
+        /// that opens, taps 优惠券 when coupons is given (and hands it the coupon window), then 确定. Returns what the
+        /// member window showed: phone, level, balance, points.</summary>
+        private static string[] Member(SalePanel panel, string tab, string code, Action<Form> coupons)
+        {
+            string[] shown = null;
+            List<string> others = Driving(() => Press(Ui.Field<SoundButton>(panel, "soundButton13")), new Dictionary<Type, Action<Form>>
+            {
+                {
+                    typeof(PartyWindowNew), window =>
+                    {
+                        PartyWindowNew lookup = (PartyWindowNew)window;
+                        Press(Ui.Field<Control>(lookup, tab));
+                        lookup.textBox1.Text = code;
+                        lookup.textBox1_KeyDown(lookup.textBox1, new KeyEventArgs(Keys.Return));
+                    }
+                },
+                {
+                    typeof(PartyInfoWinNew), window =>
+                    {
+                        shown = Shown((PartyInfoWinNew)window);
+                        if (coupons != null)
+                        {
+                            Press(Ui.Field<SoundButton>(window, "couponBtn"));
+                        }
+                    }
+                },
+                { typeof(PartyCoupon), window => { coupons(window); Press(((PartyCoupon)window).simpleButton1); } }
+            });
+            Assert.Empty(others);
+            return shown;
+        }
+
+        /// <summary>Reads the member window and taps its 确定.</summary>
+        private static string[] Shown(PartyInfoWinNew window)
+        {
+            string[] shown = new[] { window.lblphone.Text, window.lbllevel.Text.Trim(), window.lblmemberLeftMoney.Text, window.lblpoints.Text };
+            Press(Ui.Field<SoundButton>(window, "confirmBtn"));
+            return shown;
+        }
+
+        /// <summary>Runs tap; each modal window that opens gets the step of its type once, after the tick (so that
+        /// the windows the step opens get their turn); any other window is answered OK. Returns their captions.</summary>
+        private static List<string> Driving(Action tap, Dictionary<Type, Action<Form>> steps)
+        {
+            List<string> others = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToList())
+                    {
+                        Action<Form> step;
+                        if (steps.TryGetValue(form.GetType(), out step))
+                        {
+                            form.BeginInvoke(step, form);
+                        }
+                        else
+                        {
+                            others.Add(form.Text);
+                            form.DialogResult = DialogResult.OK;
+                        }
+                    }
+                };
+                timer.Start();
+                tap();
+            }
+            return others;
+        }
+
+        /// <summary>A tap on a button, also on one that takes no focus (whose PerformClick Mono ignores).</summary>
+        private static void Press(Control button)
+        {
+            Ui.Call(button, "OnClick", EventArgs.Empty);
+        }
+    }
+}
