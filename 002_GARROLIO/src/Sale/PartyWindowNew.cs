@@ -750,9 +750,9 @@ namespace Sale
 
                 // This lookup window closes with the result window in partyInfoWinNew, which the
                 // caller shows once this window's ShowDialog has returned.
+                this.Close();
                 partyInfoWinNew.TopLevel = true;
                 partyInfoWinNew.TopMost = false;
-                this.Close();
             }
 
 
@@ -892,9 +892,9 @@ namespace Sale
                         partyInfoWinNew.lblnickname.Visible = true;
                     }
 
+                    this.Close();
                     partyInfoWinNew.TopLevel = true;
                     partyInfoWinNew.TopMost = false;
-                    this.Close();
                 }
                 else
                 {
