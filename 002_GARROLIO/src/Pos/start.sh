@@ -1,14 +1,16 @@
 #!/usr/bin/env bash
-# Starts PostgreSQL and the SQL Server stand-in, loads the POS schema and sample store (Sale/Database/pos.sql) into
-# the database "pos" when it does not exist yet, builds Pos and runs it under Mono: the sale screen of store S001
-# (pos.ini beside Pos.exe). The scale and dispenser stand-ins (stubs/Scale, stubs/Dispenser) start on the ports that
-# pos.ini names ([Config] PortName host:port, [System] blankingPort) when nothing answers there; they keep running
-# after the POS, with their logs in /tmp/Scale-PORT.log and /tmp/Dispenser-PORT.log.
+# Starts PostgreSQL, the SQL Server stand-in and the member service stand-in (stubs/MemberService), loads the POS
+# schema and sample store (Sale/Database/pos.sql) into the database "pos" when it does not exist yet, builds Pos and
+# runs it under Mono: the sale screen of store S001 (pos.ini beside Pos.exe). The scale and dispenser stand-ins
+# (stubs/Scale, stubs/Dispenser) start on the ports that pos.ini names ([Config] PortName host:port, [System]
+# blankingPort) when nothing answers there; they keep running after the POS, with their logs in /tmp/Scale-PORT.log
+# and /tmp/Dispenser-PORT.log.
 # Without a display: xvfb-run -a bash start.sh
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 root="$(cd "$here/../../.." && pwd)"
 bash "$root/stubs/SqlServer/services.sh" start
+bash "$root/stubs/MemberService/service.sh" start
 export PGPASSWORD="${PGPASSWORD:-postgres}"
 if ! psql -h 127.0.0.1 -p "${PGPORT:-5432}" -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'pos'" | grep -q 1; then
     dotnet "$root/stubs/SqlServer/bin/Release/net10.0/SqlServer.dll" --load pos "$root/002_GARROLIO/src/Sale/Database/pos.sql"
