@@ -40,6 +40,29 @@ namespace Tests
         }
 
         [Fact]
+        public void MemberFoundByPhysicalCardIsShownAndAttachedToTheSale()
+        {
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                string name = null;
+                List<string> others = Driving(() => Press(Ui.Field<SoundButton>(panel, "soundButton13")), new Dictionary<Type, Action<Form>>
+                {
+                    { typeof(PartyWindowNew), window => Lookup((PartyWindowNew)window, "simpleButton1", "8800000000001") },
+                    { typeof(PartyInfoWin), window => { name = ((PartyInfoWin)window).partyName.Text; Press(Ui.Field<SoundButton>(window, "confirmBtn")); } }
+                });
+
+                Assert.Empty(others);
+                Assert.Equal("张小明", name);
+                Assert.Equal("100000000000000001", panel.partyId);
+            }
+            finally
+            {
+                PosTests.Close(panel);
+            }
+        }
+
+        [Fact]
         public void TopUpOnTheFaceDeviceRaisesTheMembersBalanceAndShowsTheMember()
         {
             PrintParameter print = UserModel.isPrintParameter;
@@ -72,7 +95,7 @@ namespace Tests
             }
         }
 
-        /// <summary>Taps 会员, takes the tab, types the code and presses Enter as a cashier does; in the member window
+        /// <summary>Taps 会员 and looks the code up on the tab as a cashier does; in the member window
         /// that opens, taps 优惠券 when coupons is given (and hands it the coupon window), then 确定. Returns what the
         /// member window showed: phone, level, balance, points.</summary>
         private static string[] Member(SalePanel panel, string tab, string code, Action<Form> coupons)
@@ -80,15 +103,7 @@ namespace Tests
             string[] shown = null;
             List<string> others = Driving(() => Press(Ui.Field<SoundButton>(panel, "soundButton13")), new Dictionary<Type, Action<Form>>
             {
-                {
-                    typeof(PartyWindowNew), window =>
-                    {
-                        PartyWindowNew lookup = (PartyWindowNew)window;
-                        Press(Ui.Field<Control>(lookup, tab));
-                        lookup.textBox1.Text = code;
-                        lookup.textBox1_KeyDown(lookup.textBox1, new KeyEventArgs(Keys.Return));
-                    }
-                },
+                { typeof(PartyWindowNew), window => Lookup((PartyWindowNew)window, tab, code) },
                 {
                     typeof(PartyInfoWinNew), window =>
                     {
@@ -103,6 +118,18 @@ namespace Tests
             });
             Assert.Empty(others);
             return shown;
+        }
+
+        /// <summary>In the lookup window, takes the tab, types the code on its keypad and taps 确定.</summary>
+        private static void Lookup(PartyWindowNew lookup, string tab, string code)
+        {
+            Press(Ui.Field<Control>(lookup, tab));
+            DigitalKeyboard_small_ keypad = Ui.Field<DigitalKeyboard_small_>(lookup, "digitalKeyboard_small_1");
+            foreach (char digit in code)
+            {
+                Press(Ui.Field<SoundButton>(keypad, "Num" + digit));
+            }
+            Press(keypad.Confirm);
         }
 
         /// <summary>Reads the member window and taps its 确定.</summary>

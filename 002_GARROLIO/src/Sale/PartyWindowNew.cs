@@ -234,9 +234,8 @@ namespace Sale
         /// <param name="e"></param>
         private void NumberInput_Click(object sender, EventArgs e)
         {
-            // Keypad digits are sent as keystrokes to whichever control has focus, so textBox1
-            // must keep focus. The button buttons have AllowFocus set to false for this reason.
-            System.Windows.Forms.SendKeys.Send(((PosCommons.UI.SoundButton)sender).Text);
+            // Keypad digits are typed into textBox1 at its caret.
+            this.textBox1.SelectedText = ((PosCommons.UI.SoundButton)sender).Text;
         }
 
         /// <summary>
@@ -246,7 +245,11 @@ namespace Sale
         /// <param name="e"></param>
         private void Backspace_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.SendKeys.Send("{BACKSPACE}");
+            if (this.textBox1.SelectionLength == 0 && this.textBox1.SelectionStart > 0)
+            {
+                this.textBox1.Select(this.textBox1.SelectionStart - 1, 1);
+            }
+            this.textBox1.SelectedText = "";
         }
 
         /// <summary>
