@@ -58,6 +58,13 @@ namespace Tests
             SalePanel panel = PosTests.Open();
             try
             {
+                // The dispenser as at power-on: no cup pushed yet (register 11, the cup last pushed, is 0).
+                string ip = OperateIniFile.ReadIniData("System", "blankingIp", "", ".\\pos.ini");
+                int port = int.Parse(OperateIniFile.ReadIniData("System", "blankingPort", "", ".\\pos.ini"));
+                using (TcpClient client = new TcpClient(ip, port))
+                {
+                    Modbus.Device.ModbusIpMaster.CreateIp(client).WriteSingleRegister(1, 11, 0);
+                }
                 Scale("W 0", "T", "W 0.300");
                 Weigh(panel, "10003", "0.300", "微辣");
                 SaleItem item = Assert.Single(panel.saleItems);
@@ -78,10 +85,24 @@ namespace Tests
                 Assert.NotNull(row);
                 Assert.Equal("鸭脖", row["PRODUCT_NAME"]);
                 Assert.Equal("微辣", row["TASTE"]);
-                ModbusTcpNet device = new ModbusTcpNet(OperateIniFile.ReadIniData("System", "blankingIp", "", ".\\pos.ini"), int.Parse(OperateIniFile.ReadIniData("System", "blankingPort", "", ".\\pos.ini")));
+                ModbusTcpNet device = new ModbusTcpNet(ip, port);
                 Assert.Equal(21, device.ReadUInt16("10").Content);
                 Assert.Equal(Convert.ToInt32(row["CORNET"]), device.ReadUInt16("11").Content);
                 Assert.True(device.ReadCoil("20").Content);
+
+                // The next sale: the cup pushed first is done (2) and the next cup is pushed, not the first again.
+                Weigh(panel, "10003", "0.300", "重辣");
+                Assert.Empty(PosPayTests.PayCash(panel, "20.00"));
+                DataRow next = null;
+                for (int i = 0; i < 100 && (next == null || next["CORNET"].Equals(row["CORNET"])); i++)
+                {
+                    Thread.Sleep(100);
+                    next = db.GetDataRow("SELECT TASTE, CORNET FROM ZY_STORE_TASTE_TEMP WHERE STATUS = '1'", null);
+                }
+                Assert.Equal("重辣", next["TASTE"]);
+                Assert.Equal("2", db.ExecuteScalar("SELECT STATUS FROM ZY_STORE_TASTE_TEMP WHERE CORNET = @cornet", new Dictionary<string, object> { { "cornet", row["CORNET"] } }));
+                Assert.Equal(Convert.ToInt32(next["CORNET"]), device.ReadUInt16("11").Content);
+                row = next;
 
                 // 更多功能 → 下料队列 lists it.
                 List<string> queue = new List<string>();
@@ -103,7 +124,7 @@ namespace Tests
                     Ui.Field<SoundButton>(panel, "soundButton8").PerformClick();
                     Ui.Field<SoundButton>(panel, "stopConn").PerformClick();
                 }
-                Assert.Equal(new[] { "鸭脖 微辣 " + row["CORNET"] + " 1" }, queue);
+                Assert.Equal(new[] { "鸭脖 重辣 " + row["CORNET"] + " 1" }, queue);
             }
             finally
             {

@@ -48,7 +48,7 @@ namespace Tests
                 Assert.Equal(7.00m, item.realPay);
                 Assert.Equal("", Ui.Field<TextBox>(panel, "goodsId").Text);
 
-                // The cash box opens with the amount due selected: the keys type over it.
+                // 清空 leaves "0.00" in the cash box: the keys type over it.
                 DataBase db = new DataBase();
                 List<string> before = db.GetDataTable("SELECT PAYMENT_ID FROM PAYMENT", null).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
                 string typed = null;
@@ -64,7 +64,7 @@ namespace Tests
                         {
                             paid = true;
                             Ui.Field<TabControl>(window, "tabControl1").SelectedIndex = 1;
-                            foreach (string key in new[] { "simpleButton21", "simpleButton24", "simpleButton17", "simpleButton15" })
+                            foreach (string key in new[] { "simpleButton19", "simpleButton21", "simpleButton24", "simpleButton17", "simpleButton15" })
                             {
                                 Press(window, key);
                             }
@@ -108,6 +108,7 @@ namespace Tests
                 PosTests.Counting(() => Scan(panel, "20002"), "1");
 
                 Assert.False(overlay.Visible);
+                Assert.True(Ui.Field<TextBox>(panel, "goodsId").Focused);
                 PosTests.Counting(() => Scan(panel, "6900000000059"), "2");
                 PosTests.Tap(panel, "20002", "1");
 

@@ -31,9 +31,20 @@ namespace Tests
                         if (window != null && !confirmed)
                         {
                             confirmed = true;
-                            Ui.Field<TextBox>(window, "txtStart").Text = "301";
-                            Ui.Field<TextBox>(window, "txtEnd").Text = "399";
-                            Ui.Field<DigitalKeyboard_small_>(window, "digitalKeyboard_small_1").Confirm.PerformClick();
+                            // Typed on the keypad into the box last clicked; the boxes take three digits.
+                            DigitalKeyboard_small_ keypad = Ui.Field<DigitalKeyboard_small_>(window, "digitalKeyboard_small_1");
+                            Ui.Call(window, "txtStart_Click", window, EventArgs.Empty);
+                            foreach (SoundButton key in new[] { keypad.Empty, keypad.Num3, keypad.Num00, keypad.Backspace, keypad.Num1 })
+                            {
+                                key.PerformClick();
+                            }
+                            Ui.Call(window, "txtEnd_Click", window, EventArgs.Empty);
+                            foreach (SoundButton key in new[] { keypad.Empty, keypad.Num3, keypad.Num9, keypad.Num9, keypad.Num9 })
+                            {
+                                key.PerformClick();
+                            }
+                            keypad.Confirm.PerformClick();
+                            window.Close();
                         }
                     };
                     timer.Start();

@@ -263,9 +263,10 @@ namespace Sale
                         //下料机制可以下料
                         if (gas == false && isSend == false)
                         {
-                            // Moves the row last pushed to status "2", then pushes the first row
-                            // in the list and marks it "1".
+                            // Moves the row last pushed to status "2", reads the queue again, then
+                            // pushes the first row still in it and marks it "1".
                             updateTemp(floatRes1.ToString(), "2");
+                            getTemp();
                             if (storeTastes != null && Enumerable.Count(storeTastes) > 0)
                             {
                                 readDdata();
@@ -284,9 +285,10 @@ namespace Sale
                                 bool value24 = false;
                                 ushort cornetNumer24 = 0x0018;
                                 // Clears coil 24 (0x0018) on unit 1 before the row in register 11
-                                // is moved to status "3" and the next row is pushed.
+                                // is moved to status "3" and the next queued row is pushed.
                                 ipMaster.WriteSingleCoil((byte)startAddress24, cornetNumer24, value24);
                                 updateTemp(floatRes1.ToString(), "3");
+                                getTemp();
                                 if (storeTastes != null && Enumerable.Count(storeTastes) > 0)
                                 {
                                     readDdata();

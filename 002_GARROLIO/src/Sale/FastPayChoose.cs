@@ -396,6 +396,8 @@ namespace Sale
         {
             //清空
             this.textEdit1.Text = "0.00";
+            // Selected, so the keys type over it.
+            this.textEdit1.SelectAll();
             //找零金额应该是已付款减去现付款
             label15.Text = "0.00";
             //清空后应该将会员代付码也置成初始值

@@ -129,15 +129,21 @@ namespace Sale
         private void NumberInput_Click(object sender, EventArgs e)
         {
             SoundButton btn = sender as SoundButton;
-            // SendKeys types into whichever control has focus, so digits land in the box last
-            // selected. MaxLength 3 on both boxes stops typing at three characters. "00" sends two
-            // zeros.
-            SendKeys.Send(btn.Text);
+            // Digits are typed at the caret of the box last selected (texts: 1 = start, 2 = end).
+            // MaxLength 3 on both boxes stops typing at three characters. "00" types two zeros.
+            TextBox box = texts == 2 ? this.txtEnd : this.txtStart;
+            int room = box.MaxLength - box.TextLength + box.SelectionLength;
+            box.SelectedText = btn.Text.Substring(0, Math.Max(0, Math.Min(room, btn.Text.Length)));
         }
 
         private void Backspace_Click(object sender, EventArgs e)
         {
-            SendKeys.Send("{BACKSPACE}");
+            TextBox box = texts == 2 ? this.txtEnd : this.txtStart;
+            if (box.SelectionLength == 0 && box.SelectionStart > 0)
+            {
+                box.Select(box.SelectionStart - 1, 1);
+            }
+            box.SelectedText = "";
         }
 
 

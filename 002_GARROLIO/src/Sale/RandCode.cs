@@ -59,14 +59,17 @@ namespace sale
         //输入数字
         private void NumberInput_Click(object sender, EventArgs e)
         {
-            // SendKeys types into whichever control has focus, so textBox1 has to keep focus while
-            // the keypad is used. "00" adds two characters and the point key adds ".".
-            SendKeys.Send(((SoundButton)sender).Text);
+            // Typed at textBox1's caret. "00" adds two characters and the point key adds ".".
+            this.textBox1.SelectedText = ((SoundButton)sender).Text;
         }
         //退格
         private void Backspace_Click(object sender, EventArgs e)
         {
-                SendKeys.Send("{BACKSPACE}");
+            if (this.textBox1.SelectionLength == 0 && this.textBox1.SelectionStart > 0)
+            {
+                this.textBox1.Select(this.textBox1.SelectionStart - 1, 1);
+            }
+            this.textBox1.SelectedText = "";
         }
         //清空
         private void Empty_Click(object sender, EventArgs e)

@@ -293,8 +293,10 @@ namespace Sale
                     }
                 }
                 // The input box and the shared parameter dictionary are cleared only on success.
-                // Early returns above clear the box themselves.
+                // Early returns above clear the box themselves. The box takes the keyboard again
+                // for the next scan once the window has closed.
                 goodsId.Text = "";
+                goodsId.Focus();
                 parmDictionary.Clear();
             }
             catch (Exception e)
