@@ -2,8 +2,11 @@ namespace Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using DevExpress.XtraEditors;
     using DevExpress.XtraGrid;
     using PosCommons.Moudule;
     using PosCommons.UI;
@@ -63,6 +66,112 @@ namespace Tests
         }
 
         [Fact]
+        public void MemberFoundByPhoneIsVerifiedWithTheCodeSentToThePhone()
+        {
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                string sent = null;
+                List<string> messages = new List<string>();
+                List<string> others = Driving(() => Press(Ui.Field<SoundButton>(panel, "soundButton13")), new Dictionary<Type, Action<Form>>
+                {
+                    { typeof(PartyWindowNew), window => Lookup((PartyWindowNew)window, "phoneNum", "13800000001") },
+                    { typeof(PartyInfoWinNew), window => Press(((PartyInfoWinNew)window).button1) },
+                    {
+                        typeof(RandCode), window =>
+                        {
+                            sent = File.ReadAllLines(Path.Combine(Application.StartupPath, "sms.log")).Last();
+                            Code(window, "0000");
+                            Code(window, Regex.Match(sent, "验证码为([0-9]{4})").Groups[1].Value);
+                        }
+                    },
+                    { typeof(NewMessageDialog), dialog => { messages.Add(Ui.Field<Label>(dialog, "labelMessage").Text); dialog.DialogResult = DialogResult.OK; } }
+                });
+
+                Assert.Empty(others);
+                Assert.Contains(" 13800000001 ", sent);
+                Assert.Equal(new[] { "验证码不正确，请重新输入！" }, messages);
+                Assert.Equal("Y", panel.isHy);
+                Assert.Equal("13800000001", panel.partyId);
+            }
+            finally
+            {
+                PosTests.Close(panel);
+            }
+        }
+
+        [Fact]
+        public void MemberReadByTheFaceOrNfcDeviceIsShownAndAttachedToTheSale()
+        {
+            PrintParameter print = UserModel.isPrintParameter;
+            string equipment = print.qtEquipment;
+            print.qtEquipment = "Y";
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                // The customer's face: pos.ini's user id, that of 13800000001.
+                Device("page=dragonfly/opencard", "cardCode=");
+                Assert.Equal("138*****001", Member(panel, null, null, null)[0]);
+                Assert.Equal("13800000001", panel.partyId);
+                // A member card on the NFC head: its member code.
+                Device("page=nfc/opencard", "cardCode=100000000000000002");
+                Assert.Equal("139*****002", Member(panel, null, null, null)[0]);
+                Assert.Equal("13900000002", panel.partyId);
+            }
+            finally
+            {
+                print.qtEquipment = equipment;
+                PosTests.Close(panel);
+            }
+        }
+
+        [Fact]
+        public void PayCodeReadByTheDeviceGoesThroughThePayCodePath()
+        {
+            PrintParameter print = UserModel.isPrintParameter;
+            string equipment = print.qtEquipment;
+            print.qtEquipment = "Y";
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                Device("page=dragonfly/pay");
+                PosTests.Tap(panel, "20002", "1");
+                string code = null;
+                string message = null;
+                using (Timer timer = new Timer())
+                {
+                    timer.Interval = 50;
+                    timer.Tick += delegate
+                    {
+                        FastPayChoose window = Application.OpenForms.OfType<FastPayChoose>().FirstOrDefault(f => f.Visible);
+                        NewMessageDialog dialog = Application.OpenForms.OfType<NewMessageDialog>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
+                        if (dialog != null)
+                        {
+                            code = Ui.Field<TextBox>(window, "textBox_MemberPayCode").Text;
+                            message = Ui.Field<Label>(dialog, "labelMessage").Text;
+                            dialog.DialogResult = DialogResult.Cancel;
+                        }
+                        else if (window != null && message != null)
+                        {
+                            Press(Ui.Field<SimpleButton>(window, "simpleButton_return"));
+                        }
+                    };
+                    timer.Start();
+                    Press(Ui.Field<SimpleButton>(panel, "FastPayment"));
+                }
+
+                Assert.Equal("281234567890123456", code);
+                Assert.Equal("移动支付未接入，未收款！", message);
+                Assert.Single(panel.saleItems);
+            }
+            finally
+            {
+                print.qtEquipment = equipment;
+                PosTests.Close(panel);
+            }
+        }
+
+        [Fact]
         public void TopUpOnTheFaceDeviceRaisesTheMembersBalanceAndShowsTheMember()
         {
             PrintParameter print = UserModel.isPrintParameter;
@@ -71,6 +180,7 @@ namespace Tests
             SalePanel panel = PosTests.Open();
             try
             {
+                Device("page=dragonfly/rechargeCard");
                 decimal before = decimal.Parse(Member(panel, "cardId", "100000000000000001", null)[2]);
                 string[] shown = null;
                 string waiting = null;
@@ -95,7 +205,7 @@ namespace Tests
             }
         }
 
-        /// <summary>Taps 会员 and looks the code up on the tab as a cashier does; in the member window
+        /// <summary>Taps 会员 and looks the code up on the tab as a cashier does (or, with no tab, waits for the device); in the member window
         /// that opens, taps 优惠券 when coupons is given (and hands it the coupon window), then 确定. Returns what the
         /// member window showed: phone, level, balance, points.</summary>
         private static string[] Member(SalePanel panel, string tab, string code, Action<Form> coupons)
@@ -103,7 +213,7 @@ namespace Tests
             string[] shown = null;
             List<string> others = Driving(() => Press(Ui.Field<SoundButton>(panel, "soundButton13")), new Dictionary<Type, Action<Form>>
             {
-                { typeof(PartyWindowNew), window => Lookup((PartyWindowNew)window, tab, code) },
+                { typeof(PartyWindowNew), window => { if (tab != null) { Lookup((PartyWindowNew)window, tab, code); } } },
                 {
                     typeof(PartyInfoWinNew), window =>
                     {
@@ -118,6 +228,30 @@ namespace Tests
             });
             Assert.Empty(others);
             return shown;
+        }
+
+        /// <summary>Sets keys of the tests' pos.ini that the face / NFC device stand-in reads when a page starts.</summary>
+        private static void Device(params string[] settings)
+        {
+            string ini = Path.Combine(Application.StartupPath, "pos.ini");
+            string text = File.ReadAllText(ini);
+            foreach (string setting in settings)
+            {
+                text = Regex.Replace(text, "(?m)^" + setting.Split('=')[0] + "=.*$", setting);
+            }
+            File.WriteAllText(ini, text);
+        }
+
+        /// <summary>Types the code on the verification window's keypad (after 清空) and taps 确定.</summary>
+        private static void Code(Form window, string code)
+        {
+            DigitalKeyboard_small_ keypad = Ui.Field<DigitalKeyboard_small_>(window, "digitalKeyboard_small_1");
+            Press(keypad.Empty);
+            foreach (char digit in code)
+            {
+                Press(Ui.Field<SoundButton>(keypad, "Num" + digit));
+            }
+            Press(keypad.Confirm);
         }
 
         /// <summary>In the lookup window, takes the tab, types the code on its keypad and taps 确定.</summary>

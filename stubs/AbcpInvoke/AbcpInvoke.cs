@@ -1,11 +1,13 @@
 // Stand-in for the ABCP SDK of the "蜻蜓" (dragonfly) face / NFC device, which starts a BPaaS service
 // (member card, payment, recharge) on the device and calls back with what the customer did there.
-// There is no device here. The top-up page (rechargeCard) is answered as a customer at the device answers it:
-// a second later, through the result callback on the caller's thread, with what pos.ini's [Abcp] section beside
-// the program says that the device read: the customer's user id (userId), the pay code (payCode) and the top-up
-// chosen (rechargeKey, an item of the member service). Every other request, and a top-up while userId is empty,
-// is answered at once through the first callback and the return value with NoDevice, and its result callback is
-// never called, as by a device nobody uses.
+// There is no device here. One page is in use at a time, as one customer uses the device: the one that pos.ini's
+// [Abcp] page names beside the program, as executor/page (dragonfly/opencard: face member, nfc/opencard: NFC member,
+// dragonfly/pay or nfc/pay: pay, dragonfly/rechargeCard: top-up). That page is answered as a customer at the device
+// answers it: a second later, through the result callback on the caller's thread, with what [Abcp] says that the
+// device read: the customer's user id (userId), the pay code (payCode), the top-up chosen (rechargeKey, an item of
+// the member service) and, on the NFC member page, the member code read from a card (cardCode; when empty, the
+// customer opens the card with the user id). Every other page is answered at once through the first callback and
+// the return value with NoDevice, and its result callback is never called, as by a device nobody uses.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,8 +36,7 @@ namespace PosCommons.UI
         {
             JObject service = JObject.Parse(serviceParams);
             string page = (string)service["bpaasExecutor"] + "/" + (string)service["page"];
-            string userId = Setting("userId");
-            if (page != "dragonfly/rechargeCard" || userId == "")
+            if (page != Setting("page"))
             {
                 return Answer(onInvoke);
             }
@@ -43,12 +44,20 @@ namespace PosCommons.UI
             {
                 { "code", "1000" },
                 { "subCode", "SUCCESS" },
-                { "alipayUid", userId },
+                { "alipayUid", Setting("userId") },
                 { "barCode", Setting("payCode") },
                 { "ftoken", "" },
                 { "rechargeSelected", new JObject { { "key", Setting("rechargeKey") } }.ToString(Formatting.None) },
                 { "cardExtInfo", new JObject { { "crmMemberInfo", "{}" } }.ToString(Formatting.None) }
             };
+            if (page == "nfc/opencard" && Setting("cardCode") != "")
+            {
+                read.Add("cardCode", Setting("cardCode"));
+            }
+            else if (page.EndsWith("/opencard"))
+            {
+                read.Add("openResult", "1");
+            }
             string result = new JObject { { "result", new JObject { { "code", "1000" }, { "extInfo", read.ToString(Formatting.None) } } } }.ToString(Formatting.None);
             Cancel(page);
             Timer timer = new Timer();

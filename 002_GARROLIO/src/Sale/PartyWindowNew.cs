@@ -1673,12 +1673,10 @@ namespace Sale
                                             // The length rules in textBox1_KeyDown apply to it,
                                             // and a 16-character value is sent as userId.
                                             this.textBox1.Text = alipayUid;
-                                            // This simulates an Enter key press and release in the
-                                            // focused text box, which fires textBox1_KeyDown with
-                                            // the device-supplied code. Because of that, the code
-                                            // goes through the same length check as typed input.
-                                            keybd_event(13, 0, 0, 0);
-                                            keybd_event(13, 0, 2, 0);
+                                            // Enter reaches textBox1_KeyDown with the device-supplied
+                                            // code, so the code goes through the same length check
+                                            // as typed input.
+                                            textBox1_KeyDown(this.textBox1, new KeyEventArgs(Keys.Enter));
                                         }
                                         else if (extInfoJson["openResult"].ToString() == "0")
                                         {
@@ -1751,8 +1749,7 @@ namespace Sale
                                                 string alipayUid = extInfoJson["cardCode"].ToString();//NFC扫码枪条码识别
                                                 logger.Debug("NFC设备扫码头识别" + alipayUid);
                                                 this.textBox1.Text = alipayUid;
-                                                keybd_event(13, 0, 0, 0);
-                                                keybd_event(13, 0, 2, 0);
+                                                textBox1_KeyDown(this.textBox1, new KeyEventArgs(Keys.Enter));
                                             }
                                         }
 
@@ -1782,8 +1779,7 @@ namespace Sale
                                             // alipayUid is read again without the null guard that
                                             // the line above uses for NFCBarCode.
                                             this.textBox1.Text = extInfoJson["alipayUid"].ToString();
-                                            keybd_event(13, 0, 0, 0);
-                                            keybd_event(13, 0, 2, 0);
+                                            textBox1_KeyDown(this.textBox1, new KeyEventArgs(Keys.Enter));
                                         }
                                         else if (extInfoJson["openResult"].ToString() == "0")
                                         {
