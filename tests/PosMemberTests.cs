@@ -103,38 +103,24 @@ namespace Tests
         [Fact]
         public void MemberReadByTheFaceOrNfcDeviceIsShownAndAttachedToTheSale()
         {
-            PrintParameter print = UserModel.isPrintParameter;
-            string equipment = print.qtEquipment;
-            print.qtEquipment = "Y";
-            SalePanel panel = PosTests.Open();
-            try
+            OnTheDevice("dragonfly/opencard", panel =>
             {
                 // The customer's face: pos.ini's user id, that of 13800000001.
-                Device("page=dragonfly/opencard", "cardCode=");
+                Device("cardCode=");
                 Assert.Equal("138*****001", Member(panel, null, null, null)[0]);
                 Assert.Equal("13800000001", panel.partyId);
                 // A member card on the NFC head: its member code.
                 Device("page=nfc/opencard", "cardCode=100000000000000002");
                 Assert.Equal("139*****002", Member(panel, null, null, null)[0]);
                 Assert.Equal("13900000002", panel.partyId);
-            }
-            finally
-            {
-                print.qtEquipment = equipment;
-                PosTests.Close(panel);
-            }
+            });
         }
 
         [Fact]
         public void PayCodeReadByTheDeviceGoesThroughThePayCodePath()
         {
-            PrintParameter print = UserModel.isPrintParameter;
-            string equipment = print.qtEquipment;
-            print.qtEquipment = "Y";
-            SalePanel panel = PosTests.Open();
-            try
+            OnTheDevice("dragonfly/pay", panel =>
             {
-                Device("page=dragonfly/pay");
                 PosTests.Tap(panel, "20002", "1");
                 string code = null;
                 string message = null;
@@ -163,24 +149,14 @@ namespace Tests
                 Assert.Equal("281234567890123456", code);
                 Assert.Equal("移动支付未接入，未收款！", message);
                 Assert.Single(panel.saleItems);
-            }
-            finally
-            {
-                print.qtEquipment = equipment;
-                PosTests.Close(panel);
-            }
+            });
         }
 
         [Fact]
         public void TopUpOnTheFaceDeviceRaisesTheMembersBalanceAndShowsTheMember()
         {
-            PrintParameter print = UserModel.isPrintParameter;
-            string equipment = print.qtEquipment;
-            print.qtEquipment = "Y";
-            SalePanel panel = PosTests.Open();
-            try
+            OnTheDevice("dragonfly/rechargeCard", panel =>
             {
-                Device("page=dragonfly/rechargeCard");
                 decimal before = decimal.Parse(Member(panel, "cardId", "100000000000000001", null)[2]);
                 string[] shown = null;
                 string waiting = null;
@@ -189,20 +165,15 @@ namespace Tests
                     { typeof(merberStorageWin), window => waiting = Ui.Field<Label>(window, "label1").Text },
                     { typeof(PartyWindowNew), window => { } },
                     { typeof(PartyInfoWinNew), window => shown = Shown((PartyInfoWinNew)window) }
-                });
+            });
 
-                Assert.Empty(others);
-                Assert.Equal("用户正在储值中，请稍等...", waiting);
-                // Top-up 9001 of the members file: 100 and 10 given.
-                Assert.Equal(new[] { "138*****001", "银卡会员", (before + 110).ToString("F2"), "350" }, shown);
-                Assert.Equal("13800000001", panel.partyId);
-                Assert.Equal("100000000000000001", panel.customerId);
-            }
-            finally
-            {
-                print.qtEquipment = equipment;
-                PosTests.Close(panel);
-            }
+            Assert.Empty(others);
+            Assert.Equal("用户正在储值中，请稍等...", waiting);
+            // Top-up 9001 of the members file: 100 and 10 given.
+            Assert.Equal(new[] { "138*****001", "银卡会员", (before + 110).ToString("F2"), "350" }, shown);
+            Assert.Equal("13800000001", panel.partyId);
+            Assert.Equal("100000000000000001", panel.customerId);
+            });
         }
 
         /// <summary>Taps 会员 and looks the code up on the tab as a cashier does (or, with no tab, waits for the device); in the member window
@@ -228,6 +199,26 @@ namespace Tests
             });
             Assert.Empty(others);
             return shown;
+        }
+
+        /// <summary>Opens the sale screen with the face / NFC device on (qtEquipment Y) and the page in use, and runs job
+        /// on it.</summary>
+        private static void OnTheDevice(string page, Action<SalePanel> job)
+        {
+            PrintParameter print = UserModel.isPrintParameter;
+            string equipment = print.qtEquipment;
+            print.qtEquipment = "Y";
+            SalePanel panel = PosTests.Open();
+            try
+            {
+                Device("page=" + page);
+                job(panel);
+            }
+            finally
+            {
+                print.qtEquipment = equipment;
+                PosTests.Close(panel);
+            }
         }
 
         /// <summary>Sets keys of the tests' pos.ini that the face / NFC device stand-in reads when a page starts.</summary>

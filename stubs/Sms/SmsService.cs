@@ -8,14 +8,9 @@ namespace Sms
 {
     public static class SmsService
     {
-        public static string LogPath
-        {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sms.log"); }
-        }
-
         public static void Send(string phone, string text)
         {
-            File.AppendAllText(LogPath, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + phone + " " + text + Environment.NewLine);
+            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sms.log"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + phone + " " + text + Environment.NewLine);
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using NLog;
 using sale.BLL;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Timers;
 using PosCommons.UI;
 using PosCommons.LocalSystem;
@@ -32,15 +31,6 @@ namespace Sale
     public partial class PartyWindowNew : BaseForm
     {
         private static String appId = "<ALIPAY_APP_ID>";
-        [DllImport("user32.dll", EntryPoint = "keybd_event", CharSet = CharSet.Ansi, SetLastError = false)]
-
-        public static extern void keybd_event(
-            byte bVk,    //虚拟键值?
-            byte bScan,  // 一般为0  
-            int dwFlags,  //这里是整数类型  0 为按下，2为释放  
-            int dwExtraInfo //这里是整数类型 一般为0  
-
-        );
 
         Logger logger = LogManager.GetCurrentClassLogger();
         /// <summary>
