@@ -53,10 +53,12 @@ namespace Tests
                 Assert.True(confirmed);
                 Assert.Null(PosTests.Tip());
                 PosTests.Tap(panel, "20002", "1");
+                DataBase db = new DataBase();
+                List<string> before = db.GetDataTable("SELECT ORDER_ID FROM ORDER_HEADER").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
 
                 Assert.Empty(PosPayTests.PayCash(panel, "3.50"));
 
-                DataRow order = new DataBase().GetDataRow("SELECT TOP 1 SERIAL_NO FROM ORDER_HEADER ORDER BY LAST_UPDATED_STAMP DESC");
+                DataRow order = Assert.Single(db.GetDataTable("SELECT ORDER_ID, SERIAL_NO FROM ORDER_HEADER").Rows.Cast<DataRow>().Where(r => !before.Contains(r["ORDER_ID"].ToString())));
                 Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + "301", order["SERIAL_NO"]);
             }
             finally
