@@ -316,10 +316,13 @@ namespace Tests
                 Click(form, "barButtonItem_ref_ItemClick");
                 DataTable rows = (DataTable)Ui.Field<GridControl>(form, "gridControl_dm").DataSource;
                 DataRow row = rows.Rows.Cast<DataRow>().Single(r => r["TenLoaiSP"] + "" == "Hàng hóa");
-                Assert.Equal(5000m, Convert.ToDecimal(row["SoLuongDK"]));
+                Assert.Equal(5m, Convert.ToDecimal(row["SoLuongDK"]));
+                Assert.Equal(5000m, Convert.ToDecimal(row["ThanhTienDK"]));
+                Assert.Equal(3m, Convert.ToDecimal(row["SoLuongDaVao"]));
                 Assert.Equal(6000m, Convert.ToDecimal(row["ThanhTienDaVao"]));
                 // The two sold, at the cost of the lot they came from.
-                Assert.Equal(2000m, Convert.ToDecimal(row["SoLuongDaRa"]));
+                Assert.Equal(2m, Convert.ToDecimal(row["SoLuongDaRa"]));
+                Assert.Equal(2000m, Convert.ToDecimal(row["DaThanhToan"]));
                 Assert.Equal(new[] { "Print Preview" }, Ui.Answering(() => Click(form, "barButtonItem_prt_ItemClick")));
                 SavingAs(xlsx, () => Click(form, "barButtonItem_exc_ItemClick"));
                 Assert.Contains("6000", SheetOf(xlsx));

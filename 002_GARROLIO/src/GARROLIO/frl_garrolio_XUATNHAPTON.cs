@@ -233,10 +233,9 @@ namespace GARROLIO
                 // range. SLDR is dated by the product reached through ID2 (dm_sp_1). Categories
                 // with no movement keep NULLs from the LEFT JOINs.
                 // The closing-stock subqueries filter the warehouse with locKho (Hsl has no idkho),
-                // ThanhTienDK is SLD's SoLuongDK (the value, as SLDV's and SLDR's pairs are), Hsl
-                // carries its category as IDLoaiSP, SLDR names DM_SP's HeSoQDNhap (DM_sp_1 has one
-                // too), and the outer query names the derived table sld.
-                string sql = " (SELECT SLD.SoLuongDK, SLD.SoLuongDK AS ThanhTienDK, SLDV.SoLuongDaVao, SLDV.ThanhTienDaVao, "
+                // Hsl carries its category as IDLoaiSP, SLDR names DM_SP's HeSoQDNhap (DM_sp_1 has
+                // one too), and the outer query names the derived table sld.
+                string sql = " (SELECT SLD.SoLuongDK, SLD.ThanhTienDK, SLDV.SoLuongDaVao, SLDV.ThanhTienDaVao, "
                 + "   SLDR.SoLuongDaRa, SLDR.DaThanhToan, "
                 + "   (SELECT sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(DM_sp.HeSoQDNhap,0)) "
                 + "   FROM H_SOLOTON INNER JOIN  DM_SP ON H_SOLOTON.ID =DM_SP.ID "
@@ -258,14 +257,14 @@ namespace GARROLIO
                 + " UNION SELECT N'Sản phẩm' AS TenLoai_SP, -1 AS Expr1) AS a ON b.Expr1 = a.Expr2 "
                 + locLoai
                 + "   ) Hsl "
-                +  " LEFT JOIN ((SELECT  sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDK, idloaisp "
+                +  " LEFT JOIN ((SELECT  sum(isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDK, sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) AS ThanhTienDK, idloaisp "
                 + "    FROM H_SOLOTON INNER JOIN " + "   DM_SP ON H_SOLOTON.ID =DM_SP.ID where isnull(H_SOLOTON.SoLuong,0)>0" + locKho + " and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%') AND ( dm_sp.IDLoaiSP <> -2  or (dm_sp.IDLoaiSP = -2 and not dm_sp.idloaisp in (" + khoHang + ")))  AND convert(date, dateend,103) < convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103)  "
                 + "	GROUP By idloaisp)"
                 + "   Union"
-                + "     (SELECT  sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDK , dm_sp.IDLoaiSP "
+                + "     (SELECT  sum(isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDK , sum(isnull(dm_sp.Dongia,0)*isnull(H_SOLOTON.SoLuong,0)*isnull(HeSoQDNhap,0)) AS ThanhTienDK, dm_sp.IDLoaiSP "
                 + "    FROM H_SOLOTON INNER JOIN " + "   DM_SP ON H_SOLOTON.ID =DM_SP.ID where isnull(H_SOLOTON.SoLuong,0)>0" + locKho + " and isnull(dm_sp.idloaisp,0)=0 and (isnull(idnhasx,-1) <>-1  or H_SOLOTON.ID not like 'SPN%') and dm_sp.IDLoaiSP in(" + khoHang + ") AND convert(date, dateend,103) < convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103)  "
                 + "	GROUP By dm_sp.IDLoaiSP)) AS SLD ON SLD.IDLoaisp = Hsl.Expr2 "
-                + "   LEFT JOIN (SELECT sum(isnull(dm_sp.Dongia,0)*isnull(SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDaVao, sum(isnull(dm_sp.Dongia,0)*isnull(SoLuong,0)*isnull(HeSoQDNhap,0)) AS ThanhTienDaVao, idloaisp "
+                + "   LEFT JOIN (SELECT sum(isnull(SoLuong,0)*isnull(HeSoQDNhap,0)) AS SoLuongDaVao, sum(isnull(dm_sp.Dongia,0)*isnull(SoLuong,0)*isnull(HeSoQDNhap,0)) AS ThanhTienDaVao, idloaisp "
                 + "   FROM H_SOLOTON INNER JOIN DM_SP ON H_SOLOTON.ID=DM_SP.ID "
                 + "   WHERE((not (isnull(H_SOLOTON.Idphieunhap,0)=0 and isnull(H_SOLOTON.idnhasx,0)=0) "
                 + "    and not(isnull(idnhasx,-1) =-1 and H_SOLOTON.ID like 'SPN%')) "
@@ -273,7 +272,7 @@ namespace GARROLIO
                 + "   and convert(date, dateend,103) >= convert(date, '" + DTP1.ToString("dd/MM/yyyy") + "',103) and convert(date, dateend,103) <= convert(date, '" + DTP2.ToString("dd/MM/yyyy") + "',103) "
                 + "    GROUP By idloaisp ) AS SLDV ON SLDV.idloaisp = Hsl.Expr2 "
                 + "   LEFT JOIN "
-                + "     (SELECT     sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(DM_SP.HeSoQDNhap,0)) AS SoLuongDaRa, sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(DM_SP.HeSoQDNhap,0)) AS DaThanhToan, dm_sp_1.IDLoaiSP "
+                + "     (SELECT     sum(isnull(SoLuong,0)*isnull(DM_SP.HeSoQDNhap,0)) AS SoLuongDaRa, sum(isnull(DM_SP.Dongia,0)*isnull(SoLuong,0)*isnull(DM_SP.HeSoQDNhap,0)) AS DaThanhToan, dm_sp_1.IDLoaiSP "
                 + "   FROM H_SOLOTON INNER JOIN DM_SP ON H_SOLOTON.ID = DM_SP.ID INNER JOIN DM_sp AS DM_sp_1 ON H_SOLOTON.ID2 = DM_sp_1.ID "
                 + "    where((not (isnull(H_SOLOTON.Idphieunhap,0)=0 and isnull(H_SOLOTON.idnhasx,0)=0) "
                 + "    and not(isnull(idnhasx,-1) =-1 and isnull(H_SOLOTON.ID2,'')<>'' and H_SOLOTON.ID2 like 'SPN%')) "
