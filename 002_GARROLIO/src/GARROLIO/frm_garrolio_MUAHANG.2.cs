@@ -181,9 +181,14 @@ namespace GARROLIO
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnLuuMoi_Click(Object sender, EventArgs e)
         {
-            // Only works in add mode; the form is reset for a new entry.
+            // Only works in add mode; the receipt is saved, then the form is reset for a new entry.
             if (!_is_add) return;
-            clear();
+            if (save())
+            {
+                changed = true;
+                OnDataChange(null);
+                clear();
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
