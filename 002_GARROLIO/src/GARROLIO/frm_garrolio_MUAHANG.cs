@@ -128,10 +128,9 @@ namespace GARROLIO {
                 spinEdit_sotien_tt.EditValue = 0;
                 spinEdit_sotien_tt.Tag = null;
                 textEdit_sophieu.Focus();
-                // The filter inactive = 1 makes this table start empty, because inactive rows are
-                // never used. This gives the grid an empty table with the right columns for new
-                // lines.
-                gridControl_dm.DataSource = db.getDataTable("select * from garrolio_nhapkho_dm where isnull(inactive,0) =1");
+                // The filter 1 = 0 makes this table start empty. This gives the grid an empty
+                // table with the right columns for new lines.
+                gridControl_dm.DataSource = db.getDataTable("select * from garrolio_muahang_dm where 1 = 0");
                 textEdit_sophieu_chi.Tag = "";
                 textEdit_sophieu_chi.EditValue=null;
                 dateEdit_ngayphieu_chi.EditValue = DateTime.Now;
@@ -245,7 +244,7 @@ namespace GARROLIO {
                     // The date is built as year-month-day with no zero padding, for example
                     // 2024-3-5. Only the supplier value has its quotes doubled.
                     object t = db.getObject("select * from garrolio_muahang where ngay ='"+dateEdit_ngay.DateTime.Year+"-"+dateEdit_ngay.DateTime.Month+"-"+dateEdit_ngay.DateTime.Day +"'"
-                        + " and pID_nhacc ='" + (gridLookUpEdit_nhacc.EditValue + "").Replace("'", "''") + "'" + " order by ID asc ");
+                        + " and pID_dt ='" + (gridLookUpEdit_nhacc.EditValue + "").Replace("'", "''") + "'" + " order by ID asc ");
                     // No receipt exists for this supplier on this day, so nothing is offered.
                     if (t + "" == "") return;
                     if (DevExpress.XtraEditors.XtraMessageBox.Show("" + GARROLIO.frm_garrolio_MUAHANG_resource.ChonPhieu, "" + GARROLIO.frmGlobal_resource.Chu_y, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)

@@ -443,10 +443,6 @@ CREATE TABLE garrolio_muahang_dm (
     inactive bit NOT NULL DEFAULT 0
 )
 GO
--- The line template of a new purchase has the columns of its saved lines.
-CREATE VIEW garrolio_nhapkho_dm AS
-    SELECT * FROM garrolio_muahang_dm
-GO
 CREATE TABLE garrolio_nhatkychi (
     ID bigint IDENTITY(1,1) PRIMARY KEY,
     sohieu nvarchar(30) NULL,
