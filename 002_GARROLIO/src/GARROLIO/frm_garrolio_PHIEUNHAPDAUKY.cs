@@ -599,14 +599,14 @@ namespace GARROLIO
                 if (textEdit_mv_mavach.Tag + "" != "" && gridControl_dm.DataSource != null && lookUpEdit_mv_dvt.EditValue + "" != "")
                 {
                     DataTable dtt = (DataTable)gridControl_dm.DataSource;
-                    DataRow[] dtr = dtt.Select("masp=" + textEdit_mv_mavach.Tag);
+                    DataRow[] dtr = dtt.Select("masp=" + textEdit_mv_mavach.Tag + " and id_dvt=" + lookUpEdit_mv_dvt.EditValue);
                     if (dtr.Length > 0)
                     {
                         dtr[0]["id_dvt"] = lookUpEdit_mv_dvt.EditValue;
                         dtr[0]["dvt"] = lookUpEdit_mv_dvt.GetColumnValue("dvt") + "";
-                        // Scanning a product already in the grid adds the quantity to the existing
-                        // line instead of adding a duplicate line, e.g. 2 on the line plus a scan
-                        // of 1 gives 3.
+                        // Scanning a product already in the grid in the same unit adds the quantity
+                        // to the existing line instead of adding a duplicate line, e.g. 2 on the
+                        // line plus a scan of 1 gives 3.
                         dtr[0]["soluong"] = spinEdit_mv_soluong.EditValue + "" != "" ? spinEdit_mv_soluong.Value + Convert.ToDecimal(dtr[0]["soluong"]) : dtr[0]["soluong"];
                         if (dtr[0]["id_dvt"] + "" == lookUpEdit_mv_dvt.Tag + "")
                         {
