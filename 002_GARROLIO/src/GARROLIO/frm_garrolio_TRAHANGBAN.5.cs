@@ -230,11 +230,13 @@ namespace GARROLIO
                         }
                     }
                     // Taxes are recalculated once, after all rows are adjusted. Any exception in
-                    // this method is caught and dropped without a message.
+                    // this method is caught, logged and shown to the user.
                     this.TinhThue();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    frmGlobal.logger.Error(ex);
+                    XtraMessageBox.Show(ex.Message, "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
