@@ -265,8 +265,12 @@ namespace GARROLIO
 
         private void btnLuuMoi_Click(object sender, EventArgs e)
         {
-            // Outside add mode this shortcut does nothing. In add mode it only clears the form.
+            // Outside add mode this shortcut does nothing. In add mode it saves the voucher and
+            // clears the form only after a successful save.
             if(!_is_add) return;
+            if (!save()) return;
+            changed = true;
+            OnDataChange(null);
             clear();
         }
 
