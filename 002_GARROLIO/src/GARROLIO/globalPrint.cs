@@ -166,11 +166,11 @@ namespace GARROLIO
                         // stale values are cleared before the row is applied.
                         logoHeader = null;
                         sizelogoHeader = new Size(0, 0);
-                        // For the logo rows, SoChiTiet2 holds the image bytes and SoChiTiet1 holds
+                        // For the logo rows, ByteImg1 holds the image bytes and SoChiTiet1 holds
                         // the size. The cast throws if the column is not a byte array, and the
                         // catch ends the whole load.
-                        if ((rows[0]["SoChiTiet2"] + "") != "")
-                            logoHeader = objImageResize.BytesToImage((Byte[])rows[0]["SoChiTiet2"]);
+                        if ((rows[0]["ByteImg1"] + "") != "")
+                            logoHeader = objImageResize.BytesToImage((Byte[])rows[0]["ByteImg1"]);
                         int sizeWith = 0; int sizeHeight = 0;
                         if ((rows[0]["SoChiTiet1"] + "") != "")
                         {
@@ -188,8 +188,8 @@ namespace GARROLIO
                         // Same layout as the header row, read from IPPRNT_F.
                         logoFooter = null;
                         sizelogoFooter = new Size(0, 0);
-                        if ((rows[0]["SoChiTiet2"] + "") != "")
-                            logoFooter = objImageResize.BytesToImage((Byte[])rows[0]["SoChiTiet2"]);
+                        if ((rows[0]["ByteImg1"] + "") != "")
+                            logoFooter = objImageResize.BytesToImage((Byte[])rows[0]["ByteImg1"]);
                         int sizeWith = 0; int sizeHeight = 0;
                         if ((rows[0]["SoChiTiet1"] + "") != "")
                         {

@@ -88,11 +88,11 @@ INSERT INTO setting (idkey, Value, IsActive) VALUES
     ('sale_default_layout', '1', NULL), ('sale_show_payment_type', '0', NULL),
     ('qtyinstore_mark', '0', 0), ('deptprovider_mark', '0', 0), ('deptcustomer_mark', '0', 0)
 GO
--- Print settings (globalPrint): SoChiTiet1 holds the text ("width;height" for a logo), SoChiTiet2 a logo's bytes.
+-- Print settings (globalPrint): SoChiTiet1 holds the text ("width;height" for a logo), ByteImg1 a logo's bytes.
 CREATE TABLE DMKhac (
     Ma nvarchar(50) PRIMARY KEY,
     SoChiTiet1 nvarchar(500) NULL,
-    SoChiTiet2 varbinary(max) NULL,
+    SoChiTiet2 nvarchar(500) NULL,
     SoChiTiet3 nvarchar(500) NULL,
     ByteImg1 varbinary(max) NULL,
     Nhom3 nvarchar(100) NULL,
