@@ -58,6 +58,8 @@ namespace Sale
                     payMethod = "移动支付";
                     // Leaving the cash tab discards its PREFERENT_PAY rounding line, so the
                     // rounding discount only ever goes with cash payment.
+                    var preferItem = payList.Where(w => w.payMethodTypeId == "PREFERENT_PAY").FirstOrDefault();
+                    if (preferItem != null) label_paid.Text = (Convert.ToDouble(label_paid.Text) - Convert.ToDouble(preferItem.maxAmount)).ToString("F2");
                     payList.Clear();
 
                 }
@@ -308,7 +310,7 @@ namespace Sale
                     }
                     if (itemList2[index].isGift == "Y" && !string.IsNullOrEmpty(itemList2[index].isGift))
                     {
-                        giftAmout = itemList2[index].shouldPay;
+                        giftAmout += itemList2[index].shouldPay;
                     }
                 }
                 
