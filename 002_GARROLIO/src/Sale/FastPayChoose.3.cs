@@ -136,6 +136,11 @@ namespace Sale
                 }
                 payList = now;
                 #endregion
+                //获取需要找零的会员支付方式
+                List<PayItem> isChangeList = payList.Where(p => (p.isChange == "V" || p.payMethodTypeId.Contains("VIP")) && p.isSuccess == false).ToList();
+
+                //获取CRM会员支付
+                PayItem temsguDkj = payList.Where(p => p.payMethodTypeId.Equals("VIP_MEMBER") && p.isSuccess == false).FirstOrDefault();
                 // From here every entry counts as successful. The payment rows skip only entries
                 // with isSuccess false, and the order-source check reads the first successful
                 // entry.
@@ -143,11 +148,6 @@ namespace Sale
                 {
                     temp3.isSuccess = true;
                 }
-                //获取需要找零的会员支付方式
-                List<PayItem> isChangeList = payList.Where(p => (p.isChange == "V" || p.payMethodTypeId.Contains("VIP")) && p.isSuccess == false).ToList();
-
-                //获取CRM会员支付
-                PayItem temsguDkj = payList.Where(p => p.payMethodTypeId.Equals("VIP_MEMBER") && p.isSuccess == false).FirstOrDefault();
 
                 // The member payment call needs both a change-type member method and loaded member
                 // data. memberDiscountData must hold every key read below.
@@ -1605,24 +1605,17 @@ namespace Sale
                             {
                                 qrCodeEncoder1.QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.M;
                                 string orderEvaluateUrl = SystemCommon.getStringSystemParam("EVALUATE");
-                                // This return leaves confirmBtn itself, not just the QR step. When
-                                // the EVALUATE parameter is empty or null, the drawer, lottery,
-                                // printing and form close below are not reached, even though the
-                                // sale is already saved.
-                                if (orderEvaluateUrl == "")
+                                // When the EVALUATE parameter is empty or null, no QR code is made;
+                                // the drawer, lottery, printing and form close below still run.
+                                if (!string.IsNullOrEmpty(orderEvaluateUrl))
                                 {
-                                    return;
+                                    // The store name is URL-encoded as UTF-8, and the full URL is then
+                                    // encoded into the QR code as GB2312 bytes. A failure here is only
+                                    // logged and shown; the saved sale stands.
+                                    url = orderEvaluateUrl + "?storeId=" + UserLoginModel.PRODUCT_STORE_ID + "&storeName=" + HttpUtility.UrlEncode(UserLoginModel.STORE_NAME, Encoding.GetEncoding("UTF-8")) + "&orderNum=" + orderId;
+                                    System.Drawing.Bitmap bit = qrCodeEncoder1.Encode(url.ToString(), Encoding.GetEncoding("GB2312"));
+                                    CustomerScreen.getInstance().pictureBox1.Image = bit;
                                 }
-                                else if (orderEvaluateUrl == null)
-                                {
-                                    return;
-                                }
-                                // The store name is URL-encoded as UTF-8, and the full URL is then
-                                // encoded into the QR code as GB2312 bytes. A failure here is only
-                                // logged and shown; the saved sale stands.
-                                url = orderEvaluateUrl + "?storeId=" + UserLoginModel.PRODUCT_STORE_ID + "&storeName=" + HttpUtility.UrlEncode(UserLoginModel.STORE_NAME, Encoding.GetEncoding("UTF-8")) + "&orderNum=" + orderId;
-                                System.Drawing.Bitmap bit = qrCodeEncoder1.Encode(url.ToString(), Encoding.GetEncoding("GB2312"));
-                                CustomerScreen.getInstance().pictureBox1.Image = bit;
                             }
                             catch
                             {
