@@ -568,6 +568,9 @@ namespace Sale
                         if (resNfc1.Contains("000000PAYSUCCESS"))
                         {
                             payItem.statusId = "PMNT_RECEIVED";
+                            string desc = "";
+                            ReturnBaseModel resMobile = queryMobilePayment(payment.myPayRep.payPlatformType.Trim(), ref desc);
+                            payItem.mobilePayMethodTypeId = desc;
                             payItem.sysTransactionId = payment.myPayRep.sysTransactionId.Trim();
                             payItem.platformType = payment.myPayRep.payPlatformType.Trim();
                             if (payItem.platformType == "3")
@@ -670,6 +673,7 @@ namespace Sale
                 logger.Error("FastPayChoose simpleButtonOK_Click exception:" + ex.Message +
                     "获取导致当前异常的示例：" + ex.InnerException?.ToString()
                     );
+                NewMessageDialog.showDialog("提示消息", "支付处理异常，请核对支付结果！" + ex.Message);
             }
         }
         /// <summary>
