@@ -186,7 +186,7 @@ namespace sale
                     // and empties both buffers. The finish frame is then read from a clean start.
                     if (SerialModel.meterialbyte.ToArray().Length >= 10)
                     {
-                        if (hellpe.MakingCheck(result))
+                        if (hellpe.MakingCheck(SerialModel.meterialbyte.ToArray()))
                         {
                             SerialModel.isMaking = true;
                             DisChargeHeaderModel temp = SerialModel.taskList.FirstOrDefault();
