@@ -120,6 +120,7 @@ namespace Sale
                         minus = 1;
                     }
                     this.gridView1.FocusedRowHandle = (currentP - (1 + minus)) * pageS;
+                    currentP -= minus;
                 }
                 else
                 {
@@ -149,6 +150,7 @@ namespace Sale
                 if (((currentP - 1) * pageS + pageS) < this.gridView1.RowCount)
                 {
                     this.gridView1.FocusedRowHandle = ((currentP - 1) * pageS + pageS);
+                    currentP++;
                 }
                 else
                 {
