@@ -1036,9 +1036,9 @@ namespace Sale
                         logger.Info("企迈会员信息查询接口  返回数据：" + result);
 
                         JObject jResult = (JObject)JsonConvert.DeserializeObject(result);
-                        // status is compared as the text "true", which Json.NET produces from a
-                        // JSON boolean true.
-                        if ("true".Equals(jResult["status"].ToString()) && result.Contains("请求成功"))
+                        // status is compared with the text "true" ignoring case, since Json.NET
+                        // writes a JSON boolean true as "True".
+                        if ("true".Equals(jResult["status"].ToString(), StringComparison.OrdinalIgnoreCase) && result.Contains("请求成功"))
                         {
 
                             JObject data = (JObject)JsonConvert.DeserializeObject(jResult["data"].ToString());
@@ -1103,7 +1103,7 @@ namespace Sale
                         }
                         else
                         {
-                            if ("true".Equals(jResult["status"].ToString()))
+                            if ("true".Equals(jResult["status"].ToString(), StringComparison.OrdinalIgnoreCase))
                             {
                                 logger.Error("企迈会员信息查询接口 失败消息 " + jResult["msg"]);
                                 PosCommons.UI.NewMessageDialog.showDialog("提示消息", "查询会员信息失败！" + jResult["msg"]);
@@ -1149,7 +1149,7 @@ namespace Sale
                             result = RestClient.postForCrm(Url, requestdata);
                             logger.Info("企迈会员信息查询接口  返回数据：" + result);
                             JObject jResult = (JObject)JsonConvert.DeserializeObject(result);
-                            if ("true".Equals(jResult["status"].ToString()) && result.Contains("请求成功"))
+                            if ("true".Equals(jResult["status"].ToString(), StringComparison.OrdinalIgnoreCase) && result.Contains("请求成功"))
                             {
 
                                 JObject data = (JObject)JsonConvert.DeserializeObject(jResult["data"].ToString());
@@ -1211,7 +1211,7 @@ namespace Sale
                             }
                             else
                             {
-                                if ("true".Equals(jResult["status"].ToString()))
+                                if ("true".Equals(jResult["status"].ToString(), StringComparison.OrdinalIgnoreCase))
                                 {
                                     logger.Error("企迈会员信息查询接口 失败消息 " + jResult["msg"]);
                                     PosCommons.UI.NewMessageDialog.showDialog("提示消息", "查询会员信息失败！" + jResult["msg"]);
