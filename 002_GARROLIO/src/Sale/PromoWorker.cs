@@ -366,7 +366,7 @@ namespace Sale
                                 ////判断商品改促销活动中是否存在
                                 isProduct = checkProductPromoProductById(productPromoId, productId, isHyPromo);
                                 //找到会员商品及相关参数
-                                if (isProduct && obj["isMember"].Equals("Y"))
+                                if (isProduct && obj["isMember"].ToString().Equals("Y"))
                                 {
                                     productIdsReduction.Add(productId);
                                     //购买数量
@@ -671,7 +671,7 @@ namespace Sale
                                     }
                                 }
                                 //找到会员商品及相关参数
-                                if (isProduct && obj["isMember"].Equals("Y"))
+                                if (isProduct && obj["isMember"].ToString().Equals("Y"))
                                 {
                                     productIdsReduction.Add(productId);
                                     //购买数量
@@ -1028,7 +1028,7 @@ namespace Sale
                     string partyShare = dr2["PARTY_PROMO_SHARE"].ToString();
                     DateTime birthdayStart = Convert.ToDateTime(dr2["FROM_DATE"]);
                     DateTime birthdayEnd = dr2["THRU_DATE"] == DBNull.Value ? DateTime.MaxValue : Convert.ToDateTime(dr2["THRU_DATE"]);
-                    object PROMO_COMBINATION_TYPE = (string)dr2["PROMO_COMBINATION_TYPE"];
+                    object PROMO_COMBINATION_TYPE = dr2["PROMO_COMBINATION_TYPE"];
                     string otherPromoShare = dr2["OTHER_PROMO_SHARE"].ToString();
                     string isMemberPromo = string.Empty;
                     isVipTrue = CheckPromotionByMember(promoId, partyId, memberLevel, VipLevel, memberLeftMoney, otherPromoShare, ref isMemberPromo);
@@ -1097,7 +1097,7 @@ namespace Sale
                         // The row is looked up for the current product only, so the combination
                         // discount comes from that product's detail line.
                         DataRow monitorRows = checkCombitionProductById(promoId, productId);
-                        if (isOnly && monitorRows != null && checkQuantity(dr2, amount) && isProductTrue)
+                        if (monitorRows != null)
                         {
                             //订单优惠基础值
                             dr2["ORDER_PROMO_SHARE"] = monitorRows["DISCOUNT_RATE"] == null ||
@@ -1129,11 +1129,11 @@ namespace Sale
                             {
                                 if (monitorRow["PROMO_REBATE"] != null)
                                 {
-                                    returnMap.Add("promoRebate", Convert.ToDecimal(monitorRow["PROMO_REBATE"]) * promoRabateOne);
+                                    returnMap["promoRebate"] = Convert.ToDecimal(monitorRow["PROMO_REBATE"]) * promoRabateOne;
                                 }
                                 if (monitorRow["PROMO_REDUCTION"] != null)
                                 {
-                                    returnMap.Add("promoReduction", Convert.ToDecimal(monitorRow["PROMO_REDUCTION"]) + promoReductionOne);
+                                    returnMap["promoReduction"] = Convert.ToDecimal(monitorRow["PROMO_REDUCTION"]) + promoReductionOne;
                                 }
                             }
                             dataTable.Rows.Add(dr2.ItemArray);
@@ -1158,7 +1158,7 @@ namespace Sale
                         // it has yet to visit. For each promotion id, the earliest row is kept.
                         for (int j = dataTable.Rows.Count - 1; j > i; j--)
                         {
-                            if (dataTable.Rows[i]["PRODUCT_PROMO_ID"] == dataTable.Rows[j]["PRODUCT_PROMO_ID"])
+                            if (dataTable.Rows[i]["PRODUCT_PROMO_ID"].Equals(dataTable.Rows[j]["PRODUCT_PROMO_ID"]))
                             {
                                 dataTable.Rows.RemoveAt(j);
                             }
@@ -1253,20 +1253,20 @@ namespace Sale
             {
                 if (dataRow != null)
                 {
-                    if (dataRow["PROMO_REBATE"] != null)
+                    if (!dataRow.IsNull("PROMO_REBATE"))
                     {
                         // The rebate is a multiplier applied before the fixed reduction is
                         // subtracted. For example, 100 × 0.8 = 80, then 80 − 5 = 75. Swapping the
                         // order would give (100 − 5) × 0.8 = 76.
                         amount = amount * (decimal)dataRow["PROMO_REBATE"];
                     }
-                    if (dataRow["PROMO_REDUCTION"] != null)
+                    if (!dataRow.IsNull("PROMO_REDUCTION"))
                     {
                         amount = amount - (decimal)dataRow["PROMO_REDUCTION"];
                     }
                     // The price key is only written here. Any exception before this point leaves
                     // price unset and returns 0.
-                    resultStr.Add("price", amount);
+                    resultStr["price"] = amount;
                     return amount;
                 }
                 return 0;
