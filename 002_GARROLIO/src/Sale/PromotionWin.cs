@@ -206,7 +206,7 @@ namespace Sale
                 var sum = "0";
                 var sumdiscountAmount = "0";
                 var sumpayment = "0";
-                if (otherPromoList != null && otherPromoList.Count() > 0)//今日已选促销商品信息
+                if (otherPromoList != null && otherPromoList.Count() > 0 && !string.IsNullOrEmpty(info.promoRebate))//今日已选促销商品信息
                 {
                     sum = otherPromoList.Sum(w => Convert.ToDecimal(w.realPay)).ToString();
                     // promoRebate is a fraction that is multiplied in. For example, shared lines
