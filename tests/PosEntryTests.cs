@@ -122,40 +122,49 @@ namespace Tests
             }
         }
 
-        /// <summary>A QR price label of 卤牛肉 (0.512 kg, 34.82) scanned, confirmed in its window and paid: the label is sold.</summary>
+        /// <summary>QR price labels of 卤牛肉 (0.512 kg, 34.82), one with a serial code of 23 characters or fewer, scanned, confirmed in their window and paid: each label is sold.</summary>
         [Fact]
         public void ScannedQrLabelIsConfirmedSoldAndPaid()
         {
             SalePanel panel = PosTests.Open();
             try
             {
-                string code = "QR" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + "0000001";
-                Dictionary<string, object> label = new Dictionary<string, object> { { "code", code } };
-                DataBase db = new DataBase();
-                Assert.True(db.update(new List<string> { "INSERT INTO QRCODE_INFO (QRCODE_CODE, PRODUCT_ID, PRODUCT_WEIGHT, PRODUCT_TOTAL_PRICE, STATUS, IS_SYNC) VALUES (@code, N'10001', 0.512, 34.82, N'1', N'1')" }, new List<Dictionary<string, object>> { label }));
-                List<string> shown = new List<string>();
-                using (Timer timer = new Timer())
+                string time = System.DateTime.Now.ToString("yyyyMMddHHmmssfff");
+                // The second label's serial code is no longer than 23 characters, though the scanned text is.
+                foreach (string code in new[] { "QR" + time + "0000001", "S" + time })
                 {
-                    timer.Interval = 50;
-                    timer.Tick += delegate
+                    Dictionary<string, object> label = new Dictionary<string, object> { { "code", code } };
+                    DataBase db = new DataBase();
+                    Assert.True(db.update(new List<string> { "INSERT INTO QRCODE_INFO (QRCODE_CODE, PRODUCT_ID, PRODUCT_WEIGHT, PRODUCT_TOTAL_PRICE, STATUS, IS_SYNC) VALUES (@code, N'10001', 0.512, 34.82, N'1', N'1')" }, new List<Dictionary<string, object>> { label }));
+                    List<string> shown = new List<string>();
+                    using (Timer timer = new Timer())
                     {
-                        GetQrcodeInfoWin window = Application.OpenForms.OfType<GetQrcodeInfoWin>().FirstOrDefault(f => f.Visible);
-                        if (window != null && shown.Count == 0)
+                        timer.Interval = 50;
+                        timer.Tick += delegate
                         {
-                            shown.Add(window.label1.Text + " " + window.label2.Text);
-                            window.confirmBtn.PerformClick();
-                        }
-                    };
-                    timer.Start();
-                    Scan(panel, "https://q.example/l?" + code);
-                }
+                            GetQrcodeInfoWin window = Application.OpenForms.OfType<GetQrcodeInfoWin>().FirstOrDefault(f => f.Visible);
+                            if (window != null && shown.Count == 0)
+                            {
+                                shown.Add(window.label1.Text + " " + window.label2.Text);
+                                window.confirmBtn.PerformClick();
+                            }
+                            foreach (GetWeightWin weighing in Application.OpenForms.OfType<GetWeightWin>().Where(f => f.Visible).ToList())
+                            {
+                                shown.Add("weighing");
+                                weighing.Close();
+                            }
+                        };
+                        timer.Start();
+                        Scan(panel, "https://q.example/l?" + code);
+                    }
 
-                Assert.Equal(new[] { "卤牛肉 0.512    34.82" }, shown);
-                SaleItem item = Assert.Single(panel.saleItems);
-                Assert.Equal(code, item.qrcodeCode);
-                Assert.Equal(34.82m, item.realPay);
-                Assert.Empty(PosPayTests.PayCash(panel, "34.82"));
-                Assert.Equal("2", db.ExecuteScalar("SELECT STATUS FROM QRCODE_INFO WHERE QRCODE_CODE = @code", label));
+                    Assert.Equal(new[] { "卤牛肉 0.512    34.82" }, shown);
+                    SaleItem item = Assert.Single(panel.saleItems);
+                    Assert.Equal(code, item.qrcodeCode);
+                    Assert.Equal(34.82m, item.realPay);
+                    Assert.Empty(PosPayTests.PayCash(panel, "34.82"));
+                    Assert.Equal("2", db.ExecuteScalar("SELECT STATUS FROM QRCODE_INFO WHERE QRCODE_CODE = @code", label));
+                }
             }
             finally
             {

@@ -52,7 +52,7 @@ namespace Sale
                         return;
                     }
                     // The input box now holds only the extracted serial code. The length test
-                    // further down reads this shortened value, not the scanned text.
+                    // further down reads the scanned text, not this shortened value.
                     goodsId.Text = productId;
 
                     foreach (SaleItem item in saleItems)
@@ -135,10 +135,10 @@ namespace Sale
                     promoPrice = p.productPromoPrice;
                 }
 
-                // This takes the serial-code path only when the shortened code left in the input
-                // box is still longer than 23 characters. Otherwise the weight or quantity dialog
+                // This takes the serial-code path when the scanned text is longer than 23
+                // characters. Otherwise the weight or quantity dialog
                 // below opens.
-                if (goodsId.Text.Length > 23)
+                if (con.Length > 23)
                 {
                     getQrcodeInfoView(products, qrcodeInfo, promoPrice);
                 }
@@ -409,7 +409,11 @@ namespace Sale
 
             // getPosDelayTime returns "" when no store row is found or the query fails, and "0"
             // for a missing or non-positive setting.
-            delTime = Convert.ToInt32(getPosDelayTime());
+            int parsedDelay;
+            if (int.TryParse(getPosDelayTime(), out parsedDelay))
+            {
+                delTime = parsedDelay;
+            }
         }
 
         private void SalePanel_Load(object sender, EventArgs e)
