@@ -132,8 +132,8 @@ namespace Sale
                     listPromo.RemoveAll(s => s.otherPromoShare == "K");
                     //排除外卖
                     if (!"REPAIR_TAKEOUT_ORDER".Equals(this.operateType) &&
-                        listPromo != null && listPromo.Count > 0
-                        && (!listPromo[0].productPromoId.Equals("P61000003")|| isGiftFit) || dwnpayAmount>0)
+                        listPromo != null && (listPromo.Count > 0 || dwnpayAmount>0)
+                        && (listPromo.Count == 0 || !listPromo[0].productPromoId.Equals("P61000003")|| isGiftFit))
                     {
                         #region 判断是否为会员并isShare赋值
                         // This differs from the check above. With no promoted lines at all,
