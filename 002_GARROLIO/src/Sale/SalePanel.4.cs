@@ -535,6 +535,12 @@ namespace Sale
                         orderPromoList == null || orderPromoList.Count <= 0 || !(!orderPromoList[0].productPromoId.Equals("P61000003") | isRepeate)) ||
                         dwnpayAmount > 0)
                     {
+                        for (int g = saleItems.Count - 1; g >= 0; g--)
+                        {
+                            if (saleItems[g].isOrderGift == "Y")
+                                saleItems.RemoveAt(g);
+                        }
+                        gridView1.RefreshData();
                         // Inside the promotion path, sharing is recomputed without the
                         // no-promotion fallback. Here a member basket with no sharing lines
                         // becomes "no".
@@ -551,9 +557,11 @@ namespace Sale
                         #region 订单层下单门店自定义优惠（首选）用到的
                         // A store-defined whole-order discount is appended after the fetched
                         // promotions. The calculations below always read element [0], so this
-                        // entry never drives them.
+                        // entry drives them only when no promotion was fetched.
                         if (dwnpayAmount > 0)//有自定义下单门店折扣
                         {
+                            if (orderPromoList == null)
+                                orderPromoList = new List<SalePanel.OrderPromoInfo>();
                             SalePanel.OrderPromoInfo dwnpayOrderPromoInfo = new SalePanel.OrderPromoInfo();
                             dwnpayOrderPromoInfo.productPromoId = "CX202199990000000001";
                             dwnpayOrderPromoInfo.promoName = "自定义整单折扣";
