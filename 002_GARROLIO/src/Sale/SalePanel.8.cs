@@ -284,8 +284,8 @@ namespace Sale
                                         }
                                         // This runs after the rebate or fixed-price branch and
                                         // overwrites saleType and saleAmount when a non-zero
-                                        // reduction is present. realPay is left as the earlier
-                                        // branch set it.
+                                        // reduction is present. realPay is then derived from the
+                                        // reduction.
                                         if (data.ContainsKey("promoReduction"))
                                         {
                                             if (Convert.ToDecimal(data["promoReduction"]) != 0)
@@ -293,12 +293,11 @@ namespace Sale
                                                 saleItem.partyPromoShare = data["partyPromoShare"].ToString();
                                                 saleItem.saleType = "MJ";
                                                 decimal promoReduction = Convert.ToDecimal(data["promoReduction"]);
-                                                // Here saleAmount is set to shouldPay minus the
-                                                // reduction, that is the amount left to pay, not the
-                                                // amount taken off. That is the opposite sense from
-                                                // the rebate and fixed-price branches. Later this
+                                                // Here saleAmount is set to the reduction, that is
+                                                // the amount taken off, in the same sense as the
+                                                // rebate and fixed-price branches. Later this
                                                 // value is copied into discountAmount.
-                                                saleItem.saleAmount = Convert.ToDecimal(saleItem.shouldPay - promoReduction); ;//折扣金额
+                                                saleItem.saleAmount = Convert.ToDecimal(promoReduction); ;//折扣金额
                                                 if (!saleItem.saleAmount.ToString().Contains("."))
                                                 {
                                                     saleItem.saleAmount = Convert.ToDecimal((saleItem.saleAmount.ToString() + ".00").ToString());
@@ -319,6 +318,7 @@ namespace Sale
                                                 {
                                                     saleItem.saleAmount = decimal.Parse(zszs + "." + zsxs.Substring(0, 2));
                                                 }
+                                                saleItem.realPay = saleItem.shouldPay - saleItem.saleAmount;
                                             }
                                         }
                                         // productGiftsIds is cleared and then replaced by the
