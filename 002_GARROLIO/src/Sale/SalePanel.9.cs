@@ -536,9 +536,12 @@ namespace Sale
                     if (saleItems.Count > 0&& !String.IsNullOrEmpty(saleItems[curIndex].promoPlanId) && !isCount)
                     {
 
+                        var tempList = new List<PosCommons.Model.ProductModel.SaleItem>(saleItems);
+                        tempList.Remove(saleItems[curIndex]);
+
                         //获取已选择的单品促销商品折扣后的价格
-                        getCpPromo(partyId, saleItems, saleItems[curIndex]);
-                        getCpPromo(partyId, saleItems, saleItems[curIndex]);
+                        getCpPromo(partyId, tempList, saleItems[curIndex]);
+                        getCpPromo(partyId, tempList, saleItems[curIndex]);
 
 
                         //resultDataTemp 已经请求的促销数据
