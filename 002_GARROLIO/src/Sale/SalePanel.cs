@@ -277,10 +277,10 @@ namespace Sale
             // the number of products.
             foreach (Product p in proList)
             {
-                // This takes the earliest price change dated after the product's last update and
-                // no later than now, because of ascending FROM_DATE. Changes dated in the future
+                // This takes the latest price change dated after the product's last update and
+                // no later than now, because of descending FROM_DATE. Changes dated in the future
                 // are left for a later load.
-                string sql = "SELECT * FROM PRODUCT_SALE_PRICE_CHANGE WHERE PRODUCT_ID = @productId and FROM_DATE > @startDate and FROM_DATE <= GETDATE() ORDER BY FROM_DATE,CREATED_STAMP DESC";
+                string sql = "SELECT * FROM PRODUCT_SALE_PRICE_CHANGE WHERE PRODUCT_ID = @productId and FROM_DATE > @startDate and FROM_DATE <= GETDATE() ORDER BY FROM_DATE DESC,CREATED_STAMP DESC";
                 // parmDictionary is shared by every query on this form. It must be cleared before
                 // each use, or Add throws on a duplicate key.
                 parmDictionary.Clear();
