@@ -166,8 +166,11 @@ namespace sale
                                                 // the order's itemSkuId.
                                                 string itemSkuId = objrecharge["key"].ToString();
                                                 // When alipayUid is absent, the static alipayUid,
-                                                // ftoken and assetId keep their earlier values, and
-                                                // startQMCZ still runs with that alipayUid.
+                                                // ftoken and assetId are cleared, and startQMCZ
+                                                // runs with an empty alipayUid.
+                                                alipayUid = "";
+                                                ftoken = "";
+                                                assetId = "";
                                                 if (eninfo["alipayUid"] != null)
                                                 {
                                                     alipayUid = eninfo["alipayUid"].ToString();
@@ -191,7 +194,7 @@ namespace sale
                                                     JObject objcardExt = (JObject)JsonConvert.DeserializeObject(cardExtInfo);
                                                     string crmMemberInfo = objcardExt["crmMemberInfo"].ToString();
                                                     JObject objName = (JObject)JsonConvert.DeserializeObject(crmMemberInfo);
-                                                    if (crmMemberInfo == null)
+                                                    if (objName == null)
                                                     {
                                                         // assetId falls back to "" whenever any level down
                                                         // to zcardBindResult.assetId is missing.
@@ -389,13 +392,13 @@ namespace sale
                     {
                         krerrcode = jarr["code"].ToString();
                         krerrmsg = jarr["message"].ToString();
-                        pystatus = jarr["status"].ToString();
-                        orderNo = jarr["data"]["orderNo"].ToString();
+                        pystatus = Convert.ToString(jarr["status"]);
+                        orderNo = Convert.ToString(jarr.SelectToken("data.orderNo"));
                         this.DialogResult = DialogResult.OK;
                     }
                     else {
                         // On any other reply, the server's own message is shown to the cashier.
-                        string MESSAGE = jarr["message"].ToString();
+                        string MESSAGE = jarr["message"] != null ? jarr["message"].ToString() : "会员储值失败,请再试一下!";
                         ABCPStop.stopMemberStored();
                         this.okBtn.Text = "关闭";
                         this.label1.Text = MESSAGE;
@@ -414,9 +417,12 @@ namespace sale
             }
             catch (System.Exception ex)
             {
-                // Exceptions, including a missing status or data.orderNo in a code "0" reply, are
-                // only logged. ABCPStop is not called, and the label and button stay as they were.
+                // Exceptions are logged, the service is stopped and the dialog shows the failure.
                 logger.Error("merberStorageWin startQMCZ:" + ex.Message + "获取导致当前异常的示例：" + ex.InnerException);
+                ABCPStop.stopMemberStored();
+                this.okBtn.Text = "关闭";
+                this.label1.Text = "会员储值失败,请再试一下!";
+                this.label1.ForeColor = Color.Red;
             }
         }
 
