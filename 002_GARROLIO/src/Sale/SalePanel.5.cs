@@ -439,9 +439,7 @@ namespace Sale
                     logger.Info("收到消息" + BitConverter.ToString(SerialModel.SerialModel.meterialbyte.ToArray()));
                     if (SerialModel.SerialModel.meterialbyte.ToArray().Length >= 10)
                     {
-                        // The start check is given only this call's buffer, not the accumulated
-                        // bytes, so a start frame split across two reads is not recognised here.
-                        if (hellpe.MakingCheck(buffer))
+                        if (hellpe.MakingCheck(SerialModel.SerialModel.meterialbyte.ToArray()))
                         {
                             //投料完成标志
                             SerialModel.SerialModel.isMaking = true;
