@@ -229,6 +229,19 @@ namespace Tests
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick());
             });
             Assert.Equal(2L, Count(db, "SELECT COUNT(DISTINCT SOPHIEU) FROM GARROLIO_PhieuNhap"));
+
+            // Save & new (Ctrl+N) saves the receipt, then clears the form for the next one.
+            FromMenu<frm_garrolio_PHIEUNHAP>("menuPhieuNhap", form =>
+            {
+                Ui.Field<GridLookUpEdit>(form, "gridLookUpEdit_nhacc").EditValue = 2m;
+                Key(form, Keys.F3);
+                GridView view = Ui.Field<GridView>(form, "gridView_dm");
+                view.SetRowCellValue(view.FocusedRowHandle, "GARROLIO_SANPHAM_ID", 1L);
+                Ui.Answering(() => Key(form, Keys.Control | Keys.N));
+                Assert.Equal("", Ui.Field<TextEdit>(form, "textEdit_sophieu").Tag + "");
+                Assert.Equal(0, Lines(form).Rows.Count);
+            });
+            Assert.Equal(3L, Count(db, "SELECT COUNT(DISTINCT SOPHIEU) FROM GARROLIO_PhieuNhap"));
         }
 
         [Fact]

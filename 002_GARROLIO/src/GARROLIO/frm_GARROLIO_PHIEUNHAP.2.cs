@@ -126,9 +126,14 @@ namespace GARROLIO
         }
         private void btnLuuMoi_Click(object sender, EventArgs e)
         {
-            // Ctrl+N only clears the form in add mode; it does not save.
+            // Ctrl+N works only in add mode; the receipt is saved, then the form is cleared.
             if (!_is_add) return;
-            clear();
+            if (save())
+            {
+                changed = true;
+                OnDataChange(null);
+                clear();
+            }
         }
         private void btnLuuThoat_Click(object sender, EventArgs e)
         {

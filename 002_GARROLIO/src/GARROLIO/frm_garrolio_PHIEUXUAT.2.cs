@@ -240,7 +240,12 @@ namespace GARROLIO
         private void btnLuuMoi_Click(object sender, EventArgs e)
         {
             if (!_is_add) return;
-            clear();
+            if (save())
+            {
+                changed = true;
+                OnDataChange(null);
+                clear();
+            }
         }
 
         private void btnLuuThoat_Click(object sender, EventArgs e)

@@ -235,10 +235,16 @@ namespace GARROLIO
         #region btnLuuMoi_Click
         private void btnLuuMoi_Click(object sender, EventArgs e)
         {
-            // In edit mode Ctrl+N and the button do nothing.
+            // In edit mode Ctrl+N and the button do nothing. In add mode the slip is saved,
+            // then the form is cleared.
             if (!_is_add)
                 return;
-            clear();
+            if (save())
+            {
+                changed = true;
+                OnDataChange(null);
+                clear();
+            }
 
         }
         #endregion
