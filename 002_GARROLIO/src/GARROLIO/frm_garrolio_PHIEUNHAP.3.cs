@@ -150,14 +150,14 @@ namespace GARROLIO
                 if (textEdit_mv_mavach.Tag + "" != "" && gridControl_dm.DataSource != null && lookUpEdit_mv_dvt.EditValue + "" != "")
                 {
                     DataTable dt = (DataTable)gridControl_dm.DataSource;
-                    DataRow[] dtRows = dt.Select("GARROLIO_SANPHAM_ID='" + textEdit_mv_mavach.Tag + "'");
+                    DataRow[] dtRows = dt.Select("GARROLIO_SANPHAM_ID='" + textEdit_mv_mavach.Tag + "' and DONVITINH='" + lookUpEdit_mv_dvt.EditValue + "'");
                     if (dtRows.Length > 0)
                     {
                         dtRows[0]["DONVITINH"] = lookUpEdit_mv_dvt.EditValue;
                         dtRows[0]["TENDONVITINH"] = lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT") + "";
-                        // A product already on the receipt is merged into its existing line, not
-                        // duplicated. The scanned quantity is added to the old one, e.g. 4 on the
-                        // line plus 1 scanned gives 5, and the line takes the unit chosen now.
+                        // A product already on the receipt in the same unit is merged into its
+                        // existing line, not duplicated. The scanned quantity is added to the old
+                        // one, e.g. 4 on the line plus 1 scanned gives 5.
                         dtRows[0]["SOLUONG"] = spinEdit_mv_soluong.EditValue + "" != "" ? (spinEdit_mv_soluong.Value + Convert.ToDecimal(dtRows[0]["SOLUONG"])) : dtRows[0]["SOLUONG"];
                         // In the product's base unit, DONGIA is SOLUONG_DONVI1 unchanged.
                         // In the other unit it is SOLUONG_DONVI1 divided by SOLUONG_DONVI2_QUYDOI,

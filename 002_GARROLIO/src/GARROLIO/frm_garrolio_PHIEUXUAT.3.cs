@@ -267,16 +267,14 @@ namespace GARROLIO
                 if ("" + this.textEdit_mv_mavach.Tag != "" && this.gridControl_dm.DataSource != null && "" + this.lookUpEdit_mv_dvt.EditValue != "")
                 {
                     DataTable dt = (DataTable)this.gridControl_dm.DataSource;
-                    // Only the first line with this product is merged into; repeated scans add to
-                    // its quantity rather than creating new lines.
-                    DataRow[] rows = dt.Select("idhanghoa=" + this.textEdit_mv_mavach.Tag);
+                    // Only the first line with this product in the same unit is merged into;
+                    // repeated scans add to its quantity rather than creating new lines.
+                    DataRow[] rows = dt.Select("idhanghoa=" + this.textEdit_mv_mavach.Tag + " and donvitinh='" + this.lookUpEdit_mv_dvt.EditValue + "'");
                     if (rows.Length > 0)
                     {
                         rows[0]["donvitinh"] = this.lookUpEdit_mv_dvt.EditValue;
                         rows[0]["tendvt"] = "" + this.lookUpEdit_mv_dvt.GetColumnValue("ten_dvt");
-                        // The scanned quantity is added to the existing quantity, and the unit is
-                        // replaced by the one now chosen, so the whole quantity is priced in the
-                        // new unit.
+                        // The scanned quantity is added to the existing quantity.
                         rows[0]["soluong"] = "" + this.spinEdit_mv_soluong.EditValue != "" ? this.spinEdit_mv_soluong.Value + System.Convert.ToDecimal(rows[0]["soluong"]) : rows[0]["soluong"];
                         if ("" + rows[0]["donvitinh"] == "" + this.lookUpEdit_mv_dvt.Tag)
                         {

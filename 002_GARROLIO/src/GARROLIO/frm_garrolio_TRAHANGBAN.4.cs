@@ -132,14 +132,11 @@ namespace GARROLIO
 
                     DataTable dtMavach = (DataTable)gridControl_dm.DataSource;
                     // masp is spliced into the filter unquoted, so it must be numeric. Only the
-                    // first match is updated.
-                    DataRow[] rows = dtMavach.Select("sanpham_id=" + textEdit_mv_mavach.Tag);
+                    // first match in the same unit is updated.
+                    DataRow[] rows = dtMavach.Select("sanpham_id=" + textEdit_mv_mavach.Tag + " and dvt='" + lookUpEdit_mv_dvt.EditValue + "'");
                     if (rows.Length > 0)
                     {
 
-                        // Changing the unit on an existing row also re-prices every unit already
-                        // counted on it, because the price is recomputed below from the total
-                        // quantity.
                         rows[0]["dvt"] = lookUpEdit_mv_dvt.EditValue;
                         rows[0]["tendvt"] = lookUpEdit_mv_dvt.GetColumnValue("tendvt") + "";
 

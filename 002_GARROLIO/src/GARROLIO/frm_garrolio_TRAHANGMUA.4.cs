@@ -84,18 +84,16 @@ namespace GARROLIO
                 if (string.Concat(textEdit_mv_mavach.Tag) != "" && gridControl_dm.DataSource != null && string.Concat(lookUpEdit_mv_dvt.EditValue) != "")
                 {
                     System.Data.DataTable dt = (System.Data.DataTable)gridControl_dm.DataSource;
-                    System.Data.DataRow[] rows = dt.Select("SANPHAM_ID=" + textEdit_mv_mavach.Tag);
+                    System.Data.DataRow[] rows = dt.Select("SANPHAM_ID=" + textEdit_mv_mavach.Tag + " and DONVITINH_ID='" + lookUpEdit_mv_dvt.EditValue + "'");
 
                     System.Data.DataRow r;
                     if (rows.Length > 0)
                     {
                         rows[0]["DONVITINH_ID"] = lookUpEdit_mv_dvt.EditValue;
                         rows[0]["TEN_"] = string.Concat(lookUpEdit_mv_dvt.GetColumnValue("TEN_DVT"));
-                        // A repeated scan of the same product adds the entered quantity to the
-                        // existing line and does not create a second row. For example, an existing
-                        // 3 plus a scan of 2 gives 5. The line's unit and price are replaced by
-                        // the current selection, even though the earlier quantity may have been
-                        // counted in another unit.
+                        // A repeated scan of the same product in the same unit adds the entered
+                        // quantity to the existing line and does not create a second row. For
+                        // example, an existing 3 plus a scan of 2 gives 5.
                         rows[0]["SOLUONG"] = string.Concat(spinEdit_mv_soluong.EditValue) != "" ? spinEdit_mv_soluong.Value + Convert.ToDecimal(rows[0]["SOLUONG"]) : rows[0]["SOLUONG"];
 
                         if (string.Concat(rows[0]["DONVITINH_ID"]) == string.Concat(lookUpEdit_mv_dvt.Tag))
