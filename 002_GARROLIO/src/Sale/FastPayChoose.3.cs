@@ -140,7 +140,7 @@ namespace Sale
                 List<PayItem> isChangeList = payList.Where(p => (p.isChange == "V" || p.payMethodTypeId.Contains("VIP")) && p.isSuccess == false).ToList();
 
                 //获取CRM会员支付
-                PayItem temsguDkj = payList.Where(p => p.payMethodTypeId.Equals("VIP_MEMBER") && p.isSuccess == false).FirstOrDefault();
+                PayItem vipMemberPay = payList.Where(p => p.payMethodTypeId.Equals("VIP_MEMBER") && p.isSuccess == false).FirstOrDefault();
                 // From here every entry counts as successful. The payment rows skip only entries
                 // with isSuccess false, and the order-source check reads the first successful
                 // entry.
@@ -159,9 +159,9 @@ namespace Sale
                     vipData.Add("orderId", orderId);
                     vipData.Add("valueCardId", memberData["valueCardId"].ToString());
                     vipData.Add("storeId", storeId);
-                    if (temsguDkj != null)
+                    if (vipMemberPay != null)
                     {
-                        vipData.Add("cashAmount", temsguDkj.maxAmount.ToString());
+                        vipData.Add("cashAmount", vipMemberPay.maxAmount.ToString());
                     }
                     else
                     {
