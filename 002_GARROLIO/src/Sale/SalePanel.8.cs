@@ -297,7 +297,7 @@ namespace Sale
                                                 // the amount taken off, in the same sense as the
                                                 // rebate and fixed-price branches. Later this
                                                 // value is copied into discountAmount.
-                                                saleItem.saleAmount = Convert.ToDecimal(promoReduction); ;//折扣金额
+                                                saleItem.saleAmount = promoReduction;//折扣金额
                                                 if (!saleItem.saleAmount.ToString().Contains("."))
                                                 {
                                                     saleItem.saleAmount = Convert.ToDecimal((saleItem.saleAmount.ToString() + ".00").ToString());
