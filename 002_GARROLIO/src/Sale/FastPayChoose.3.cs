@@ -104,8 +104,6 @@ namespace Sale
                 // 插入data的itemList 不包括没有扫到单据时候自己添加的商品预期
                 List<SaleItem> itemVoucher = new List<SaleItem>();
 
-                //单据号
-                string voudhhh = res.pauseOrderId;
 
                 #region 付款方式优先级
                 // Member and CRM payment methods move to the front. Each match goes to index 0, so
