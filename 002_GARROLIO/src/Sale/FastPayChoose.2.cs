@@ -56,8 +56,9 @@ namespace Sale
                     label3.Text = label23.Text.ToString();
                     payMethodTypeId = "MOBILEPAYMENTS";
                     payMethod = "移动支付";
-                    // Leaving the cash tab discards its PREFERENT_PAY rounding line, so the
-                    // rounding discount only ever goes with cash payment.
+                    // Leaving the cash tab discards its PREFERENT_PAY rounding line and takes it
+                    // off the paid amount, so the rounding discount only ever goes with cash
+                    // payment.
                     var preferItem = payList.Where(w => w.payMethodTypeId == "PREFERENT_PAY").FirstOrDefault();
                     if (preferItem != null) label_paid.Text = (Convert.ToDouble(label_paid.Text) - Convert.ToDouble(preferItem.maxAmount)).ToString("F2");
                     payList.Clear();

@@ -136,8 +136,7 @@ namespace Sale
                 }
 
                 // This takes the serial-code path when the scanned text is longer than 23
-                // characters. Otherwise the weight or quantity dialog
-                // below opens.
+                // characters. Otherwise the weight or quantity dialog below opens.
                 if (con.Length > 23)
                 {
                     getQrcodeInfoView(products, qrcodeInfo, promoPrice);

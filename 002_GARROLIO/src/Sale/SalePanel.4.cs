@@ -535,11 +535,8 @@ namespace Sale
                         orderPromoList == null || orderPromoList.Count <= 0 || !(!orderPromoList[0].productPromoId.Equals("P61000003") | isRepeate)) ||
                         dwnpayAmount > 0)
                     {
-                        for (int g = saleItems.Count - 1; g >= 0; g--)
-                        {
-                            if (saleItems[g].isOrderGift == "Y")
-                                saleItems.RemoveAt(g);
-                        }
+                        // A gift line left by an earlier promotion window is taken out first.
+                        saleItems.RemoveAll(i => i.isOrderGift == "Y");
                         gridView1.RefreshData();
                         // Inside the promotion path, sharing is recomputed without the
                         // no-promotion fallback. Here a member basket with no sharing lines
