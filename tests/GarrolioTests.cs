@@ -293,6 +293,16 @@ namespace Tests
                 Assert.Equal(0, view.RowCount);
                 Assert.Equal(0, Convert.ToInt32(db.getObject("SELECT COUNT(*) FROM KT_KETCHUYENCUOITHANG")));
 
+                // A stock-use voucher at the closing: the run carries that voucher's rows.
+                db.executeNonQuery("INSERT INTO HD_SDKHO (ID_CHUNGTU, LOAISUDUNG, NGAY) SELECT MAX(ID_CHUNGTU), 'HANGHOA', '"
+                    + DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59' FROM HD_MUABAN", true);
+                Ui.Field<RadioGroup>(form, "radioGroup_pp").SelectedIndex = 0;
+                Ui.Field<DateEdit>(form, "dateEdit_ngay").EditValue = DateTime.Today;
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnTinh").PerformClick(), DialogResult.Yes);
+                Assert.Equal(115m, Convert.ToDecimal(db.getObject("SELECT GIAVON FROM KT_KETCHUYENCUOITHANG WHERE MAHANG = 1")));
+                view.FocusedRowHandle = 0;
+                Ui.Answering(() => Click(form, "barButtonItem_del_ItemClick"), DialogResult.Yes);
+
                 Ui.Field<RadioGroup>(form, "radioGroup_pp").SelectedIndex = 1;
                 Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnTinh").PerformClick(), DialogResult.Yes);
                 Assert.Equal(1, view.RowCount);

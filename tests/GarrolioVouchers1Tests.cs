@@ -319,6 +319,15 @@ namespace Tests
 
                 Assert.Equal(new[] { "HÓA ĐƠN MUA HÀNG X2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null)));
                 Assert.Equal(new[] { "PHIẾU CHI MS2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
+
+                // The price tool keeps each total at a 10 % discount; a line of no quantity keeps its price.
+                DataRow empty = Lines(form).NewRow();
+                empty["Mahang"] = 2;
+                empty["sl"] = 0;
+                empty["gianhap"] = 6000;
+                Lines(form).Rows.InsertAt(empty, 0);
+                Ui.DiscountKeepingTotals(form, 10);
+                Assert.Equal(20000m, Convert.ToDecimal(Lines(form).Rows[1]["thanhtien"]));
             }
         }
 

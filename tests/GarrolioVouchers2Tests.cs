@@ -153,8 +153,16 @@ namespace Tests
 
                 Assert.StartsWith("PHIẾU XUẤT KHO", Ui.Answering(() => Assert.True(form.buttonPrint_Click()))[0]);
 
+                // The Bút line deleted and Vở raised past its stock: the warning names Vở.
+                Lines(form).Rows[0].Delete();
+                Lines(form).Rows[1]["soluong"] = 10m;
+                List<string> texts = new List<string>();
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnLuu").PerformClick(), open => { texts.Add(Ui.Field<string>(open, "msgbox_text")); return false; });
+                Assert.StartsWith("Sản Phẩm <Vở>", Assert.Single(texts));
+
                 // A closed voucher: an admin is asked to make it inactive, which deletes it.
                 db.executeNonQuery("UPDATE phieuxuat SET tinhtrang = 1 WHERE id = " + id, false);
+                Assert.Equal(new[] { "Warning", "Xác nhận" }, Ui.Answering(() => Assert.False(form.queryDelete()), DialogResult.No));
                 List<string> captions = Ui.Answering(() => Assert.False(form.queryDelete()), DialogResult.Yes);
                 Assert.Equal(new[] { "Warning", "Xác nhận", "Thông báo" }, captions);
                 Assert.True(form.changed);
@@ -231,6 +239,11 @@ namespace Tests
                 Assert.StartsWith("PHIẾU TRẢ HÀNG NHÀ CUNG CẤP", Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null))[0]);
                 Assert.StartsWith("PHIẾU XUẤT TRẢ HÀNG", Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null))[0]);
                 Assert.StartsWith("PHIẾU THU", Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null))[0]);
+
+                // The price tool keeps each total at a 20 % discount; the line of no quantity keeps its price.
+                Lines(form).Select("SANPHAM_ID = 1")[0]["SOLUONG"] = 0;
+                Ui.DiscountKeepingTotals(form, 20);
+                Assert.Equal(15000m, Convert.ToDecimal(Lines(form).Select("SANPHAM_ID = 2")[0]["THANHTIEN"]));
             });
             Assert.Equal(2L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM garrolio_PNK_ct WHERE master_id = " + id)));
             Assert.Equal(1L, Convert.ToInt64(db.getObject("SELECT COUNT(*) FROM A_PHIEU_THU WHERE PHIEUTHU_NO_ID = " + id)));
@@ -257,7 +270,7 @@ namespace Tests
                 Assert.Single(lines.Rows);
 
                 // Excel: a new line for SP01, one more SP02 at the line's own price.
-                Answering(() => Ui.Call(form, "hyperLinkEdit_import_OpenLink", null, null), open =>
+                Ui.Answering(() => Ui.Call(form, "hyperLinkEdit_import_OpenLink", null, null), open =>
                 {
                     OpenFileDialog dialog = Ui.Field<OpenFileDialog>(form, "openFileDialog1");
                     if (open != Field<Form>(dialog, "form"))
@@ -278,7 +291,7 @@ namespace Tests
                 Assert.Equal(20000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
 
                 // The price tool: every line at the base price.
-                Answering(() => Ui.Field<SimpleButton>(form, "btnChonGia").PerformClick(), open =>
+                Ui.Answering(() => Ui.Field<SimpleButton>(form, "btnChonGia").PerformClick(), open =>
                 {
                     if (!(open is frmCHONGIA))
                     {
@@ -308,36 +321,11 @@ namespace Tests
                 Assert.StartsWith("PHIẾU TRẢ HÀNG TH2401_00001", Ui.Answering(() => Ui.Call(form, "barButtonItem1_ItemClick", null, null))[0]);
                 Assert.Equal(new[] { "PHIẾU NHẬP KHO TH2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem3_ItemClick", null, null)));
                 Assert.Equal(new[] { "PHIẾU CHI MS2401_00001" }, Ui.Answering(() => Ui.Call(form, "barButtonItem5_ItemClick", null, null)));
-            }
-        }
 
-        /// <summary>Runs action; each modal form that it opens goes to handle, and is answered OK when handle declines it.</summary>
-        private static void Answering(Action action, Func<Form, bool> handle)
-        {
-            HashSet<Form> seen = new HashSet<Form>();
-            foreach (Form form in Application.OpenForms)
-            {
-                seen.Add(form);
-            }
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
-                {
-                    if (open.Visible && open.Modal && seen.Add(open) && !handle(open))
-                    {
-                        open.DialogResult = DialogResult.OK;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Dispose();
+                // The price tool keeps each total at a 20 % discount; the line of no quantity keeps its price.
+                lines.Rows[0]["soluong"] = 0;
+                Ui.DiscountKeepingTotals(form, 20);
+                Assert.Equal(15000m, Convert.ToDecimal(lines.Rows[1]["thanhtien"]));
             }
         }
 

@@ -43,6 +43,54 @@ namespace Tests
             return captions;
         }
 
+        /// <summary>Runs action; each modal form that it opens goes to handle, and is answered OK when handle declines it.</summary>
+        public static void Answering(Action action, Func<Form, bool> handle)
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                seen.Add(form);
+            }
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in new List<Form>(OpenForms()))
+                {
+                    if (open.Visible && open.Modal && seen.Add(open) && !handle(open))
+                    {
+                        open.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>The voucher's price tool (btnChonGia): every line at this discount, its total kept.</summary>
+        public static void DiscountKeepingTotals(Form voucher, decimal percent)
+        {
+            Answering(() => Field<DevExpress.XtraEditors.SimpleButton>(voucher, "btnChonGia").PerformClick(), open =>
+            {
+                if (!(open is GARROLIO.frmCHONGIA))
+                {
+                    return false;
+                }
+                Field<DevExpress.XtraEditors.CheckEdit>(open, "checkEdit_taochietkhau").Checked = true;
+                Field<DevExpress.XtraEditors.CheckEdit>(open, "checkEdit_datlaichietkhau").Checked = true;
+                Field<DevExpress.XtraEditors.CheckEdit>(open, "checkEdit_giugiachietkhau").Checked = true;
+                Field<DevExpress.XtraEditors.SpinEdit>(open, "spinEdit_ptchietkhau").Value = percent;
+                Field<DevExpress.XtraEditors.SimpleButton>(open, "btnOK").PerformClick();
+                return true;
+            });
+        }
+
         private static IEnumerable<Form> OpenForms()
         {
             foreach (Form form in Application.OpenForms)

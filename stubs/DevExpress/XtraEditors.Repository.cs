@@ -353,6 +353,12 @@ namespace DevExpress.XtraEditors.Repository
             object row = this.FindRow(value);
             return row == null ? "" : Convert.ToString(GetMember(row, this.DisplayMember));
         }
+
+        public object GetDisplayValueByKeyValue(object keyValue)
+        {
+            object row = this.FindRow(keyValue);
+            return row == null ? null : GetMember(row, this.DisplayMember);
+        }
     }
 
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
@@ -367,12 +373,6 @@ namespace DevExpress.XtraEditors.Repository
         public LookUpColumnInfoCollection Columns { get { return this.columns; } }
 
         public bool ShowHeader { get; set; }
-
-        public object GetDisplayValueByKeyValue(object keyValue)
-        {
-            object row = this.FindRow(keyValue);
-            return row == null ? null : GetMember(row, this.DisplayMember);
-        }
 
         internal override BaseEdit CreateEditor()
         {

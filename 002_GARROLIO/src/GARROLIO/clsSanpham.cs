@@ -406,8 +406,13 @@ namespace GARROLIO
                     //taoPhieu
                     String sql = "select * from PHIEUHANG where MA='" + newMa + "'";
                     DataTable dt = clsGlobal.db.getDataTable(sql);
-                    // If no PHIEUHANG row is found for the new code, this warehouse is skipped and
-                    // no detail line is written.
+                    // createPhieuHang inserts no row, so the new voucher's row is added here.
+                    if (dt != null && dt.Rows.Count == 0)
+                    {
+                        dt.Rows.Add(dt.NewRow());
+                        dt.Rows[0]["MA"] = newMa;
+                        dt.Rows[0]["idLOAICHUNGTU"] = 215;
+                    }
                     if (dt == null || dt.Rows.Count == 0)
                         continue;
                     DataRow nr = dt.Rows[0];
@@ -428,6 +433,8 @@ namespace GARROLIO
                     // The detail line is written only after the voucher update succeeds.
                     if (aChange != null && clsGlobal.db.UpdateDataset(ref aChange, sql))
                     {
+                        // The key that the server gives the new voucher comes back in aChange.
+                        nr["idPHIEUHANG"] = aChange.Rows[0]["idPHIEUHANG"];
                         //insert detail
                         sql = @"select idPHIEUHANGCHITIET,idPHIEUHANG,idSANPHAM,giaVON,SOLUONGNHAP,idKHONHAP,DATHANHTOAN,
                                     TIEN,

@@ -307,7 +307,8 @@ namespace GARROLIO
                 Object idchungtu = db.getObject("SELECT ID_CHUNGTU FROM HD_SDKHO where LOAISUDUNG = 'HANGHOA' and NGAY = '" + ngay + "'");
                 if (idchungtu + "" != "")
                 {
-                    dt_mualai = db.getDataTable("SELECT * FROM HD_MUABAN_CHITIET where ID_CHUNGTU='" + idchungtu + "'");
+                    // The carried rows of that voucher, as the FIFO run reads them.
+                    dt_mualai = db.getDataTable("SELECT * FROM KT_KETCHUYENCUOITHANG where ID_CHUNGTU='" + idchungtu + "'");
                 }
                 else idchungtu = db.getObject("SELECT MAX(ID_CHUNGTU) FROM HD_MUABAN WHERE MACHUNGTU NOT LIKE N'HU%' AND LOAI_APDUNG IN ('CODINH','KOADOINO','TICHHOP') AND TIEN_TE=N'VND'");
                 // With no voucher at all the run stops before anything is deleted.

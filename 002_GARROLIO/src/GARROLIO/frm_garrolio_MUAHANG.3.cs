@@ -355,15 +355,15 @@ namespace GARROLIO
                                 if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                                 {
                                     decimal thtien = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
-                                    if (dt.Rows[i]["chietkhau"] + "" != "")
+                                    // A line with no quantity or a rate of 100 has no price to
+                                    // gross up to: it keeps its price.
+                                    if (dt.Rows[i]["chietkhau"] + "" != "" && Convert.ToDecimal(dt.Rows[i]["chietkhau"]) != 100 && Convert.ToDecimal(dt.Rows[i]["sl"]) != 0)
                                     {
                                         // Discount back-out: the line total is treated as the
                                         // after-discount amount and grossed up so that, after the
                                         // discount, the total stays the same. Example: quantity 2,
                                         // price 45, discount 10 gives 90 / 0.9 = 100, so the new
-                                        // price is 50. A rate of 100 divides by zero, and the
-                                        // surrounding catch swallows that error, which also ends
-                                        // the loop for the remaining rows.
+                                        // price is 50.
                                         decimal a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100);
                                         dt.Rows[i]["gianhap"] = a / Convert.ToDecimal(dt.Rows[i]["sl"]);
                                         dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
@@ -380,7 +380,7 @@ namespace GARROLIO
                                 if (dt.Rows[i]["sl"] + "" != "" && dt.Rows[i]["gianhap"] + "" != "")
                                 {
                                     decimal thtien = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
-                                    if (dt.Rows[i]["thuevat"] + "" != "")
+                                    if (dt.Rows[i]["thuevat"] + "" != "" && Convert.ToDecimal(dt.Rows[i]["sl"]) != 0)
                                     {
                                         // VAT back-out: the price is reduced so that price plus
                                         // VAT equals the old total. Example: total 110 with 10
@@ -390,11 +390,8 @@ namespace GARROLIO
                                         // divided by (1 - discount), so the discount and the VAT
                                         // are backed out together. Example: 99 with 10 percent
                                         // discount and 10 percent VAT gives 99 / 0.9 / 1.1 = 100.
-                                        if (globalSetting.VATsauCK && dt.Rows[i]["chietkhau"] + "" != "")
+                                        if (globalSetting.VATsauCK && dt.Rows[i]["chietkhau"] + "" != "" && Convert.ToDecimal(dt.Rows[i]["chietkhau"]) != 100)
                                             a = thtien / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100) / (1 + (Convert.ToDecimal(dt.Rows[i]["thuevat"]) / 100));
-                                        // Dividing by SOLUONG throws when the quantity is zero.
-                                        // The exception reaches the empty catch, and every row
-                                        // after this one is left unadjusted.
                                         dt.Rows[i]["gianhap"] = a / Convert.ToDecimal(dt.Rows[i]["sl"]);
                                         dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["sl"]) * Convert.ToDecimal(dt.Rows[i]["gianhap"]);
                                     }
@@ -402,8 +399,7 @@ namespace GARROLIO
                             }
                         }
                     }
-                    // Taxes and totals are recomputed once after all rows change. When an
-                    // exception stops the loop early, this line is never reached.
+                    // Taxes and totals are recomputed once after all rows change.
                     TinhThue();
                 }
                 catch { }

@@ -112,8 +112,9 @@ namespace GARROLIO
                                                     // The default button is No, so pressing Enter
                                                     // cancels the save. Answering Yes lets saving
                                                     // continue past the shortage, and later rows are
-                                                    // still checked.
-                                                    if (XtraMessageBox.Show("Sản Phẩm <" + gridView_dm.GetRowCellDisplayText(i, "idhanghoa")
+                                                    // still checked. The product is named from its own
+                                                    // id, as i counts the table's rows, not the grid's.
+                                                    if (XtraMessageBox.Show("Sản Phẩm <" + repositoryItemGridLookUpEdit_sanpham.GetDisplayValueByKeyValue(sp)
                                                         + "> Có Số Lượng Tồn(" + bhTon + ") Nhỏ Hơn Số Lượng Xuất.\nBạn Có Muốn Tiếp Tục?",
                                                         clsMain.SQLString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return false;
                                                 }

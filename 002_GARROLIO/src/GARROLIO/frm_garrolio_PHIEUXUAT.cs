@@ -281,6 +281,8 @@ namespace GARROLIO
                         }
                         return false;
                     }
+                    // Without the right to delete, No leaves the voucher as it is.
+                    return false;
                 }
                 else
                 {

@@ -188,7 +188,9 @@ namespace GARROLIO
                                 if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                                 {
                                     decimal thanhtientruoc = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
-                                    if (dt.Rows[i]["chietkhau"] + "" != "")
+                                    // A line with no quantity or a 100 percent discount keeps
+                                    // its price.
+                                    if (dt.Rows[i]["chietkhau"] + "" != "" && Convert.ToDecimal(dt.Rows[i]["chietkhau"]) != 100 && Convert.ToDecimal(dt.Rows[i]["soluong"]) != 0)
                                     {
                                         // The price is raised so that the total after discount
                                         // equals the old total. For example, quantity 2 at 90
@@ -211,7 +213,7 @@ namespace GARROLIO
                                 if (dt.Rows[i]["soluong"] + "" != "" && dt.Rows[i]["dongia"] + "" != "")
                                 {
                                     decimal thanhtientruoc = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);
-                                    if (dt.Rows[i]["vat"] + "" != "")
+                                    if (dt.Rows[i]["vat"] + "" != "" && Convert.ToDecimal(dt.Rows[i]["soluong"]) != 0)
                                     {
                                         // The price is reduced so that the total with VAT added
                                         // equals the old total. For example, 110 with 10 percent
@@ -220,7 +222,7 @@ namespace GARROLIO
                                         // When VAT is applied after discount, the discount is
                                         // grossed back in as well. For example, 110 / 0.9 / 1.1
                                         // gives about 111.11.
-                                        if (globalSetting.VATsauCK && dt.Rows[i]["chietkhau"] + "" != "")
+                                        if (globalSetting.VATsauCK && dt.Rows[i]["chietkhau"] + "" != "" && Convert.ToDecimal(dt.Rows[i]["chietkhau"]) != 100)
                                             thanhtienvat = thanhtientruoc / (1 - Convert.ToDecimal(dt.Rows[i]["chietkhau"]) / 100) / (1 + Convert.ToDecimal(dt.Rows[i]["vat"]) / 100);
                                         dt.Rows[i]["dongia"] = thanhtienvat / Convert.ToDecimal(dt.Rows[i]["soluong"]);
                                         dt.Rows[i]["thanhtien"] = Convert.ToDecimal(dt.Rows[i]["soluong"]) * Convert.ToDecimal(dt.Rows[i]["dongia"]);

@@ -86,16 +86,15 @@ namespace GARROLIO {
 
                             // Keeps the line total by grossing the price up for the discount. For
                             // example, a total of 90,000 at 10% gives 90,000 / 0.9 = 100,000, so
-                            // the net stays 90,000. A 100% discount divides by zero.
+                            // the net stays 90,000. A line with no quantity or a 100% discount
+                            // keeps its price.
                             if (frm.giugiachietkhau)
                             {
                                 if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                                 {
                                     decimal tiennhap = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
-                                    if (dtHH.Rows[n]["TILECHIETKHAU"] + "" != "")
+                                    if (dtHH.Rows[n]["TILECHIETKHAU"] + "" != "" && Convert.ToDecimal(dtHH.Rows[n]["TILECHIETKHAU"]) != 100 && Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) != 0)
                                     {
-                                        // A zero SoLuongThua makes the division in the next line
-                                        // throw.
                                         decimal tiendgck = tiennhap / (1 - Convert.ToDecimal(dtHH.Rows[n]["TILECHIETKHAU"]) / 100);
                                         dtHH.Rows[n]["GIANHAP"] = tiendgck / Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]);
                                         dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
@@ -115,13 +114,13 @@ namespace GARROLIO {
                                 if (dtHH.Rows[n]["SOLUONG"] + "" != "" && dtHH.Rows[n]["GIANHAP"] + "" != "")
                                 {
                                     decimal tiennhap = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
-                                    if (dtHH.Rows[n]["TILETHUEVAT"] + "" != "")
+                                    if (dtHH.Rows[n]["TILETHUEVAT"] + "" != "" && Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) != 0)
                                     {
                                         decimal tienchuavat = tiennhap / (Convert.ToDecimal(dtHH.Rows[n]["TILETHUEVAT"]) / 100 + 1);
                                         // When VAT is taken after discount, the discount is
                                         // grossed back first. For example, 99,000 at 10% discount
                                         // and 10% VAT gives 99,000 / 0.9 / 1.1 = 100,000.
-                                        if (globalSetting.VATsauCK && (dtHH.Rows[n]["TILECHIETKHAU"] + "" != ""))
+                                        if (globalSetting.VATsauCK && (dtHH.Rows[n]["TILECHIETKHAU"] + "" != "") && Convert.ToDecimal(dtHH.Rows[n]["TILECHIETKHAU"]) != 100)
                                             tienchuavat = tiennhap / (1 - Convert.ToDecimal(dtHH.Rows[n]["TILECHIETKHAU"]) / 100) / (Convert.ToDecimal(dtHH.Rows[n]["TILETHUEVAT"]) / 100 + 1);
                                         dtHH.Rows[n]["GIANHAP"] = tienchuavat / Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]);
                                         dtHH.Rows[n]["THANHTIEN"] = Convert.ToDecimal(dtHH.Rows[n]["SOLUONG"]) * Convert.ToDecimal(dtHH.Rows[n]["GIANHAP"]);
