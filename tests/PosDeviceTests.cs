@@ -36,6 +36,13 @@ namespace Tests
                 Ui.Field<SoundButton>(panel, "soundButton8").PerformClick();
                 Assert.Equal(new[] { "清皮成功" }, Messages(() => Ui.Field<SoundButton>(panel, "soundButton5").PerformClick()));
                 Scale("W 0.750");
+                // 卤牛肉 has a feature to choose (辣度: 微辣), which the line keeps.
+                Assert.True(new DataBase().update(new List<string>
+                {
+                    "INSERT INTO PRODUCT_FEATURE_CATEGORY (PRODUCT_FEATURE_CATEGORY_ID, DESCRIPTION) VALUES ('LD', N'辣度')",
+                    "INSERT INTO PRODUCT_FEATURE (PRODUCT_FEATURE_ID, PRODUCT_FEATURE_CATEGORY_ID, DESCRIPTION) VALUES ('LD1', 'LD', N'微辣')",
+                    "INSERT INTO PRODUCT_FEATURE_APPL (PRODUCT_ID, PRODUCT_FEATURE_ID) VALUES ('10001', 'LD1')"
+                }, null));
 
                 Weigh(panel, "10001", "0.650", null);
 
@@ -45,9 +52,12 @@ namespace Tests
                 Assert.Equal(68.00m, item.unitPrice);
                 Assert.Equal(44.20m, item.realPay);
                 Assert.Equal("44.20", Ui.Field<Label>(panel, "realPay").Text);
+                Assert.Equal("LD1", item.attrName1);
+                Assert.Equal("微辣", item.attrName6);
             }
             finally
             {
+                new DataBase().update(new List<string> { "DELETE FROM PRODUCT_FEATURE_APPL", "DELETE FROM PRODUCT_FEATURE", "DELETE FROM PRODUCT_FEATURE_CATEGORY" }, null);
                 PosTests.Close(panel);
             }
         }
@@ -91,8 +101,15 @@ namespace Tests
                 Assert.True(device.ReadCoil("20").Content);
 
                 // The next sale: the cup pushed first is done (2) and the next cup is pushed, not the first again.
+                // 11.97 in cash: the tab's rounding line (0.07) is paid; 抹分 takes its place, not counted again.
                 Weigh(panel, "10003", "0.300", "重辣");
-                Assert.Empty(PosPayTests.PayCash(panel, "20.00"));
+                string paidShown = null;
+                Assert.Empty(PosPayTests.PayCash(panel, "20.00", window =>
+                {
+                    Ui.Call(window, "button1_Click", null, null);
+                    paidShown = Ui.Field<Label>(window, "label_paid").Text;
+                }));
+                Assert.Equal("0.07", paidShown);
                 DataRow next = null;
                 for (int i = 0; i < 100 && (next == null || next["CORNET"].Equals(row["CORNET"])); i++)
                 {
@@ -125,6 +142,11 @@ namespace Tests
                     Ui.Field<SoundButton>(panel, "stopConn").PerformClick();
                 }
                 Assert.Equal(new[] { "鸭脖 重辣 " + row["CORNET"] + " 1" }, queue);
+
+                // Each push closed its connection to the dispenser.
+                device.ConnectClose();
+                Assert.DoesNotContain(System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+                    c => c.RemoteEndPoint.Port == port && c.State == System.Net.NetworkInformation.TcpState.Established);
             }
             finally
             {
@@ -171,7 +193,11 @@ namespace Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         GetWeightWin window = form as GetWeightWin;
-                        if (window == null)
+                        if (form is TasteChooseWin)
+                        {
+                            Ui.Call(form, "confirmBtn_Click", null, null);
+                        }
+                        else if (window == null)
                         {
                             dialogs.Add(form.Text);
                             form.DialogResult = DialogResult.OK;
@@ -180,7 +206,8 @@ namespace Tests
                         {
                             confirmed = true;
                             window.tasteControl.comboBox1.SelectedItem = taste;
-                            window.confirmBtn.PerformClick();
+                            // Clicked after this tick: a feature choice opens a dialog of its own.
+                            window.BeginInvoke(new Action(window.confirmBtn.PerformClick));
                         }
                         else if (++waited == 200)
                         {

@@ -101,8 +101,8 @@ namespace Tests
         }
 
         /// <summary>Taps 快捷支付, takes the order promotion when one is offered (享受促销), takes the cash tab, types the cash handed over and confirms it, as a cashier does;
-        /// returns the captions of the other dialogs that opened (each answered OK).</summary>
-        internal static List<string> PayCash(SalePanel panel, string cash)
+        /// returns the captions of the other dialogs that opened (each answered OK). onCashTab runs on the cash tab before the cash is typed.</summary>
+        internal static List<string> PayCash(SalePanel panel, string cash, Action<FastPayChoose> onCashTab = null)
         {
             List<string> dialogs = new List<string>();
             bool paid = false;
@@ -143,6 +143,10 @@ namespace Tests
                         {
                             paid = true;
                             Ui.Field<TabControl>(window, "tabControl1").SelectedIndex = 1;
+                            if (onCashTab != null)
+                            {
+                                onCashTab(window);
+                            }
                             Ui.Field<TextEdit>(window, "textEdit1").Text = cash;
                             Ui.Field<SimpleButton>(window, "simpleButton11").PerformClick();
                         }

@@ -1,5 +1,5 @@
 // Stand-in for HslCommunication (HslCommunication.ModBus.ModbusTcpNet, OperateResult): a Modbus TCP
-// client with the calls the POS makes (read coil, read holding register), station 1.
+// client with the calls the POS makes (connect, read coil, read holding register, close), station 1.
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -47,6 +47,16 @@ namespace HslCommunication.ModBus
             {
                 return new OperateResult { Message = ex.Message };
             }
+        }
+
+        public OperateResult ConnectClose()
+        {
+            if (client != null)
+            {
+                client.Close();
+                client = null;
+            }
+            return new OperateResult { IsSuccess = true };
         }
 
         public OperateResult<bool> ReadCoil(string address)

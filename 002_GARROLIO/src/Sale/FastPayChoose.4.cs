@@ -255,6 +255,8 @@ namespace Sale
                         ushort floatRes1 = busTcpClient.ReadUInt16("11").Content;
                         //得到是否请求下料状态
                         bool isSend = busTcpClient.ReadCoil("24").Content;
+                        // The reads are done: the connection is closed, as each run opens its own.
+                        busTcpClient.ConnectClose();
                         // Only two states act: coil 23 false with coil 24 false, or coil 23 false
                         // with coil 24 true. When coil 23 reads true neither branch runs, and the
                         // queue waits for the next call to this method.
@@ -820,10 +822,11 @@ namespace Sale
 
                     if (Convert.ToDecimal(label8.Text) != 0)
                     {
-                        // Any earlier discount item is removed first, so this handler never adds a
-                        // second PREFERENT_PAY entry.
+                        // Any earlier discount item is removed first, and taken off the paid amount,
+                        // so this handler never adds a second PREFERENT_PAY entry.
                         var removePayItem = payList.Where(w => w.payMethodTypeId == "PREFERENT_PAY").FirstOrDefault();
                         payList.Remove(removePayItem);
+                        if (removePayItem != null) label_paid.Text = (Convert.ToDouble(label_paid.Text) - Convert.ToDouble(removePayItem.maxAmount)).ToString("F2");
                         double paidTotal = Convert.ToDouble(label_paid.Text);
                         double money = Convert.ToDouble(this.label23.Text);
 
@@ -845,7 +848,7 @@ namespace Sale
                     {
                         var removePayItem = payList.Where(w => w.payMethodTypeId == "PREFERENT_PAY").FirstOrDefault();
                         payList.Remove(removePayItem);
-
+                        if (removePayItem != null) label_paid.Text = (Convert.ToDouble(label_paid.Text) - Convert.ToDouble(removePayItem.maxAmount)).ToString("F2");
                     }
 
                     label4.Text = (Convert.ToDouble(label23.Text) - Convert.ToDouble(label8.Text)).ToString("F2");
@@ -933,6 +936,7 @@ namespace Sale
 
                     var removePayItem = payList.Where(w => w.payMethodTypeId == "PREFERENT_PAY").FirstOrDefault();
                     payList.Remove(removePayItem);
+                    if (removePayItem != null) label_paid.Text = (Convert.ToDouble(label_paid.Text) - Convert.ToDouble(removePayItem.maxAmount)).ToString("F2");
                     double paidTotal = Convert.ToDouble(label_paid.Text);
                     double money = Convert.ToDouble(this.label23.Text);
 
@@ -947,6 +951,13 @@ namespace Sale
                     paidTotal = paidTotal + Convert.ToDouble(label8.Text);
                     label_paid.Text = paidTotal.ToString("F2");
                     payList.Add(PayItems);
+                }
+                else
+                {
+                    // No discount now: an earlier one goes, as with 抹分.
+                    var removePayItem = payList.Where(w => w.payMethodTypeId == "PREFERENT_PAY").FirstOrDefault();
+                    payList.Remove(removePayItem);
+                    if (removePayItem != null) label_paid.Text = (Convert.ToDouble(label_paid.Text) - Convert.ToDouble(removePayItem.maxAmount)).ToString("F2");
                 }
                 label4.Text = (Convert.ToDouble(label23.Text) - Convert.ToDouble(label8.Text)).ToString("F2");
                 this.textEdit1.Text = label4.Text;

@@ -430,7 +430,7 @@ namespace Sale
                                     // recently updated promotion wins.
                                     break;
                                 }
-                                else if (productIdsReduction.Count > 0 && checkAmount(dr, counReductionM))
+                                else if (productIdsReduction.Count > 0 && checkAmount(dr, amoReductionM))
                                 {
                                     if (PROMO_COMBINATION_TYPE != null && !PROMO_COMBINATION_TYPE.ToString().Equals("") && PROMO_COMBINATION_TYPE.Equals("20"))
                                     {
@@ -443,7 +443,7 @@ namespace Sale
 
                                     break;
                                 }
-                                else if (productIdsSingle.Count > 0 && checkAmount(dr, countSM))
+                                else if (productIdsSingle.Count > 0 && checkAmount(dr, amoSM))
                                 {
                                     if (PROMO_COMBINATION_TYPE != null && !PROMO_COMBINATION_TYPE.ToString().Equals("") && PROMO_COMBINATION_TYPE.Equals("20"))
                                     {
@@ -456,7 +456,7 @@ namespace Sale
 
                                     break;
                                 }
-                                else if (productIdsRabate.Count > 0 && checkAmount(dr, counRabateM))
+                                else if (productIdsRabate.Count > 0 && checkAmount(dr, amoRabateM))
                                 {
                                     if (PROMO_COMBINATION_TYPE != null && !PROMO_COMBINATION_TYPE.ToString().Equals("") && PROMO_COMBINATION_TYPE.Equals("20"))
                                     {
@@ -744,7 +744,7 @@ namespace Sale
                                     };
                                     productPromoIds.Add(pp);
                                 }
-                                else if (productIdsReduction.Count > 0 && checkAmount(dr, counReductionM))
+                                else if (productIdsReduction.Count > 0 && checkAmount(dr, amoReductionM))
                                 {
                                     if (PROMO_COMBINATION_TYPE!=null && !PROMO_COMBINATION_TYPE.ToString().Equals("") && PROMO_COMBINATION_TYPE.Equals("20"))
                                     {
@@ -770,7 +770,7 @@ namespace Sale
                                     };
                                     productPromoIds.Add(pp);
                                 }
-                                else if (productIdsSingle.Count > 0 && checkAmount(dr, countSM))
+                                else if (productIdsSingle.Count > 0 && checkAmount(dr, amoSM))
                                 {
                                     if (PROMO_COMBINATION_TYPE!=null && !PROMO_COMBINATION_TYPE.ToString().Equals("") && PROMO_COMBINATION_TYPE.Equals("20"))
                                     {

@@ -203,9 +203,9 @@ namespace Sale
 
                                 StringBuilder taste = new StringBuilder();
 
-                                // Feature choices fill attrName1 to attrName4 in order. Lines
-                                // further down overwrite attrName2, 4 and 6, so those values from
-                                // the taste dialog do not survive.
+                                // Feature choices fill attrName1 to attrName4 in order, and their
+                                // text attrName6. Further down, a value of the weighing window
+                                // takes attrName2, 3, 4 or 6 only when it has one.
                                 for (int i = 0; i < tasteDic.Count; i++)
                                 {
                                     taste.Append(tasteDic.Values.ElementAt(i));
@@ -217,11 +217,11 @@ namespace Sale
                                 saleAddItem.attrName6 = taste.ToString();
                             }
 
-                            saleAddItem.attrName4 = getWeightWin.Taste;//口味
-                            saleAddItem.attrName2 = PosCommons.Model.SerialModel.SerialModel.orderNum;//订单号
-                            saleAddItem.attrName3 = getWeightWin.NoMetailStr;
+                            saleAddItem.attrName4 = string.IsNullOrEmpty(getWeightWin.Taste) ? saleAddItem.attrName4 ?? "" : getWeightWin.Taste;//口味
+                            saleAddItem.attrName2 = PosCommons.Model.SerialModel.SerialModel.orderNum ?? saleAddItem.attrName2;//订单号
+                            saleAddItem.attrName3 = string.IsNullOrEmpty(getWeightWin.NoMetailStr) ? saleAddItem.attrName3 ?? "" : getWeightWin.NoMetailStr;
                             saleAddItem.attrName5 = "";
-                            saleAddItem.attrName6 = getWeightWin.smType;//售卖方式
+                            saleAddItem.attrName6 = string.IsNullOrEmpty(getWeightWin.smType) ? saleAddItem.attrName6 ?? "" : getWeightWin.smType;//售卖方式
                             saleAddItem.attrName7 = getWeightWin.fznum;//碗分装数量
                             saleAddItem.malingWay = getWeightWin.malingWay;
                             // Rounding digits default to 2 when the product sets none.

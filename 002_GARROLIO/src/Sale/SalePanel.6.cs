@@ -263,16 +263,11 @@ namespace Sale
                             if (payItem.payMethodTypeId == "CASH")
                             {
                                     payItem.payMethod = "现金";
-                                    // For cash, the amount handed over is SHOULD_AMOUNT plus
-                                    // CHANGE_AMOUNT. For example, 50 + 10 gives "60".
-                                    should_pay = (Convert.ToDecimal(row2["SHOULD_AMOUNT"]) + Convert.ToDecimal(row2["CHANGE_AMOUNT"])).ToString();
                                 
                             }
                             else
                             {
                                 payItem.payMethod = queryPayDes(payItem.payMethodTypeId);
-                                // For any other method, SHOULD_AMOUNT is used as it is.
-                                should_pay = Convert.ToDecimal(row2["SHOULD_AMOUNT"]).ToString();
                             }
                             
                             payItem.shouldAmount = Convert.ToDecimal(row2["SHOULD_AMOUNT"].ToString());
@@ -280,11 +275,10 @@ namespace Sale
                             payList.Add(payItem);
                         }
                     }
-                    // give_change is the should_pay left by the last payment row minus
-                    // GRAND_TOTAL. With a cash row of SHOULD_AMOUNT 50 and CHANGE_AMOUNT 10
-                    // against a total of 58, this gives 60 - 58 = 2. With several payment rows,
-                    // only the last one counts. With none, should_pay stays "" and
-                    // Convert.ToDecimal throws.
+                    // should_pay is what all payment rows took (MAX_AMOUNT), as the sale's own
+                    // receipt shows it, and give_change that minus GRAND_TOTAL. Cash 40 with a
+                    // rounding line of 0.08 against a total of 37.48 gives 40.08 - 37.48 = 2.60.
+                    should_pay = payList.Sum(p => p.maxAmount).ToString();
                     string give_change = (Convert.ToDecimal(should_pay) - Convert.ToDecimal(sum_pay)).ToString();
                     // PRINT_NUM is read as a 16-bit integer and raised by one for each reprint,
                     // for example "2" becomes "3". An empty or non-numeric value throws here, so
