@@ -122,35 +122,15 @@ namespace Tests
         /// <summary>Runs action; each dialog of type T that it opens is filled in by fill, other modal dialogs are answered OK.</summary>
         private static void Filling<T>(Action action, Action<T> fill) where T : Form
         {
-            HashSet<Form> seen = new HashSet<Form>(OpenForms());
-            Timer typist = new Timer { Interval = 50 };
-            typist.Tick += delegate
+            Ui.Answering(action, open =>
             {
-                foreach (Form open in new List<Form>(OpenForms()))
+                if (!(open is T))
                 {
-                    if (open.Visible && open.Modal && seen.Add(open))
-                    {
-                        if (open is T)
-                        {
-                            fill((T)open);
-                        }
-                        else
-                        {
-                            open.DialogResult = DialogResult.OK;
-                        }
-                    }
+                    return false;
                 }
-            };
-            typist.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                typist.Stop();
-                typist.Dispose();
-            }
+                fill((T)open);
+                return true;
+            });
         }
 
         private static IEnumerable<Form> OpenForms()
